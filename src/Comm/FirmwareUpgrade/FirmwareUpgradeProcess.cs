@@ -1,0 +1,8 @@
+namespace GARDENIA.Comm.FirmwareUpgrade
+{
+    public enum FirmwareUpgradeProcess
+    {
+        DSPProgrammerDownload,
+        DSPProgrammerParamsUpload,
+    }
+}

@@ -1,0 +1,9 @@
+namespace GARDENIA.UI.Controls
+{
+    public enum MButtonState
+    {
+        Normal,
+        Hover,
+        Pressed,
+    }
+}

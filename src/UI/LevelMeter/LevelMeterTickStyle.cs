@@ -1,0 +1,8 @@
+namespace GARDENIA.UI.LevelMeter
+{
+    public enum LevelMeterTickStyle
+    {
+        Left,
+        Right,
+    }
+}

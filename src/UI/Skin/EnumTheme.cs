@@ -1,0 +1,11 @@
+namespace GARDENIA.UI.Skin
+{
+    public enum EnumTheme
+    {
+        Default,
+        BlueSea,
+        KissOfAngel,
+        NoFlower,
+        SunsetRed,
+    }
+}
