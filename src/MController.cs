@@ -392,7 +392,7 @@ namespace GARDENIA
             currEffectorModel.CopyFrom(effectorModel, true);
             OnDataLoadedCompletedHandler();
 
-            if (commProcess == CommProcess.ProModeLoadData)
+            if (commProcess == CommProcess.ProModeConnectLoadData)
             {
                 // When the device reports its data as private and supports encryption, the
                 // frequency response and EQ graphic are never built from it.

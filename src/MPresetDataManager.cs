@@ -8,7 +8,6 @@ using GARDENIA.Common;
 using GARDENIA.AudioProducts;
 using GARDENIA.Tools;
 using System.Text;
-using Google.ProtocolBuffers;
 
 namespace GARDENIA
 {
@@ -657,7 +656,7 @@ namespace GARDENIA
             {
                 // The order is serialize, compress, encrypt, then Base64 so that the result fits
                 // in XML text. DecrptyAndDecompress must undo these steps in reverse order.
-                var rawBuffer = effectorSeralizer.CurrEffectorSeralizeToBinary(effectorModel);
+                var rawBuffer = effectorSeralizer.CurrEffectorSeralizeToBinary(effectorModel, false);
                 var compressedBuffer = CompressHelper.Compress(rawBuffer);
                 var encryptedBuffer = EncryptHelper.Encrypt(compressedBuffer, key);
                 var context = Convert.ToBase64String(encryptedBuffer);

@@ -1,4 +1,3 @@
-using Google.ProtocolBuffers;
 
 namespace GARDENIA.AudioProducts
 {

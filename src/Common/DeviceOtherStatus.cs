@@ -1,4 +1,3 @@
-using Google.ProtocolBuffers;
 using GARDENIA.Core;
 
 namespace GARDENIA.Common

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Google.ProtocolBuffers;
 using GARDENIA.Core;
 
 namespace GARDENIA.Common

@@ -1,5 +1,4 @@
 using System;
-using Google.ProtocolBuffers;
 using GARDENIA.Core.DSP;
 
 namespace GARDENIA.Common

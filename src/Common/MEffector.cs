@@ -1,9 +1,6 @@
-using Google.ProtocolBuffers;
 using GARDENIA.Comm;
-using GARDENIA.Core.DSP.Arithmetic;
 using GARDENIA.Misc;
 using GARDENIA.Common;
-using GARDENIA.DriverMsg;
 
 namespace GARDENIA.Common
 {

@@ -4,8 +4,6 @@ using System.Net;
 using GARDENIA.Tools;
 using GARDENIA.Misc;
 using GARDENIA.Core;
-using GARDENIA.RTA.Enums;
-using GARDENIA.RTA.Constant;
 using GARDENIA.RTA.Core;
 
 namespace GARDENIA.Misc
