@@ -19,10 +19,13 @@ namespace GARDENIA {
         public const bool isOEMVersion = false;
 
 		/// <summary>
-		/// Only UNKNOW is listed, so only that model counts as supported and the count never
-		/// exceeds one.
+		/// The models ProductsConfig.deviceModelMap names; a device reporting any other model is rejected.
 		/// </summary>
-		public static readonly List<Effectors.DeviceModel> supportedDeviceModelList = new List<Effectors.DeviceModel> { Effectors.DeviceModel.UNKNOW };
+		public static readonly List<Effectors.DeviceModel> supportedDeviceModelList = new List<Effectors.DeviceModel> {
+			Effectors.DeviceModel.K320, Effectors.DeviceModel.K320_OEM_ELVIRA_ES5Pro, Effectors.DeviceModel.K220,
+			Effectors.DeviceModel.K220_OEM_ELVIRA_ES5Ultra, Effectors.DeviceModel.K220_OEM_VELTAVIA_GARDENIA, Effectors.DeviceModel.VHi,
+			Effectors.DeviceModel.V0, Effectors.DeviceModel.V5, Effectors.DeviceModel.E300, Effectors.DeviceModel.M5Pro,
+			Effectors.DeviceModel.A100, Effectors.DeviceModel.K19 };
 
         // 检查机型是否支持
         public static bool DeviceModelIsSupported(Effectors.DeviceModel deviceModel) {

@@ -103,7 +103,18 @@ namespace GARDENIA.Comm
 
         static public readonly Dictionary<uint, DeviceModel> effectorModelMap = new Dictionary<uint, DeviceModel>()
         {
-            { 0x00000001, DeviceModel.CX5010 }
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_Cylelin_K19, DeviceModel.K19 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_V0, DeviceModel.V0 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_V5, DeviceModel.V5 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_M5Pro, DeviceModel.M5Pro },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_A100, DeviceModel.A100 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_E300, DeviceModel.E300 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_K320, DeviceModel.K320 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_K320_OEM_ELVIRA_ES5Pro, DeviceModel.K320_OEM_ELVIRA_ES5Pro },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_K220, DeviceModel.K220 },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_K220_OEM_ELVIRA_ES5Ultra, DeviceModel.K220_OEM_ELVIRA_ES5Ultra },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_K220_OEM_VELTAVIA_GARDENIA, DeviceModel.K220_OEM_VELTAVIA_GARDENIA },
+            { (uint)ProductsConfig.DeviceCommIdentity.Model_VHi, DeviceModel.VHi }
         };
         #endregion
 
@@ -159,7 +170,7 @@ namespace GARDENIA.Comm
 
             int cmdKey = ConnectionStateAddr + (systemModuleIndex << 16);
 
-            return new CommCmd(bytes, cmdKey, CmdType.Normal, 0, HeartbeatTimerInterval);
+            return new CommCmd(bytes, cmdKey, CmdType.Heartbeat, 0, HeartbeatTimerInterval);
         }
 
 
@@ -296,10 +307,10 @@ namespace GARDENIA.Comm
 
             switch (addr)
             {
-                case (byte)SystemCommProtocol.SystemParamAddr.modeIndex: //初始保存一个有效的值，如果值小于0，说明没有读取到设备值，读取设备默认值
+                case (byte)SystemCommProtocol.SystemParamAddr.deviceModeSave: //初始保存一个有效的值，如果值小于0，说明没有读取到设备值，读取设备默认值
                     system.deviceModeSaveIndex.initV = value;
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.recordMode: //初始化保存模式索引值
+                case (byte)SystemCommProtocol.SystemParamAddr.deviceModeCall: //初始化保存模式索引值
                     Log.OutputLine("当前设备模式索引 = {0}", value);
                     system.deviceModeCallIndex.initV = value;
                     break;
@@ -353,13 +364,13 @@ namespace GARDENIA.Comm
                 case (byte)SystemCommProtocol.SystemParamAddr.user:
                     system.user.initV = value;
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.keyboardLock:
+                case (byte)SystemCommProtocol.SystemParamAddr.isLockKeyboard:
                     system.isLockKeyboard.initV = value;
                     break;
                 case (byte)SystemCommProtocol.SystemParamAddr.musicInputPort:
                     system.musicInputPort.initV = value;
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.remoteControl:
+                case (byte)SystemCommProtocol.SystemParamAddr.isEnableRomoteControl:
                     system.isEnableRemote.initV = value;
                     break;
 
@@ -372,7 +383,7 @@ namespace GARDENIA.Comm
                 case (byte)SystemCommProtocol.SystemParamAddr.effectVolume:
                     system.effectVolume.initV = value;
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.liveTone:
+                case (byte)SystemCommProtocol.SystemParamAddr.timbre:
                     system.timbreControl.initV = value;
                     break;
                 case (byte)SystemCommProtocol.SystemParamAddr.musicMute:
@@ -423,19 +434,19 @@ namespace GARDENIA.Comm
                     }
 
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.devicePrototypeModel: //读取设备型号（只在初始化时使用，后期匹配）
+                case (byte)SystemCommProtocol.SystemParamAddr.prototypeModel: //读取设备型号（只在初始化时使用，后期匹配）
                     if (validData.Length == 16)
                         system.devicePrototypeModel = Encoding.ASCII.GetString(validData).TrimEnd('\0');
                     else
                         return false;
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.deviceFirmware:
+                case (byte)SystemCommProtocol.SystemParamAddr.firmwareVersion:
                     if (validData.Length == 4)
                         system.deviceFirmwareVersion = GetUintFromQuadBytes(validData);
                     else
                         return false;
                     break;
-                case (byte)SystemCommProtocol.SystemParamAddr.deviceFirmwareBuildNum:
+                case (byte)SystemCommProtocol.SystemParamAddr.firmwareBuildNumbers:
                     if (validData.Length == 4)
                         system.deviceFirmwareBuildNumber = GetUintFromQuadBytes(validData);
                     else
@@ -692,7 +703,7 @@ namespace GARDENIA.Comm
             // 获取模块数据地址
             byte addr = buffer[(byte)DataFrame.DataAddressIndex];
 
-            if (addr != (byte)SystemCommProtocol.ModuleParamAddr.deviceActivationCode)
+            if (addr != (byte)SystemCommProtocol.SystemParamAddr.activationCode)
             {
                 return false;
             }
@@ -744,25 +755,25 @@ namespace GARDENIA.Comm
             }
             switch (index)
             {
-                case (short)SystemCommProtocol.SystemExtendedFunctionType.CUSTOM_MANUFACTURER:
+                case (short)SystemCommProtocol.SystemCustomDeviceInfoData.custom_manufacturer_data:
                     if (validData.Length == 20)
                         system.extendedFunctionData.custom_manufacturer = Encoding.ASCII.GetString(validData).TrimEnd('\0');
                     else
                         return false;
                     break;
-                case (short)SystemCommProtocol.SystemExtendedFunctionType.CUSTOM_DEVICE_MODEL:
+                case (short)SystemCommProtocol.SystemCustomDeviceInfoData.custom_device_model_data:
                     if (validData.Length == 20)
                         system.extendedFunctionData.custom_device_model = Encoding.ASCII.GetString(validData).TrimEnd('\0');
                     else
                         return false;
                     break;
-                case (short)SystemCommProtocol.SystemExtendedFunctionType.CUSTOM_DEVICE_VERSION:
+                case (short)SystemCommProtocol.SystemCustomDeviceInfoData.custom_device_version_data:
                     if (validData.Length == 20)
                         system.extendedFunctionData.custom_device_version = Encoding.ASCII.GetString(validData).TrimEnd('\0');
                     else
                         return false;
                     break;
-                case (short)SystemCommProtocol.SystemExtendedFunctionType.CUSTOM_DEVICE_DESCRIPTION:
+                case (short)SystemCommProtocol.SystemCustomDeviceInfoData.custom_device_description_data:
                     if (validData.Length == 20)
                         system.extendedFunctionData.custom_device_description = Encoding.ASCII.GetString(validData).TrimEnd('\0');
                     else
@@ -813,7 +824,7 @@ namespace GARDENIA.Comm
         {
             byte[] data = GetReadCmd(ReadModuleCmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.CmdParamAddr.moduleDataAddr;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.deviceDataUpload2Pc;
             data[(byte)DataFrame.ValidDataStartIndex] = GetLowByte(moduleIndex);
             data[(byte)DataFrame.ValidDataStartIndex + 1] = 0;
             GenCheckSum(data);
@@ -827,7 +838,7 @@ namespace GARDENIA.Comm
             int cmdLength = ValidDataStartIndex + ModuleIndexLength + dataBlock.Length + 1;
             byte[] data = GetWriteCmd(cmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.CmdParamAddr.writeModuleDataAddr; // 写模块数据地址
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.pcDataDownload2Device; // 写模块数据地址
             data[ValidDataStartIndex] = GetLowByte(moduleIndex); // 目标模块索引低8位
             data[ValidDataStartIndex + 1] = 0;
 
@@ -843,7 +854,7 @@ namespace GARDENIA.Comm
             int cmdLength = DefWriteDataCmdLength + ModuleIndexLength;
             byte[] data = GetWriteCmd(cmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.CmdParamAddr.writeCustomDeviceInfoEnableDataAddr;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.customDeviceInfoEnable;
             data[ValidDataStartIndex] = GetLowByte(flag);
             data[ValidDataStartIndex + 1] = GetHighByte(flag);
 
@@ -861,7 +872,7 @@ namespace GARDENIA.Comm
             int cmdLength = ValidDataStartIndex + ModuleIndexLength + dataBlock.Length + 1;
             byte[] cmd = GetWriteCmd(cmdLength);
             cmd[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            cmd[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.CmdParamAddr.writeCustomDeviceInfoDataDataAddr;
+            cmd[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.customDeviceInfoData;
             cmd[ValidDataStartIndex] = GetLowByte((short)efd);
             cmd[ValidDataStartIndex + 1] = GetHighByte((short)efd);
 
@@ -870,10 +881,10 @@ namespace GARDENIA.Comm
             return cmd;
         }
         // 获取读取系统数据
-        public byte[] GetReadSystemDataCmd(SystemCommProtocol.SystemParamAddr addr)
+        public byte[] GetReadSystemDataCmd(SystemCommProtocol.SystemParamAddr addr, byte moduleIndex = DefaultSystemModuleIndex)
         {
             byte[] data = GetReadCmd(ReadSysCmdLength);
-            data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
+            data[(byte)DataFrame.ModuleIndex] = moduleIndex;
             data[(byte)DataFrame.DataAddressIndex] = (byte)addr;
             GenCheckSum(data);
 
@@ -891,7 +902,7 @@ namespace GARDENIA.Comm
             int cmdLength = 30; // 写模式
             byte[] data = GetWriteCmd(cmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.modeIndex;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.deviceModeSave;
             data[ValidDataStartIndex] = GetLowByte(modeIndex);
             data[ValidDataStartIndex + 1] = GetHighByte(modeIndex);
             byte[] block = SystemCommProtocol.StringEncode2BinaryData(modeName);
@@ -918,7 +929,7 @@ namespace GARDENIA.Comm
         {
             byte[] data = GetReadCmd(DefReadDataCmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.readCustomDeviceInfoEnableDataAddr;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.customDeviceInfoEnable;
             data[(byte)DataFrame.ValidDataStartIndex] = 0;
             data[(byte)DataFrame.ValidDataStartIndex + 1] = 0;
             GenCheckSum(data);
@@ -930,7 +941,7 @@ namespace GARDENIA.Comm
         {
             byte[] data = GetReadCmd(DefReadDataCmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.readCustomDeviceInfoDataDataAddr;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.customDeviceInfoData;
             data[(byte)DataFrame.ValidDataStartIndex] = GetLowByte(data_index);
             data[(byte)DataFrame.ValidDataStartIndex + 1] = 0;
             GenCheckSum(data);
@@ -942,7 +953,7 @@ namespace GARDENIA.Comm
         {
             byte[] data = GetReadCmd(ReadSystemModeNameParamCmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.modeName;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.deviceModeName;
             data[(byte)DataFrame.ValidDataStartIndex] = GetLowByte(index);
             data[(byte)DataFrame.ValidDataStartIndex + 1] = 0;
             GenCheckSum(data);
@@ -955,7 +966,7 @@ namespace GARDENIA.Comm
         {
             byte[] data = GetReadCmd(ReadActivationCodeCmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex; //模块
-            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.ModuleParamAddr.deviceActivationCode;
+            data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.activationCode;
             data[(byte)DataFrame.ValidDataStartIndex] = 0x34; 
             data[(byte)DataFrame.ValidDataStartIndex + 1] = 0x12;
             GenCheckSum(data);

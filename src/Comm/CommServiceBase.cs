@@ -9,8 +9,7 @@ using GARDENIA.Common;
 using GARDENIA.Effectors;
 using GARDENIA.Tools;
 using GARDENIA.Misc;
-using GARDENIA.Dac;
-using GARDENIA.Comm.SystemCommProtocol;
+using static GARDENIA.Comm.SystemCommProtocol;
 using GARDENIA.Comm.CommDevices;
 
 namespace GARDENIA.Comm
@@ -526,10 +525,7 @@ namespace GARDENIA.Comm
                     break;
 
                 case CommProcess.EasyModeCallDeviceMode:
-                    // The Easy-mode recall is run with the Pro-mode process value. Progress steps
-                    // and the completion callback therefore use the Pro-mode figures, while the
-                    // completion event reports ca.process.
-                    succeeded = CallDeviceMode(CommProcess.ProModeCallDeviceMode, (Int16)ca.state);
+                    succeeded = CallDeviceMode(CommProcess.EasyModeCallDeviceMode, (Int16)ca.state);
                     break;
 
                 default:
@@ -729,7 +725,7 @@ namespace GARDENIA.Comm
             StartHeartbeat();
             commState = CommState.Connected;
 
-            CallDeviceModeCompleted(CommProcess.ProModeCallDeviceMode);
+            CallDeviceModeCompleted(commProcess);
 
             return true;
         }
@@ -1043,7 +1039,7 @@ namespace GARDENIA.Comm
             SystemParamComment[] paramComments = GetSystemParamsForLoad(commProcess);
             foreach (var pc in paramComments)
             {
-                var _cmd = commProtocol.GetReadSystemDataCmd(pc.param);
+                var _cmd = commProtocol.GetReadSystemDataCmd(pc.param, system.moduleIndex);
                 UpdateCommProgress(string.Format(localization["comm.loadSystemXData"], pc.comment));
                 SyncSendCmdAndRetransmission(_cmd, LoadSystemModuleDataWaitTime);
 

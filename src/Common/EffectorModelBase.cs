@@ -79,11 +79,13 @@ namespace GARDENIA.Common
         }
 
         /// <summary>
-        /// Always returns null here; callers must handle null.
+        /// The output modules form the group; returns null for a module outside it.
         /// </summary>
         public ModuleBase[] GetOtherModulesInTheGroup(ModuleBase module)
         {
-            return null;
+            if (outputModules == null || !outputModules.Contains(module))
+                return null;
+            return outputModules.FindAll(m => m != module).ToArray();
         }
     }
 }

@@ -291,7 +291,7 @@ namespace GARDENIA.Common
         public virtual void UpdateXPFromControlPanel(XPFilterType xpFilterType, FilterElement filterElement)
         {
             UpdateXPFilter(xpFilterType, filterElement);
-            activeItem = xpFilterType == XPFilterType.HighPass ? ActiveItem.HFP : ActiveItem.LPF;
+            activeItem = xpFilterType == XPFilterType.HighPass ? ActiveItem.HPF : ActiveItem.LPF;
             eventBus.NotifyObeserver(new EQGraphicNeedToBeUpdatedArgs());
         }
         /// <summary>

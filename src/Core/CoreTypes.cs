@@ -30,6 +30,7 @@ namespace GARDENIA.Core
         Threshold,
         Ratio,
         DM,
+        BuildDeq,
     }
 
     public enum EQControlMode
@@ -184,6 +185,9 @@ namespace GARDENIA.Core
         LinkwitzRiley48dB,
         User12dB,
         User24dB,
+        TF_2,
+        Biquad,
+        Bypass,
     }
 
     public interface IEventHanler<TEventArgs>

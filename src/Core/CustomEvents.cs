@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GARDENIA.Comm;
 using GARDENIA.Comm.FirmwareUpgrade;
 using GARDENIA.Common;
-using CyleLin;
 
 namespace GARDENIA.Core
 {

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using GARDENIA.Core.DSP;
 using GARDENIA.RTA;
+using GARDENIA.RTA.Core;
 
 namespace GARDENIA.Core
 {
@@ -515,7 +516,7 @@ namespace GARDENIA.Core
                 return;
             }
 
-            if (audioAnalysic.rtaMode == RTAMode.Spectrm)
+            if (audioAnalysic.rtaMode == RTAMode.Spectrum)
             {
                 foreach (Label label in spAmpLabels)
                 {

@@ -11,7 +11,7 @@ namespace GARDENIA.Core
         public LowPassFilter(XPFilterFreqConverter freqConverter_,
             XPFilterTypeConverter typeConverter_,
             XPFilterQConverter qConverter_ = null)
-            : base(DSP.XPFilterType.LowPass,
+            : base(XPFilterType.LowPass,
             freqConverter_,
             typeConverter_,
             qConverter_)

@@ -22,7 +22,7 @@ namespace GARDENIA.Core
         /// </summary>
         private static readonly Dictionary<FilterType, string> filterTypeMapString = new Dictionary<FilterType, string>
         {
-            { FilterType.Order1stO6dB, "1st-6" },
+            { FilterType.FirstOrder, "1st-6" },
             { FilterType.Bessel12dB, "BE-12" },
             { FilterType.Butterworth12dB, "BW-12" },
             { FilterType.LinkwitzRiley12dB, "LR-12" },
@@ -38,7 +38,10 @@ namespace GARDENIA.Core
             { FilterType.Butterworth48dB, "BW-48" },
             { FilterType.LinkwitzRiley48dB, "LR-48" },
             { FilterType.User12dB, "User-12" },
-            { FilterType.User24dB, "User-24" }
+            { FilterType.User24dB, "User-24" },
+            { FilterType.TF_2, "TF-12" },
+            { FilterType.Biquad, "BQ-12" },
+            { FilterType.Bypass, "Bypass" }
         };
 
         /**

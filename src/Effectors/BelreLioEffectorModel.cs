@@ -62,13 +62,13 @@ namespace GARDENIA.Effectors {
         }
 
         /// <summary>
-        /// Meng-brand and neutral models use the type name as the folder name. Other OEM models get
+        /// Mellaria-brand and neutral models use the type name as the folder name. Other OEM models get
         /// a "Brand Type" folder, unless the type already starts with the brand, which avoids names
         /// like "X X100".
         /// </summary>
         public string currModelPresetFolder {
             get {
-                if (ProductsConfig.ProductIsMengBrand(currModel) || ProductsConfig.ProductIsNeutral(currModel)) {
+                if (ProductsConfig.ProductIsMellariaBrand(currModel) || ProductsConfig.ProductIsNeutral(currModel)) {
                     return currModelType;
                 } else {
                     string oemBrand = ProductsConfig.GetOEMBrand(_currModel);
@@ -86,7 +86,7 @@ namespace GARDENIA.Effectors {
         /// of a model name.
         /// </summary>
         public static string GetModelLabel(DeviceModel model) {
-            if (ProductsConfig.ProductIsMengBrand(model)) {
+            if (ProductsConfig.ProductIsMellariaBrand(model)) {
                 if (ProductsConfig.deviceModelMap.ContainsKey(model)) {
                     return ProductsConfig.deviceModelMap[model];
                 } else {

@@ -9,7 +9,7 @@ using GARDENIA.Effectors.MX;
 namespace GARDENIA.Effectors {
     /// <summary>
     /// Converts effector models to and from device buffers and files for the current or next device
-    /// model. The model only picks the VX or MX storage format.
+    /// model. The model's family picks the storage format.
     /// </summary>
     public class MEffectorSeralizer {
         public readonly BelreLioEffectorModel mEffectorModel;
@@ -43,27 +43,21 @@ namespace GARDENIA.Effectors {
         }
 
         /// <summary>
-        /// The format is chosen from deviceModel, but currEffectorType is always passed on. The
-        /// "next" variants therefore still encode the current model's type.
+        /// The format is chosen from deviceModel's family, but currEffectorType is always passed
+        /// on. The "next" variants therefore still encode the current model's type.
         /// </summary>
         private byte[] EffectorSeralizeToBinary(EffectorModelBase effectorModel, bool isContainAllSystemData, DeviceModel deviceModel) {
-            DeviceModel model = deviceModel;
-            switch(model) {
-                case DeviceModel.VHi:
-                case DeviceModel.V0:
-                case DeviceModel.V5:
-                case DeviceModel.E300:
-                case DeviceModel.M_Audio:
-                    // The as cast yields null if effectorModel is not a VXEffectorModel, and
-                    // Effector2Buffer then receives null.
+            // The as casts yield null if effectorModel is not of the family's type, and
+            // Effector2Buffer then receives null.
+            switch(ProductsConfig.EffectorModelToFamily(deviceModel)) {
+                case MEffectorFamily.FX:
+                    return FXDataStorage.Effector2Buffer(effectorModel as FXEffectorModel, currEffectorType, isContainAllSystemData);
+                case MEffectorFamily.KX:
+                    return KXDataStorage.Effector2Buffer(effectorModel as KXEffectorModel, currEffectorType, isContainAllSystemData);
+                case MEffectorFamily.VX:
                     return VXDataStorage.Effector2Buffer(effectorModel as VXEffectorModel, currEffectorType, isContainAllSystemData);
-
-                case DeviceModel.M5Pro:
-                case DeviceModel.A100:
+                case MEffectorFamily.MX:
                     return MXDataStorage.Effector2Buffer(effectorModel as MXEffectorModel, currEffectorType, isContainAllSystemData);
-
-                // Any model outside the VX and MX groups, including FX and KX models, throws here.
-                // File loading below does accept those families.
                 default:
                     throw new Exception("未知效果器型号!");
             }
@@ -78,31 +72,26 @@ namespace GARDENIA.Effectors {
         }
 
         /// <summary>
-        /// Mirrors EffectorSeralizeToBinary: the format comes from deviceModel, the type string
-        /// from the current model.
+        /// Mirrors EffectorSeralizeToBinary: the format comes from deviceModel's family, the type
+        /// string from the current model.
         /// </summary>
         private EffectorModelBase DeseralizeToEffectorFromBuffer(byte[] buffer, bool isContainAllSystemData, DeviceModel deviceModel) {
-            DeviceModel model = deviceModel;
-            switch(model) {
-                case DeviceModel.VHi:
-                case DeviceModel.V0:
-                case DeviceModel.V5:
-                case DeviceModel.E300:
-                case DeviceModel.M_Audio:
+            switch(ProductsConfig.EffectorModelToFamily(deviceModel)) {
+                case MEffectorFamily.FX:
+                    return FXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
+                case MEffectorFamily.KX:
+                    return KXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
+                case MEffectorFamily.VX:
                     return VXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
-
-                case DeviceModel.M5Pro:
-                case DeviceModel.A100:
+                case MEffectorFamily.MX:
                     return MXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
-
                 default:
                     throw new Exception("未知效果器型号!");
             }
         }
 
         /// <summary>
-        /// Selects the loader by family, unlike the buffer paths, so FX and KX files can be loaded
-        /// here.
+        /// Selects the loader by family, as the buffer paths do.
         /// </summary>
         public EffectorModelBase DeseralizeToCurrEffectorFromFile(string filePath, bool isContainAllSystemData = false) {
             MEffectorFamily family = ProductsConfig.EffectorModelToFamily(currDeviceModel);

@@ -25,8 +25,8 @@ namespace GARDENIA.Effectors {
         public const short MXThresholdMax = 50;
 
         /// <summary>
-        /// Models missing from this map make CreateThresholdHelper and maxLevel throw
-        /// KeyNotFoundException. V0 and V5 reuse the K220 base.
+        /// Holds every model ProductsConfig names; one missing here makes CreateThresholdHelper and
+        /// maxLevel throw KeyNotFoundException. V0 and V5 reuse the K220 base.
         /// </summary>
         private static readonly Dictionary<DeviceModel, Threshold> model2ThresholdBaseMap =
             new Dictionary<DeviceModel, Threshold>()
@@ -35,12 +35,11 @@ namespace GARDENIA.Effectors {
                 { DeviceModel.VHi, new Threshold(VHiThresholdBase, VXThresholdMax)},
                 { DeviceModel.V0, new Threshold(K220ThresholdBase, VXThresholdMax) },
                 { DeviceModel.V5, new Threshold(K220ThresholdBase, VXThresholdMax) },
-                { DeviceModel.E320, new Threshold(K320ThresholdBase, KXThresholdMax) },
-                { DeviceModel.E325, new Threshold(K320ThresholdBase, KXThresholdMax) },
-                { DeviceModel.E42, new Threshold(K320ThresholdBase, KXThresholdMax) },
-                { DeviceModel.K7PRO, new Threshold(VHiThresholdBase, FXThresholdMax) },
-                { DeviceModel.K9PRO, new Threshold(DefaultThresholdBase, FXThresholdMax)},
-                { DeviceModel.K9PRO_ESS, new Threshold(DefaultThresholdBase, FXThresholdMax)},
+                { DeviceModel.K320, new Threshold(K320ThresholdBase, KXThresholdMax) },
+                { DeviceModel.K320_OEM_ELVIRA_ES5Pro, new Threshold(K320ThresholdBase, KXThresholdMax) },
+                { DeviceModel.K220, new Threshold(K220ThresholdBase, KXThresholdMax) },
+                { DeviceModel.K220_OEM_ELVIRA_ES5Ultra, new Threshold(K220ThresholdBase, KXThresholdMax) },
+                { DeviceModel.K220_OEM_VELTAVIA_GARDENIA, new Threshold(K220ThresholdBase, KXThresholdMax) },
                 { DeviceModel.E300, new Threshold(DefaultThresholdBase, FXThresholdMax)},
                 { DeviceModel.M5Pro, new Threshold(MXThresholdBase, MXThresholdMax)},
                 { DeviceModel.A100, new Threshold(MXThresholdBase, MXThresholdMax)}
@@ -85,7 +84,7 @@ namespace GARDENIA.Effectors {
         /// </summary>
         public GetLabelDelegate GetThresholdLabel {
             get {
-                if (config.thresholdUnit == ThresholdUnit.InIndBu) {
+                if (config.thresholdUnit == ThresholdUnit.IndB) {
                     return new GetLabelDelegate(this.thresholdHelper.GetThresholdLabelIndBu);
                 } else {
                     return new GetLabelDelegate(this.thresholdHelper.GetThresholdLabelInV);
@@ -95,7 +94,7 @@ namespace GARDENIA.Effectors {
 
         public CalcIndexFromEditTextDelegate CalcThresholdIndexFromText {
             get {
-                if (config.thresholdUnit == ThresholdUnit.InIndBu) {
+                if (config.thresholdUnit == ThresholdUnit.IndB) {
                     return new CalcIndexFromEditTextDelegate(this.thresholdHelper.CalcThresholdIndexFromTextIndBu);
                 } else {
                     return new CalcIndexFromEditTextDelegate(this.thresholdHelper.CalcThresholdIndexFromTextInV);

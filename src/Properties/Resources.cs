@@ -2,11 +2,10 @@ namespace GARDENIA.Properties
 {
     // The program's resources. The art and data of the original resource file are not in the
     // source; each member returns its plainest working form (see README). Byte arrays that no
-    // data exists for are null, which their readers tolerate.
+    // data exists for are null, which their readers tolerate. lang_en_US is in Resources.lang_en_US.cs.
     internal static partial class Resources
     {
         internal static byte[] lang_zh_CN => null;
-        internal static byte[] lang_en_US => null;
         internal static byte[] Factory_A100_Meng_Echo => null;
         internal static byte[] Factory_E300_LG_Echo_Rev_1 => null;
         internal static byte[] Factory_E300_LG_Echo_Rev_2 => null;

@@ -236,8 +236,8 @@ namespace GARDENIA.RTA
         }
 
         /// <summary>
-        /// No-op when already on or when no input device exists. The device is matched by exact
-        /// name; an empty name or no match falls back to the first device.
+        /// Already on reports success and no input device reports failure. The device is matched
+        /// by exact name; an empty name or no match falls back to the first device.
         /// </summary>
         public void TurnOnRTA()
         {                        
@@ -272,6 +272,14 @@ namespace GARDENIA.RTA
 
                     ResumeAudioIn(devices[idx], format); 
                 }
+                else
+                {
+                    _rtaEventBus.NotifyObeserver(new RTAOperateCompletedArgs(RTAOperate.TurnOnRTA, new OperateResult(false, "no audio input device")));
+                }
+            }
+            else
+            {
+                _rtaEventBus.NotifyObeserver(new RTAOperateCompletedArgs(RTAOperate.TurnOnRTA, new OperateResult(true, "")));
             }
         }
 
@@ -318,6 +326,14 @@ namespace GARDENIA.RTA
                     InitSignalGenerator();
                     ResumeAudioOut(devices[idx], rtaParam.sampleRate);
                 }
+                else
+                {
+                    _rtaEventBus.NotifyObeserver(new RTAOperateCompletedArgs(RTAOperate.TurnOnOutput, new OperateResult(false, "no audio output device")));
+                }
+            }
+            else
+            {
+                _rtaEventBus.NotifyObeserver(new RTAOperateCompletedArgs(RTAOperate.TurnOnOutput, new OperateResult(true, "")));
             }
         }
 
@@ -607,7 +623,7 @@ namespace GARDENIA.RTA
         }
 
         /// <summary>
-        /// Runs under the group's data_lock so drawing never sees a half-written trace. A LINEAR
+        /// Runs under the group's data_lock so drawing never sees a half-written trace. A Log
         /// scale stores the point list; any other scale stores octave bands.
         /// </summary>
         public void CaptureSpectrum(RefTraceGroupNum gn, AudioChannel chan)
@@ -617,7 +633,7 @@ namespace GARDENIA.RTA
             {
                 SpectrumInfo spInfo = (SpectrumInfo)traceGroup.GetCurrTrace();
 
-                if (chan == AudioChannel.LEFT)
+                if (chan == AudioChannel.LeftCh)
                     spInfo.amp = Utils.Utility.CopyArray(_display.signalAmp.left);
                 else
                     spInfo.amp = Utils.Utility.CopyArray(_display.signalAmp.right);
@@ -628,9 +644,9 @@ namespace GARDENIA.RTA
 
                 spInfo.delay_time = _audioBuffer.delay.delayTime;
 
-                if (chan == AudioChannel.LEFT)
+                if (chan == AudioChannel.LeftCh)
                 {
-                    if (rtaParam.spScale == Scale.LINEAR)
+                    if (rtaParam.spScale == SpectrumScale.Log)
                     {
                         traceGroup.pointList = _display._spectrumLeftChPoint;
                     }
@@ -641,7 +657,7 @@ namespace GARDENIA.RTA
                 }
                 else
                 {
-                    if (rtaParam.spScale == Scale.LINEAR)
+                    if (rtaParam.spScale == SpectrumScale.Log)
                     {
                         traceGroup.pointList = _display._spectrumRightChPoint;
                     }
@@ -691,7 +707,7 @@ namespace GARDENIA.RTA
 
         public void EraseTrace(RefTraceGroupNum gn) 
         {
-             if (this.rtaMode == RTAMode.SPECTRUM)
+             if (this.rtaMode == RTAMode.Spectrum)
                    _display.EraseSpectrumTrace(gn);
              else
                    _display.EraseTransferTrace(gn);

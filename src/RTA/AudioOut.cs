@@ -51,14 +51,6 @@ namespace GARDENIA.RTA
 
         #endregion
 
-        #region Consts, enums and data structures
-
-
-        [DllImport("user32.dll")]
-        static extern IntPtr GetDesktopWindow();
-
-        #endregion
-
         #region Fields
 
         private Device device;
@@ -108,8 +100,9 @@ namespace GARDENIA.RTA
             }
 
             device = new Device(output_device.Clsid);
-            // Priority level uses the desktop window because this class has no window of its own.
-            device.SetCooperativeLevel(GetDesktopWindow(), CooperativeLevel.Priority);
+            // This class has no window of its own, and user32's GetDesktopWindow is absent under
+            // Mono, so no window is passed.
+            device.SetCooperativeLevel(IntPtr.Zero, CooperativeLevel.Priority);
         }
 
         private void InitWaveFormatAndStream(int sampleRate)

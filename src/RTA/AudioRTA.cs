@@ -61,7 +61,7 @@ namespace GARDENIA.RTA
         {
             get
             {
-                // FPPO is used only together with Transfer mode; a Normal-mode context with the
+                // FPPO is used only together with Transfer mode; a Spectrum-mode context with the
                 // FPPO size still goes through the plain FFT path.
                 return rtaContext.rtaMode == RTAMode.Transfer && rtaContext.rtaFftSize == FFTSize.FPPO;
             }
@@ -287,33 +287,39 @@ namespace GARDENIA.RTA
             // Blocks until the frame is processed; InputData only tries this lock and drops the
             // frame if it is busy, so the input buffer cannot change during an FFT.
             rtaLock.WaitOne();
-            UpdateParams();
-            UpdateFFTPlan();
-            if (rtaContext.rtaMode == RTAMode.Normal)
+            try
             {
-                currStereoFFT.DoFFT(inputSignal);
-                CalcSignalAmp();
-                CalcSignalAmpAverage();
-            }
-            else if (rtaContext.rtaMode == RTAMode.Transfer)
-            {
-                if (rtaContext.rtaFftSize != FFTSize.FPPO)
+                UpdateParams();
+                UpdateFFTPlan();
+                if (rtaContext.rtaMode == RTAMode.Spectrum)
                 {
                     currStereoFFT.DoFFT(inputSignal);
-                    CalcFreqResp();
-                    ProcessFreqRespResult();
+                    CalcSignalAmp();
+                    CalcSignalAmpAverage();
                 }
-                else
+                else if (rtaContext.rtaMode == RTAMode.Transfer)
                 {
-                    if (fppo == null || fppo.sampleRate != rtaContext.rtaSampleRate || fppo.winFunction != windowFunction)
+                    if (rtaContext.rtaFftSize != FFTSize.FPPO)
                     {
-                        fppo = new FPPO(rtaContext.rtaSampleRate, windowFunction);
+                        currStereoFFT.DoFFT(inputSignal);
+                        CalcFreqResp();
+                        ProcessFreqRespResult();
                     }
-                    fppoFreqResp = fppo.Execute(inputSignal, tfAverageMode);
-                    ProcessFPPOTransferResult();
+                    else
+                    {
+                        if (fppo == null || fppo.sampleRate != rtaContext.rtaSampleRate || fppo.winFunction != windowFunction)
+                        {
+                            fppo = new FPPO(rtaContext.rtaSampleRate, windowFunction);
+                        }
+                        fppoFreqResp = fppo.Execute(inputSignal, tfAverageMode);
+                        ProcessFPPOTransferResult();
+                    }
                 }
             }
-            rtaLock.ReleaseMutex();
+            finally
+            {
+                rtaLock.ReleaseMutex();
+            }
 
             // Raised after the lock is released, so a handler can call InputData without
             // deadlocking.

@@ -203,20 +203,26 @@ namespace GARDENIA.RTA
             {
                 return;
             }
-            UpdateParams();
-            UpdateCalcCoorHandler();
-            if (rtaContext.rtaMode == RTAMode.Spectrum)
+            try
             {
-                octave.UpdateScale(AudioAnalysis.rtaParam.spScale);
-                GenRTASpectrumMapData();
-                GenRefTraceSpectrumMapData();
+                UpdateParams();
+                UpdateCalcCoorHandler();
+                if (rtaContext.rtaMode == RTAMode.Spectrum)
+                {
+                    octave.UpdateScale(AudioAnalysis.rtaParam.spScale);
+                    GenRTASpectrumMapData();
+                    GenRefTraceSpectrumMapData();
+                }
+                else
+                {
+                    GenRTATransferFunctionData();
+                    GenRefTraceTransferFunctionData();
+                }
             }
-            else
+            finally
             {
-                GenRTATransferFunctionData();
-                GenRefTraceTransferFunctionData();
+                dataLock.ReleaseMutex();
             }
-            dataLock.ReleaseMutex();
 
             if (DisplayHandler != null)
             {
@@ -228,7 +234,7 @@ namespace GARDENIA.RTA
         {
             if (rta_is_on && _sp_input_data_is_valid)
             {
-                if (octave._scale == OctaveScale.NoOctave)
+                if (octave._scale == SpectrumScale.Log)
                 {
                     InitKeyFreqPoint();
                     GenKeySpectrumPoints();
@@ -245,7 +251,7 @@ namespace GARDENIA.RTA
         {
             if (refTrace._isShowSpectrum)
             {
-                if (octave._scale == OctaveScale.NoOctave)
+                if (octave._scale == SpectrumScale.Log)
                 {
                     InitRefTraceKeyFreqPoint(refTrace.spGroups);
                     GenRefTraceKeySpectrumPoints();
@@ -873,10 +879,10 @@ namespace GARDENIA.RTA
         }
 
         /// <summary>
-        /// Every key index starts a group that runs up to the next key index. For a group of more
-        /// than one bin, both the maximum and the minimum are emitted, so narrow peaks and dips
-        /// survive the decimation. A group of one bin emits a single point. isPhase selects the
-        /// angle axis instead of the dB axis.
+        /// Every key index starts a group that runs up to the next key index (the last group to the
+        /// end of data). For a group of more than one bin, both the maximum and the minimum are
+        /// emitted, so narrow peaks and dips survive the decimation. A group of one bin emits a
+        /// single point. isPhase selects the angle axis instead of the dB axis.
         /// </summary>
         private Point[] CalcKeyPoints(List<int> keyFreqIndex, double[] data, float fr, bool isPhase = false)
         {
@@ -893,7 +899,7 @@ namespace GARDENIA.RTA
                 }
                 else
                 {
-                    end_amp_index = keyFreqIndex.Count;
+                    end_amp_index = data.Length;
                 }
 
                 float maxX = start_amp_index * fr;
@@ -1107,7 +1113,7 @@ namespace GARDENIA.RTA
             {
                 return;
             }
-            if (octave._scale == OctaveScale.NoOctave)
+            if (octave._scale == SpectrumScale.Log)
             {
                 DrawSpectrumMap(g);
             }
@@ -1156,7 +1162,7 @@ namespace GARDENIA.RTA
             {
                 return;
             }
-            if (octave._scale == OctaveScale.NoOctave)
+            if (octave._scale == SpectrumScale.Log)
             {
                 DrawSpectrumTraceMap(g);
             }
@@ -1325,7 +1331,7 @@ namespace GARDENIA.RTA
             {
                 return;
             }
-            if (octave._scale == OctaveScale.NoOctave)
+            if (octave._scale == SpectrumScale.Log)
             {
                 DrawSpectrumMapCursorData(g, top);
             }

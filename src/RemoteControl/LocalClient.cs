@@ -241,7 +241,7 @@ namespace GARDENIA.RemoteControl
         {
             // send datas
             Config config = Config.GetInstance();
-            Configuration.Builder sendDatas = new Configuration.Builder().SetLang(config.localization.langCode).SetCommConnectionMethod(config.connectionMethodIndex).SetCommDefaultSerialPort(config.default_SerialPort).SetCommSpManualMode(config.isSpManualMode).SetCommTcpIp(config.udp_ip).SetCommTcpPort(config.udp_port);
+            Configuration.Builder sendDatas = new Configuration.Builder().SetLang(config.localization.langCode).SetCommConnectionMethod(config.connectionMethodIndex).SetCommDefaultSerialPort(config.default_SerialPort).SetCommSpManualMode(config.isSpManualMode).SetCommTcpIp(config.tcp_ip).SetCommTcpPort(config.tcp_port);
             RemoteControlRequest("rcSwapData", sendDatas.Build().ToByteArray());
         }
 
@@ -327,9 +327,8 @@ namespace GARDENIA.RemoteControl
         }
 
         /// <summary>
-        /// Each mode is serialized and compressed, but tempModeArgs is never added to args, so the
-        /// request is sent with an empty mode list whatever the input. An empty input list sends
-        /// the same empty request.
+        /// Each mode is serialized and compressed and added to the request. An empty input list
+        /// sends an empty request.
         /// </summary>
         public void EasyModeUploadMultiPresetData(List<MDeviceMode> deviceModeList)
         {
@@ -340,6 +339,7 @@ namespace GARDENIA.RemoteControl
                 Byte[] tempBuffer = this.effectorSeralizer.CurrEffectorSeralizeToBinary(deviceMode.effector, false);
                 Byte[] compressedBuffer = CompressHelper.Compress(tempBuffer);
                 RCDeviceModeArgs.Builder tempModeArgs = new RCDeviceModeArgs.Builder().SetName(deviceMode.modeName).SetData(ByteString.CopyFrom(compressedBuffer)).SetEncrypted(deviceMode.effector.isSupportDataEncryption && deviceMode.effector.dataIsPrivate);
+                args.AddDeviceMode(tempModeArgs.Build());
             }
             this.RemoteControlRequest("rcEasyModeUploadMultiPresetData", args.Build().ToByteArray());
         }

@@ -148,6 +148,7 @@ namespace GARDENIA.RemoteControl
         {
             // A new TCPClient is made on every connect; CloseClient detaches the handlers from the
             // old one and disposes it.
+            DisconnectFromServerHandler();
             tcpClient = new TCPClient(true, 0);
             RegisterTcpClientHandler();
             IPAddress ipa = IPAddress.Parse(RCClient.config.serverIP);
@@ -410,7 +411,7 @@ namespace GARDENIA.RemoteControl
                 Connected = true;
                 clientId = resp.ClientId;
                 this.ipAddress = resp.IpAddress;
-                eventBus.NotifyObeserver(new RCHandshakeCompletedArgs(true, "连接服务器被拒绝!"));
+                eventBus.NotifyObeserver(new RCHandshakeCompletedArgs(true, "连接服务器握手成功!"));
             }
             else
             {

@@ -40,7 +40,7 @@ namespace GARDENIA.Tools
             // appenders ignore them.
             patternLayout.ActivateOptions();
 
-            log4net.Appender.ColoredConsoleAppender consoleAppender = new log4net.Appender.ColoredConsoleAppender();
+            log4net.Appender.ManagedColoredConsoleAppender consoleAppender = new log4net.Appender.ManagedColoredConsoleAppender();
             consoleAppender.Layout = patternLayout;
             consoleAppender.ActivateOptions();
             hierarchy.Root.AddAppender(consoleAppender);

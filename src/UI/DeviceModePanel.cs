@@ -5,7 +5,6 @@ using GARDENIA.Core;
 using GARDENIA.Comm;
 using GARDENIA.Misc;
 using GARDENIA.Common;
-using GARDENIA.Plugin;
 using System.Security.Permissions;
 
 namespace GARDENIA.UI
@@ -257,7 +256,7 @@ namespace GARDENIA.UI
                 case EventType.CommStateChanged:
                     {
                         // Both buttons are usable in every state except Connecting. StartSaveMode
-                        // disables them until SaveModeCompleted or Idle.
+                        // disables them until SaveModeCompleted or a disconnect.
                         this.btnCallMode.Enabled = mController.commState != CommState.Connecting;
                         this.btnSaveMode.Enabled = mController.commState != CommState.Connecting;
 
@@ -273,7 +272,7 @@ namespace GARDENIA.UI
                             this.btnLock.Visible = false;
                         }
 
-                        if (this.mController.commState == CommState.Idle)
+                        if (this.mController.commState == CommState.Disconnected)
                         {
                             CommIdleHandler();
                         }

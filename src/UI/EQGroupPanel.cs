@@ -9,7 +9,6 @@ using GARDENIA.Properties;
 using GARDENIA.Core;
 using GARDENIA.Effectors;
 using System.Runtime.InteropServices;
-using GARDENIA.Serializer;
 using System.Xml.Serialization;
 using System.Threading;
 
@@ -280,7 +279,7 @@ namespace GARDENIA.UI
 			// The module index selects a theme resource. KX and VX use the same table, while MX
 			// numbers the effect and output modules one higher. Any module index not listed
 			// throws, so only modules with an EQ may be bound.
-			if(effectorFamily == MEffectorFamily.CYLELIN_BTR5) {
+			if(effectorFamily == MEffectorFamily.FX) {
 				return Resources.cylelin_EQ_index_back_actived;
 			} else if(effectorFamily == MEffectorFamily.KX) {
 				byte currModuleIndex = module.moduleIndex;
@@ -331,7 +330,7 @@ namespace GARDENIA.UI
 		/// </summary>
 		static EQTypeImage GetEQTypeImage(ModuleBase module,MEffectorFamily effectorFamily)
 		{
-			if(effectorFamily == MEffectorFamily.CYLELIN_BTR5) {
+			if(effectorFamily == MEffectorFamily.FX) {
 				return new EQTypeImage(Resources.cylelin_EQ_peak_hover,Resources.cylelin_EQ_peak_checked,
 				Resources.cylelin_EQ_ls_hover,Resources.cylelin_EQ_ls_checked,Resources.cylelin_EQ_hs_hover,
 				Resources.cylelin_EQ_hs_checked);

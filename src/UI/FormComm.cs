@@ -262,9 +262,9 @@ namespace GARDENIA.UI
                 // can read it and dismiss the dialog.
                 if (mController.isConnected)
                 {
-                    // Activation and lock are checked only when the result reports Idle; any other
-                    // process simply hides.
-                    if (commResult.process == CommProcess.Idle)
+                    // Activation and lock are checked only when the result reports a connect; any
+                    // other process simply hides.
+                    if (commResult.process == CommProcess.ProModeConnectLoadData || commResult.process == CommProcess.EasyModeConnectLoadData)
                     {
                         // Activation is checked before the lock, so an unactivated device never
                         // asks for a password.

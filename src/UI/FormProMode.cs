@@ -24,7 +24,6 @@ using GARDENIA.UI.RTA;
 using GARDENIA.UI.VX;
 using GARDENIA.UI.Skin;
 using GARDENIA.UI.Utility;
-using Controls;
 using System.IO;
 
 namespace GARDENIA.UI

@@ -8,7 +8,6 @@ using GARDENIA.AudioProducts;
 using System.Collections.Generic;
 using GARDENIA.Common;
 using GARDENIA.Misc;
-using GARDENIA.UI.Component;
 
 namespace GARDENIA.UI
 {

@@ -1,5 +1,5 @@
 namespace GARDENIA.UI {
-    partial class NavigationBar {
+    partial class VXNavigationBar {
         /// <summary> 
         /// 必需的设计器变量。
         /// </summary>

@@ -10,57 +10,13 @@ using System.Windows.Forms;
 namespace GARDENIA.UI {
     [ToolboxItem(true)]
     [DefaultEvent("CheckedChanged")]
-    public partial class NavigationBar : UserControl {
+    public partial class VXNavigationBar : NavigationBarBase {
 
-        private PageItem _pageItem;        
-
-        private Dictionary<gtRadioButton, PageItem> btn2ItemMap;
-
-        private Dictionary<PageItem, gtRadioButton> item2BtnMap;
-
-        private Localization localization = Config.GetInstance().localization;
-
-        public event EventHandler<EventArgs> CheckedChanged;
-
-        /// <summary>
-        /// Must be one of the nine pages in item2BtnMap, or the lookup throws after _pageItem has
-        /// already changed. Assigning the current value does nothing and raises no event.
-        /// </summary>
-        public PageItem pageItem {
-            get {
-                return _pageItem;
-            }
-            set {
-                if (_pageItem != value) {
-                    _pageItem = value;
-                    item2BtnMap[_pageItem].isCheckInit = true;
-                    if (CheckedChanged != null) {
-                        CheckedChanged(this, EventArgs.Empty);
-                    }
-                }
-            }
-        }
-
-        public NavigationBar() {
-
-            // The buttons exist only after this call, so the font override and the two maps have
-            // to come after it.
+        public VXNavigationBar() {
             InitializeComponent();
-
-            InitFont();
-
-            Init();
-
-            // Buffered painting limits flicker behind the transparent image buttons.
-            SetStyle(ControlStyles.UserPaint, true);
-            SetStyle(ControlStyles.AllPaintingInWmPaint, true);
-            SetStyle(ControlStyles.DoubleBuffer, true);
-            SetStyle(ControlStyles.OptimizedDoubleBuffer, true);
-            SetStyle(ControlStyles.ResizeRedraw, true);
-            SetStyle(ControlStyles.Selectable, true);
         }
         
-        private void InitFont() {
+        protected override void InitFont() {
             btnMusic.Font = FontHelper.CreateFont10();
             btnMic.Font = FontHelper.CreateFont10();
             btnEffect.Font = FontHelper.CreateFont10();
@@ -76,7 +32,8 @@ namespace GARDENIA.UI {
         /// The two maps must stay exact inverses of each other: one drives the pageItem setter and
         /// the other maps a clicked button back to its page.
         /// </summary>
-        private void Init() {
+        public override void Init() {
+            base.Init();
             item2BtnMap = new Dictionary<PageItem, gtRadioButton>() {
                 { PageItem.Music, btnMusic }, { PageItem.Mic, btnMic },
                 { PageItem.Effect, btnEffect }, { PageItem.MainOutput, btnMainOutput },
@@ -105,38 +62,7 @@ namespace GARDENIA.UI {
 
         }
 
-        /// <summary>
-        /// Only the four output buttons are wired to this handler. It does nothing until Binding
-        /// has supplied a model and an event bus.
-        /// </summary>
-        private void NavigationBar_MouseClick(object sender, MouseEventArgs e) {
-            if(currEffectorModel == null || mainEventBus == null) {
-                return;
-            }
-            if (e.Button == MouseButtons.Right) {
-                if (sender.Equals(item2BtnMap[PageItem.MainOutput])) {
-                    currEffectorModel.mainOutputIsMute = !currEffectorModel.mainOutputIsMute;
-                    // The handler registered in Binding reacts only to mute changes from the
-                    // panel, so the button colour is refreshed here directly.
-                    mainEventBus.NotifyObeserver(new OutputMuteChangedFromNavigatorArgs(OutputChannelType.MainOutput));
-                    UpdateMainOutputBtn();
-                }else if (sender.Equals(item2BtnMap[PageItem.Aux1Output])) {
-                    currEffectorModel.aux1OutputIsMute = !currEffectorModel.aux1OutputIsMute;
-                    mainEventBus.NotifyObeserver(new OutputMuteChangedFromNavigatorArgs(OutputChannelType.Aux1Output));
-                    UpdateAux1OutputBtn();
-                }else if (sender.Equals(item2BtnMap[PageItem.Aux2Output])) {
-                    currEffectorModel.aux2OutputIsMute = !currEffectorModel.aux2OutputIsMute;
-                    mainEventBus.NotifyObeserver(new OutputMuteChangedFromNavigatorArgs(OutputChannelType.Aux2Output));
-                    UpdateAux2OutputBtn();
-                }else if (sender.Equals(item2BtnMap[PageItem.SurOutput])) {
-                    currEffectorModel.surOutputIsMute = !currEffectorModel.surOutputIsMute;
-                    mainEventBus.NotifyObeserver(new OutputMuteChangedFromNavigatorArgs(OutputChannelType.SurOutput));
-                    UpdateSurOutputBtn();
-                }
-            }
-        }
-
-        public void UpdateDisplayLanguage() {
+        public override void UpdateDisplayLanguage() {
             btnMusic.Text = localization["formProMode.music"];
             btnMic.Text = localization["formProMode.mic"];
             btnEffect.Text = localization["formProMode.effect"];
@@ -150,83 +76,6 @@ namespace GARDENIA.UI {
             // paint.
             Invalidate();
             Update();
-        }
-
-        /// <summary>
-        /// ForeColor for a muted output. Unmuted outputs go back to white, the designer's colour.
-        /// </summary>
-        public static readonly Color muteColor = Color.FromArgb(239, 83, 80);
-
-        private MController mController;
-
-        private EffectorModelBase currEffectorModel;
-
-        private EventBus mainEventBus;
-
-        public void Binding(MController mController_,EventBus eventBus_) {
-            mController = mController_;
-            mainEventBus = eventBus_;
-            // Registered before the model is read, so MuteChangedHandler assumes Binding has
-            // already run.
-            mainEventBus.RegisterHandler(MuteChangedHandler);
-            currEffectorModel = mController.currEffectorModel;
-            UpdateUIFromData();
-        }
-
-        private void MuteChangedHandler(object sender,EventBusArgs e) {
-            if(e.type == EventType.OutputMuteChangedFromPanel) {
-                switch ((e as OutputMuteChangedFromPanelArgs).channel) {
-                    case OutputChannelType.MainOutput:
-                        UpdateMainOutputBtn();
-                        break;
-                    case OutputChannelType.Aux1Output:
-                        UpdateAux1OutputBtn();
-                        break;
-                    case OutputChannelType.Aux2Output:
-                        UpdateAux2OutputBtn();
-                        break;
-                    case OutputChannelType.SurOutput:
-                        UpdateSurOutputBtn();
-                        break;
-                }
-            }
-        }
-        /// <summary>
-        /// Public and may be called before Binding, so it does nothing without a model.
-        /// </summary>
-        public void UpdateUIFromData() {
-            if(currEffectorModel == null) {
-                return;
-            }
-            UpdateMainOutputBtn();
-            UpdateAux1OutputBtn();
-            UpdateAux2OutputBtn();
-            UpdateSurOutputBtn();
-        }
-        private void UpdateMainOutputBtn() {
-            btnMainOutput.ForeColor = currEffectorModel.mainOutputIsMute ? muteColor : Color.White;
-        }
-        private void UpdateAux1OutputBtn() {
-            btnAux1Output.ForeColor = currEffectorModel.aux1OutputIsMute ? muteColor : Color.White;
-        }
-        private void UpdateAux2OutputBtn() {
-            btnAux2Output.ForeColor = currEffectorModel.aux2OutputIsMute ? muteColor : Color.White;
-        }
-        private void UpdateSurOutputBtn() {
-            btnSurOutput.ForeColor = currEffectorModel.surOutputIsMute ? muteColor : Color.White;
-        }
-        private void btn_CheckedChanged(object sender, EventArgs e) {
-            var btn = sender as gtRadioButton;
-            // Only the button that became checked reports, so a notification from a button being
-            // unchecked does not change the page.
-            if (btn.isChecked && btn2ItemMap.ContainsKey(btn)) {
-                // Writes the field rather than the property, so the setter's isCheckInit step is
-                // not repeated and CheckedChanged is raised once per click.
-                _pageItem = btn2ItemMap[btn];
-                if (CheckedChanged != null) {
-                    CheckedChanged(this, EventArgs.Empty);
-                }
-            }
         }
     }
 }

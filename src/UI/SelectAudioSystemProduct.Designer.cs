@@ -1,6 +1,5 @@
 using GARDENIA.AudioProducts;
 using GARDENIA.Misc;
-using GARDENIA.Professional;
 
 namespace GARDENIA.UI
 {

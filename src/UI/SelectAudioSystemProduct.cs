@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Forms;
 using GARDENIA.AudioProducts;
 using GARDENIA.Misc;
-using GARDENIA.Professional;
 
 namespace GARDENIA.UI
 {

@@ -131,7 +131,7 @@ namespace GARDENIA.UI
             // An event without a sending slider trips a debug assertion and is then ignored.
             if (finalE.sender == null)
             {
-                Utils.DEBUG_ASSERT(false);
+                System.Diagnostics.Debug.Assert(false);
                 return;
             }
 

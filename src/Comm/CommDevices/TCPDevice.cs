@@ -101,9 +101,9 @@ namespace GARDENIA.Comm.CommDevices
             // 等待连接完成，但不超过TCP_CONNECT_TIME_OUT
             result.AsyncWaitHandle.WaitOne(TCP_CONNECT_TIME_OUT, false);
             // 检测是否连接完成
-            if (!result.IsCompleted)
+            if (!result.IsCompleted || !tcpClient.Connected)
             {
-                // On timeout the pending attempt is closed, so it cannot complete later.
+                // On timeout or refusal the attempt is closed, so it cannot complete later.
                 tcpClient.Close();
                 return false;
             }

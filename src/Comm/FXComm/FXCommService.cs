@@ -114,7 +114,7 @@ namespace GARDENIA.Comm.FXComm
                         // The response is read from decryptedReceivedData right after the send.
                         // The parse must come before any other command that would replace that
                         // buffer.
-                        commSvc.SyncSendCmdAndRetransmission(sendCmdData);
+                        commSvc.SyncSendCmdAndRetransmission(sendCmdData, CommServiceBase.LoadNonSysteModuleWaitTime);
                         if (!FXCommProtocol.ParseNonSystemModuleData(module.moduleIndex, commSvc.decryptedReceivedData, tempEffector))//加载 数据
                         {
                             // The first failing module stops the loop. Modules loaded before it
@@ -145,7 +145,7 @@ namespace GARDENIA.Comm.FXComm
                 commSvc.UpdateCommProgress(string.Format(localization["comm.uploadXModuleData"], moduleName));//加载**模块数据
                 List<short> moduleDataCmd = FXCommProtocol.GetNonSystemModuleData(module.moduleIndex, tempEffector);
                 byte[] sendCmd = commProtocol.GetWriteNonSysteModuleCmd(module.moduleIndex, moduleDataCmd);
-                commSvc.SyncSendCmdAndRetransmission(sendCmd);
+                commSvc.SyncSendCmdAndRetransmission(sendCmd, CommServiceBase.UploadNonSysteModuleWaitTime);
                 // The write reply is checked from recvBuffer, not from decryptedReceivedData as
                 // the load path does.
                 if (!CommProtocolBase.CheckWriteResponseIsOk(commSvc.recvBuffer))
@@ -213,7 +213,7 @@ namespace GARDENIA.Comm.FXComm
                 commSvc.UpdateCommProgress(String.Format(localization["comm.saveXDataToYMode"], modeTemp.modeName, i + 1));
                 // The save index is the list position, so modeList[0] goes to device mode 0.
                 byte[] saveCmd = commProtocol.GetSaveDeviceModeCmd((short)i, modeTemp.modeName);//i代表保存至的索引
-                commSvc.SyncSendCmdAndRetransmission(saveCmd);
+                commSvc.SyncSendCmdAndRetransmission(saveCmd, CommServiceBase.WriteSystemModuleDataWaitTime);
                 if (!CommProtocolBase.CheckWriteResponseIsOk(commSvc.recvBuffer))
                 {
                     commSvc.UpdateUploadDataFailedProgress();
@@ -283,7 +283,7 @@ namespace GARDENIA.Comm.FXComm
 
             commSvc.UpdateCommProgress(string.Format(localization["comm.loadSystemXData"], localization["comm.isEnableCustomDeviceInfo"]));
 
-            commSvc.SyncSendCmdAndRetransmission(modeCmd);
+            commSvc.SyncSendCmdAndRetransmission(modeCmd, CommServiceBase.LoadSystemModuleDataWaitTime);
             // The reply is read from decryptedReceivedData, so no other command may be sent
             // between this send and the parse.
             if (!commProtocol.ParseCustomDeviceInfoEnable(commSvc.decryptedReceivedData, system))

@@ -4,7 +4,6 @@ using GARDENIA.Comm.CommDevices;
 using GARDENIA.Comm.FirmwareUpgrade;
 using GARDENIA.Tools;
 using eLinker_Communication;
-using GARDENIA.Comm.Exceptions;
 
 namespace GARDENIA.Comm.FirmwareUpgrade {
     //封装回调函数所要传递的参数

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 
-using GARDENIA.Comm.CommDevices;
 using GARDENIA.Core;
 using GARDENIA.Tools;
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using GARDENIA.Comm;
 using System.ComponentModel;
+using eLinker_Communication;
 
 
 namespace GARDENIA.Comm.FirmwareUpgrade
@@ -814,7 +815,7 @@ namespace GARDENIA.Comm.FirmwareUpgrade
         {
             // Both device types share the _recvBuffer list with this class, and that is how the
             // Parse calls see the replies.
-            if (commPort.type == CommPortType.HIDD)
+            if (commPort.type == eLinker_Communication.CommPortType.HIDD)
             {
                 //打开HID设备
                 HIDCommPort commHiddPort = commPort as HIDCommPort;
@@ -833,7 +834,7 @@ namespace GARDENIA.Comm.FirmwareUpgrade
                 }
                 fuDevice = dev;
             }
-            else if (commPort.type == CommPortType.RS232)
+            else if (commPort.type == eLinker_Communication.CommPortType.RS232)
             {
                 RS232CommPort commSerialPort = (commPort as RS232CommPort);
                 FUSerialPortDevice dev = new FUSerialPortDevice(

@@ -94,7 +94,7 @@ namespace GARDENIA.Comm.KXComm
                     byte[] readDataBuffer = commProtocol.GetReadModuleCmd(m.moduleIndex);
                     // decryptedReceivedData is read right after this synchronous send, so nothing
                     // may send in between or the parse would see another reply.
-                    commSvc.SyncSendCmdAndRetransmission(readDataBuffer, HDeviceReceiveBufferType.LongBuffer, true);
+                    commSvc.SyncSendCmdAndRetransmission(readDataBuffer, CommServiceBase.LoadNonSysteModuleWaitTime, true);
                     if (!KXCommProtocol.ParseNonSystemModuleData(m.moduleIndex, commSvc.decryptedReceivedData, tempEffector))
                     {
                         LogHelper.WriteInfo("KXCommService.ParseNonSystemModuleData()... Module index: {0} Failed!", m.moduleIndex);
@@ -115,7 +115,7 @@ namespace GARDENIA.Comm.KXComm
                 commSvc.UpdateCommProgress(string.Format(localization["comm.loadXModuleData"], moduleName), false, 0, false);
 
                 byte[] readDataBuffer = commProtocol.GetReadModuleCmd(m.moduleIndex);
-                commSvc.SyncSendCmdAndRetransmission(readDataBuffer, HDeviceReceiveBufferType.LongBuffer, true);
+                commSvc.SyncSendCmdAndRetransmission(readDataBuffer, CommServiceBase.LoadNonSysteModuleWaitTime, true);
                 if (!KXCommProtocol.ParseNonSystemModuleData(m.moduleIndex, commSvc.decryptedReceivedData, tempEffector))
                 {
                     LogHelper.WriteInfo("ParseNonSystemModuleData()... Module index: {0} Failed!", m.moduleIndex);

@@ -210,7 +210,7 @@ namespace GARDENIA.Comm.MXComm
 
                 // The system module is left out of the copy, so each preset changes only
                 // non-system modules in the working copy.
-                tempEffector.CopyFrom( deviceMode.effector, includeSystemModule: false );
+                tempEffector.CopyFrom( deviceMode.effector, isCopyAllSystem: false );
                 commSvc.UpdateCommProgress( String.Format( AbstractCommService.localization["comm.updateXModeData"], deviceMode.modeName ), true, 0, false );
 
                 // 保存非系统模块数据.
@@ -255,7 +255,7 @@ namespace GARDENIA.Comm.MXComm
             }
 
             // 更新应用程序的系统模块数据
-            effector.system.CopyFrom( tempEffector.system, includeSystemModule: false );
+            effector.system.CopyFrom( tempEffector.system, isCopyAllSystem: false );
             // The application's model is set to match the recalled slot 0 for both call and save
             // indexes.
             effector.system.deviceModeCallIndex.v = 0;
@@ -266,7 +266,7 @@ namespace GARDENIA.Comm.MXComm
 
         public override void UpdateToBeUploadedData( EffectorModelBase effectorModel )
         {
-            tempEffector.CopyFrom( effectorModel, includeSystemModule: false );
+            tempEffector.CopyFrom( effectorModel, isCopyAllSystem: false );
         }
         #endregion
 

@@ -196,7 +196,7 @@ namespace GARDENIA.Comm.VXComm
 
                 // The system module is excluded, so each preset replaces only non-system modules
                 // in the working copy.
-                tempEffector.CopyFrom( VxDeviceMode.effector, includeSystemModule: false );
+                tempEffector.CopyFrom( VxDeviceMode.effector, isCopyAllSystem: false );
                 commSvc.UpdateCommProgress( String.Format( AbstractCommService.localization["comm.updateXModeData"], VxDeviceMode.modeName ), true, 0, false );
 
                 // 保存非系统模块数据.
@@ -241,7 +241,7 @@ namespace GARDENIA.Comm.VXComm
 
             // 更新应用程序的系统模块数据
 
-            effector.system.CopyFrom( tempEffector.system, includeSystemModule: false );
+            effector.system.CopyFrom( tempEffector.system, isCopyAllSystem: false );
             // dataIsPrivate is taken from the first preset, which is the one recalled, and not
             // from the working copy.
             effector.system.dataIsPrivate = deviceModeList[0].effector.system.dataIsPrivate;
@@ -253,7 +253,7 @@ namespace GARDENIA.Comm.VXComm
 
         public override void UpdateToBeUploadedData( EffectorModelBase effectorModel )
         {
-            tempEffector.CopyFrom( effectorModel, includeSystemModule: false );
+            tempEffector.CopyFrom( effectorModel, isCopyAllSystem: false );
         }
 
         /// <summary>

@@ -42,9 +42,22 @@ namespace GARDENIA.Core.DSP
         // XHPass和XLPass使用相同的系数
         public void UpdatePFilterFreqResp(XPFilterType type, double fc, double sr, FreqResp freqResp)
         {
-            // This clears the response and sets nothing else, so the result is always flat zero
-            // data.
             freqResp.Reset();
+            // k normalises the whole cascade, so it goes to the first section and the others get 1.
+            double stageK = k;
+            if (singlePole.Real != 0)
+            {
+                DSPHelper.AddFilterFreqResp(FilterCoefficientFactory.Create1stOrderFilterCoefficient(singlePole.Real, stageK, type, fc, sr), sr, freqResp);
+                stageK = DefaultK;
+            }
+            if (polePairs != null)
+            {
+                foreach (Complex polePair in polePairs)
+                {
+                    DSPHelper.AddFilterFreqResp(FilterCoefficientFactory.Create2ndOrderFilterCoefficient(polePair, stageK, type, fc, sr), sr, freqResp);
+                    stageK = DefaultK;
+                }
+            }
         }
         #endregion
     }

@@ -23,14 +23,14 @@ namespace GARDENIA.Effectors.KX
 
         #region 字符串定义
 
-        private const string rootNodeName = "GARDENIA";
-        private const string modelAttr = "model";
-        private const string versionAttr = "version";
+        internal const string rootNodeName = "GARDENIA";
+        internal const string modelAttr = "model";
+        internal const string versionAttr = "version";
         /// <summary>
         /// Written both as the root's version attribute and as the XML declaration version. Loading
         /// rejects any file whose version attribute is not exactly this string.
         /// </summary>
-        private const string version = "1.0";
+        internal const string version = "1.0";
 
         //  模型的节点
         private const string musicModule = "music";
@@ -42,7 +42,7 @@ namespace GARDENIA.Effectors.KX
         private const string aux1OutputModule = "aux1Output";
         private const string aux2OutputModule = "aux2Output";
         private const string surOutputModule = "surOutput";
-        private const string systemModule = "system";
+        internal const string systemModule = "system";
 
         private const string workModeNode = "workMode";
         private const string workSelectNode = "workSelect";
@@ -50,12 +50,12 @@ namespace GARDENIA.Effectors.KX
         private const string discoHPFFreqNode = "discoHPFFreq";
 
         //  模块节点
-        private const string moduleNode = "module";
+        internal const string moduleNode = "module";
         //  单个参数节点
-        private const string paramNode = "param";
-        private const string nameAttr = "name";
+        internal const string paramNode = "param";
+        internal const string nameAttr = "name";
         //  均衡器组节点
-        private const string eqGroupNode = "eqGroup";
+        internal const string eqGroupNode = "eqGroup";
         private const string eqListNode = "eqList";
         private const string eqNode = "eq";
         private const string indexAttr = "index";
@@ -67,15 +67,15 @@ namespace GARDENIA.Effectors.KX
         private const string currEQIndexAttr = "currEQIndex";
         private const string eqIsPassAttr = "eqIsPass";
         //  压缩器节点
-        private const string compressorNode = "compressor";
-        private const string thresholdAttr = "threshold";
-        private const string attackAttr = "attack";
-        private const string releaseAttr = "release";
-        private const string ratioAttr = "ratio";
+        internal const string compressorNode = "compressor";
+        internal const string thresholdAttr = "threshold";
+        internal const string attackAttr = "attack";
+        internal const string releaseAttr = "release";
+        internal const string ratioAttr = "ratio";
         //  限制器节点
-        private const string limiterNode = "limiter";
-        private const string clipThresholdNode = "clipThreshold";
-        private const string clipReleaseNode = "clipRelease";
+        internal const string limiterNode = "limiter";
+        internal const string clipThresholdNode = "clipThreshold";
+        internal const string clipReleaseNode = "clipRelease";
         //  电平节点
         private const string levelNode = "level";
         private const string levelAttr = "level";
@@ -267,7 +267,7 @@ namespace GARDENIA.Effectors.KX
                             }
                             else if (moduleName == systemModule)
                             {
-                                ParseSystemParam(moduleNode, effector, isContainAllSystemData);
+                                ParseSystemParam(moduleNode, effector.system, isContainAllSystemData);
                             }
                         }
                     }
@@ -829,9 +829,8 @@ namespace GARDENIA.Effectors.KX
 
         #region System模块
 
-        private static void ParseSystemParam(XmlElement dataEle, KXEffectorModel effector, bool isContainAllSystemData)
+        internal static void ParseSystemParam(XmlElement dataEle, SystemModuleBase system, bool isContainAllSystemData)
         {
-            SystemModuleBase system = effector.system;
             if (isContainAllSystemData)
             {
                 Dictionary<string, ShortParam> sysParamDict = new Dictionary<string, ShortParam>()
@@ -982,7 +981,7 @@ namespace GARDENIA.Effectors.KX
             system.UpdateCurrVolume();
         }
 
-        private static XmlElement CreateSystemNode(XmlDocument xmldoc, SystemModuleBase system, bool isContainAllSystemData)
+        internal static XmlElement CreateSystemNode(XmlDocument xmldoc, SystemModuleBase system, bool isContainAllSystemData)
         {
             XmlElement systemNode = CreateModuleNode(xmldoc, systemModule);
             // The eight basic params must stay ahead of every non-param child. The reduced loader
@@ -1242,7 +1241,7 @@ namespace GARDENIA.Effectors.KX
             return limiterEle;
         }
 
-        private static XmlElement CreateEQGroupElement(XmlDocument xmldoc, EQGroup eqGroup, string name = "")
+        internal static XmlElement CreateEQGroupElement(XmlDocument xmldoc, EQGroup eqGroup, string name = "")
         {
             XmlElement eqGroupEle = xmldoc.CreateElement(eqGroupNode);
             // Only the music module's two groups need a name, because ParseMusicModule tells sing
@@ -1267,7 +1266,7 @@ namespace GARDENIA.Effectors.KX
         /// Reads currEQIndex and eqIsPass, then each band from eqList. Params and the list may
         /// appear in any order.
         /// </summary>
-        private static void ParseEQGroup(XmlElement eqGroupEle, EQGroup eqGroup)
+        internal static void ParseEQGroup(XmlElement eqGroupEle, EQGroup eqGroup)
         {
             foreach (XmlElement node in eqGroupEle.ChildNodes)
             {
@@ -1365,7 +1364,7 @@ namespace GARDENIA.Effectors.KX
         }
 
         //  创建一个参数节点
-        private static XmlElement CreateParamNode(XmlDocument xmldoc, string name, ShortParam param)
+        internal static XmlElement CreateParamNode(XmlDocument xmldoc, string name, ShortParam param)
         {
             // Writes the current value v. The parsers restore it into initV, not v.
             return CreateParamNode(xmldoc, name, param.v);
@@ -1389,7 +1388,7 @@ namespace GARDENIA.Effectors.KX
         }
 
         //  创建一个模块节点
-        private static XmlElement CreateModuleNode(XmlDocument xmldoc, string moduleName)
+        internal static XmlElement CreateModuleNode(XmlDocument xmldoc, string moduleName)
         {
             // Every module element shares the name module; the loader tells modules apart by the
             // name attribute set here.
@@ -1405,7 +1404,7 @@ namespace GARDENIA.Effectors.KX
         /// <summary>
         /// Parses decimal text to a short, using the current culture's number format.
         /// </summary>
-        private static short ParseText2Short(string txt)
+        internal static short ParseText2Short(string txt)
         {
             short s;
             if (short.TryParse(txt, out s))

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GARDENIA.Common;
 using GARDENIA.Core;
-using GARDENIA.Communicator;
 using GARDENIA.Effectors.MX.Modules;
 
 
@@ -40,7 +39,7 @@ namespace GARDENIA.Effectors.MX
         /// Both arguments may be null; a null EventBus is passed on to every module, as
         /// GetTempModel does.
         /// </summary>
-        public MXEffectorModel(EventBus effectorEvent_ = null, BelreLio.BelreLioEffectorModel effectorModel_ = null)
+        public MXEffectorModel(EventBus effectorEvent_ = null, BelreLioEffectorModel effectorModel_ = null)
         {
             music = new MusicModule(effectorEvent_);
             mic = new MicModule(effectorEvent_);

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using GARDENIA.Common;
 using GARDENIA.Core;
 using GARDENIA.Effectors.VX.Modules;
-using GARDENIA.Types;
 
 namespace GARDENIA.Effectors.VX
 {

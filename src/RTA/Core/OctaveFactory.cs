@@ -3,7 +3,7 @@ namespace GARDENIA.RTA.Core
     public class OctaveFactory
     {
         /// <summary>
-        /// Returns null for any scale without a band table, including Normal.
+        /// Returns null for any scale without a band table, including Log.
         /// </summary>
         public static OctaveEntity CreateOctave(SpectrumScale scale)
         {
@@ -32,8 +32,8 @@ namespace GARDENIA.RTA.Core
         public OctaveEntity _entity;   // 倍频程子对象
 
         /// <summary>
-        /// Normal keeps the previous _entity rather than clearing it, so _entity can hold a stale
-        /// table while _scale is Normal.
+        /// Log keeps the previous _entity rather than clearing it, so _entity can hold a stale
+        /// table while _scale is Log.
         /// </summary>
         public void UpdateScale(SpectrumScale sacle)
         {
@@ -41,7 +41,7 @@ namespace GARDENIA.RTA.Core
             {
                 _scale = sacle;
 
-                if (_scale != SpectrumScale.Normal)
+                if (_scale != SpectrumScale.Log)
                 {
                     _entity = OctaveFactory.CreateOctave(_scale);
                 }

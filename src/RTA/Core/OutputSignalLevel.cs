@@ -41,7 +41,7 @@ namespace GARDENIA.RTA.Core
         /// </summary>
         public static short CalcLevelIndex(string text)
         {
-            string valueString = Utils.RemoveStringSuffix(text, LevelUnit);
+            string valueString = GARDENIA.Core.Utils.RemoveStringSuffix(text, LevelUnit);
 
             short value;
 

@@ -40,7 +40,7 @@ namespace GARDENIA.RTA.Core
         /// </summary>
         public static short CalcFreqIndex(string text)
         {
-            string valueString = Utils.RemoveStringSuffix(text, FreqUnit);
+            string valueString = GARDENIA.Core.Utils.RemoveStringSuffix(text, FreqUnit);
 
             short value;
 

@@ -19,7 +19,7 @@ namespace GARDENIA.RTA.Core
         public float delay_time = 0.0f;
 
         public FFTSize rtaFFTSize = FFTSize.fftSize32k;
-        public WindowFunction window = WindowFunction.None;
+        public WindowFunction window = WindowFunction.RectangleWindow;
 
         public void UpdateFromAudioParam(AudioRTAParam param)
         {
@@ -28,9 +28,9 @@ namespace GARDENIA.RTA.Core
             this.fft_size = param.fftSize;
 
             this.rtaFFTSize = param.rtaFftSize;
-            // Traces taken from a source other than line-in are always tagged with the Flat
-            // window.
-            this.window = param.inputSignal == InputSignalType.FromLineIn ? param.spWindow : WindowFunction.Flat;
+            // Traces taken from a sweep are tagged with the rectangle window, the one AudioRTA
+            // uses for a sweep.
+            this.window = param.inputSignal == InputSignal.Normal ? param.rtaWindow : WindowFunction.RectangleWindow;
         }
 
         public virtual void Reset()
@@ -65,7 +65,7 @@ namespace GARDENIA.RTA.Core
     [Serializable]
     public class SpectrumInfo : RefTraceInfoBase
     {
-        public AudioChannel chan = AudioChannel.Left;
+        public AudioChannel chan = AudioChannel.LeftCh;
         public double[] amp = null;
 
         public override bool isValid 

@@ -56,7 +56,7 @@ namespace GARDENIA.RTA.Core
 
             // lcm/gcd is sr * freq / gcd²; at 1 kHz and 48 kHz this is 48, a whole number of
             // cycles, so wrapping index keeps the phase continuous.
-            int r = SignalGenerator.mcm(_freq, sr) / SignalGenerator.gcd(_freq, sr);
+            ulong r = SignalGenerator.mcm((ulong)_freq, (ulong)sr) / SignalGenerator.gcd((ulong)_freq, (ulong)sr);
 
             for (int i = 0; i < length; ++i)
             {

@@ -81,8 +81,8 @@ namespace GARDENIA.RTA.FFTW
         }
         ~fftwf_plan()
         {
-            fftwf.cleanup();
             fftwf.destroy_plan(handle);
+            fftwf.cleanup();
         }
         public static fftwf_plan dft_1d(int n,fftwf_complexarray input,fftwf_complexarray output,fftw_direction direction,fftw_flags flags )
         {

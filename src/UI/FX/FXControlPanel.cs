@@ -41,7 +41,7 @@ namespace GARDENIA.UI.FX{
 		private System.ComponentModel.IContainer components;
 		private EQGroupPanel eqGroupPanel;
 		private EQResetAndByPassPanel eqResetAndByPassPanel;
-		private FXCompressorPanel compressorPanel;
+		private GARDENIA.UI.KX.KXCompressorPanel compressorPanel;
 		private FXLimiterPanel limiterPanel;
 		private FXDRCDREPanel drcdrePanel;
 		private HSliderParam sliderVolume;
@@ -260,7 +260,7 @@ namespace GARDENIA.UI.FX{
 		private void UpdateCurrEQSelectText()
 		{
 			// While Connecting, neither branch runs, so the button keeps whatever text it had.
-			if ( mController.commState == CommState.Closed )
+			if ( mController.commState == CommState.Disconnected )
 			{
 				btnRecallPresets.Text = localization[ "cylelinEQSelect" ];
 
@@ -366,7 +366,7 @@ namespace GARDENIA.UI.FX{
 				// enable them, and CommIdleHandler enables them again.
 				btnRecallPresets.Enabled = mController.commState != CommState.Connecting;
 				btnEQSave.Enabled = mController.commState != CommState.Connecting;
-				if ( mController.commState == CommState.Closed )
+				if ( mController.commState == CommState.Disconnected )
 				{
 					CommIdleHandler();
 				}
@@ -598,9 +598,9 @@ namespace GARDENIA.UI.FX{
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FXControlPanel));
-			this.compressorPanel = new GARDENIA.UI.FX.FXCompressorPanel();
+			this.compressorPanel = new GARDENIA.UI.KX.KXCompressorPanel();
 			this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
-			this.eqGroupPanel = new GARDENIA.UI.FX.EQGroupPanel();
+			this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
 			this.limiterPanel = new GARDENIA.UI.FX.FXLimiterPanel();
 			this.drcdrePanel = new GARDENIA.UI.FX.FXDRCDREPanel();
 			this.sliderVolume = new GARDENIA.UI.HSliderParam();

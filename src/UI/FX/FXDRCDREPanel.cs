@@ -47,11 +47,11 @@ namespace GARDENIA.UI.FX
 
         private void InitFont()
         {
-            lblThreshold.Font = GARDENIA.Common.FontHelper.CreateFont10();
-            lblAttack.Font = GARDENIA.Common.FontHelper.CreateFont10();
-            lblRelease.Font = GARDENIA.Common.FontHelper.CreateFont10();
-            lblRatio.Font = GARDENIA.Common.FontHelper.CreateFont10();
-            lblDepth.Font = GARDENIA.Common.FontHelper.CreateFont10();
+            lblThreshold.Font = GARDENIA.UI.FontHelper.CreateFont10();
+            lblAttack.Font = GARDENIA.UI.FontHelper.CreateFont10();
+            lblRelease.Font = GARDENIA.UI.FontHelper.CreateFont10();
+            lblRatio.Font = GARDENIA.UI.FontHelper.CreateFont10();
+            lblDepth.Font = GARDENIA.UI.FontHelper.CreateFont10();
         }
 
 

@@ -40,9 +40,9 @@ namespace GARDENIA.UI.FX
 
         private void InitFont()
         {
-            lblThreshold.Font = GARDENIA.Common.FontHelper.CreateFont10();
-            lblAttack.Font = GARDENIA.Common.FontHelper.CreateFont10();
-            lblRelease.Font = GARDENIA.Common.FontHelper.CreateFont10();
+            lblThreshold.Font = GARDENIA.UI.FontHelper.CreateFont10();
+            lblAttack.Font = GARDENIA.UI.FontHelper.CreateFont10();
+            lblRelease.Font = GARDENIA.UI.FontHelper.CreateFont10();
         }
 
 

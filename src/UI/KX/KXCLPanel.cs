@@ -7,9 +7,7 @@ using GARDENIA.Core;
 using GARDENIA.Misc;
 using GARDENIA.Effectors.KX.Modules;
 using GARDENIA.Effectors;
-using GARDENIA.Project;
 using GARDENIA.Properties;
-using GARDENIA.Serialization;
 using GARDENIA.UI.Common;
 using GARDENIA.UI.Controls;
 
@@ -29,7 +27,7 @@ namespace GARDENIA.UI.KX
         private OutputBaseModule output = null;
         private Limiter limiter = null;
         private EventBus eventBus = null;
-        private OutputChannelType outputChannel = OutputChannelType.SR;
+        private OutputChannelType outputChannel = OutputChannelType.SurOutput;
         MEffectorThreshold effectorThreshold = null;
         PopMenuThresholdUint popMenuThresholdUint;
         /// <summary>

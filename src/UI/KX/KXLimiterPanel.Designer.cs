@@ -28,17 +28,17 @@ namespace GARDENIA.UI.KX
         /// </summary>
         private void InitializeComponent()
         {
-            this.sliderClipThreshold = new GARDENIA.UI.KX.HSliderParam();
-            this.sliderRelease = new GARDENIA.UI.KX.HSliderParam();
-            this.sliderAttack = new GARDENIA.UI.KX.HSliderParam();
-            this.sliderThreshold = new GARDENIA.UI.KX.HSliderParam();
-            this.lblClipThreshold = new GARDENIA.UI.KX.gtLabel();
-            this.lblRelease = new GARDENIA.UI.KX.gtLabel();
-            this.lblAttack = new GARDENIA.UI.KX.gtLabel();
-            this.lblThreshold = new GARDENIA.UI.KX.gtLabel();
-            this.lblClipRelease = new GARDENIA.UI.KX.gtLabel();
-            this.sliderClipRelease = new GARDENIA.UI.KX.HSliderParam();
-            this.btnSwitchUnit = new GARDENIA.UI.KX.gtButton();
+            this.sliderClipThreshold = new GARDENIA.UI.HSliderParam();
+            this.sliderRelease = new GARDENIA.UI.HSliderParam();
+            this.sliderAttack = new GARDENIA.UI.HSliderParam();
+            this.sliderThreshold = new GARDENIA.UI.HSliderParam();
+            this.lblClipThreshold = new GARDENIA.UI.gtLabel();
+            this.lblRelease = new GARDENIA.UI.gtLabel();
+            this.lblAttack = new GARDENIA.UI.gtLabel();
+            this.lblThreshold = new GARDENIA.UI.gtLabel();
+            this.lblClipRelease = new GARDENIA.UI.gtLabel();
+            this.sliderClipRelease = new GARDENIA.UI.HSliderParam();
+            this.btnSwitchUnit = new GARDENIA.UI.gtButton();
             this.SuspendLayout();
             // 
             // sliderClipThreshold
@@ -127,7 +127,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblClipThreshold
             // 
-            this.lblClipThreshold.alignment = GARDENIA.UI.KX.gtLabel.AlignMent.Right;
+            this.lblClipThreshold.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblClipThreshold.BackColor = System.Drawing.Color.Transparent;
             this.lblClipThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblClipThreshold.Location = new System.Drawing.Point(32, 94);
@@ -139,7 +139,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblRelease
             // 
-            this.lblRelease.alignment = GARDENIA.UI.KX.gtLabel.AlignMent.Right;
+            this.lblRelease.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblRelease.BackColor = System.Drawing.Color.Transparent;
             this.lblRelease.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblRelease.Location = new System.Drawing.Point(32, 66);
@@ -151,7 +151,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblAttack
             // 
-            this.lblAttack.alignment = GARDENIA.UI.KX.gtLabel.AlignMent.Right;
+            this.lblAttack.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblAttack.BackColor = System.Drawing.Color.Transparent;
             this.lblAttack.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblAttack.Location = new System.Drawing.Point(32, 38);
@@ -163,7 +163,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblThreshold
             // 
-            this.lblThreshold.alignment = GARDENIA.UI.KX.gtLabel.AlignMent.Right;
+            this.lblThreshold.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblThreshold.BackColor = System.Drawing.Color.Transparent;
             this.lblThreshold.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblThreshold.Location = new System.Drawing.Point(32, 10);
@@ -175,7 +175,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblClipRelease
             // 
-            this.lblClipRelease.alignment = GARDENIA.UI.KX.gtLabel.AlignMent.Right;
+            this.lblClipRelease.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblClipRelease.BackColor = System.Drawing.Color.Transparent;
             this.lblClipRelease.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblClipRelease.Location = new System.Drawing.Point(32, 122);

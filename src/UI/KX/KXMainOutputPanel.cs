@@ -1,4 +1,3 @@
-using GARDENIA.Controller;
 using GARDENIA.Effectors.KX.Modules;
 using GARDENIA.Properties;
 

@@ -230,7 +230,7 @@ namespace GARDENIA.UI.KX
             this.eqResetAndByPassPanel = new EQResetAndByPassPanel();
             this.eqGroupPanel = new EQGroupPanel();
             this.panelNoiseGate = new gtPanel();
-            this.micNoiseGate = new GARDENIA.UI.KX.MicParam();
+            this.micNoiseGate = new GARDENIA.UI.MicParam();
             this.panelXPF.SuspendLayout();
             this.panelFbe.SuspendLayout();
             this.panelNoiseGate.SuspendLayout();
@@ -301,7 +301,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblMicLpfType
             // 
-            this.lblMicLpfType.alignment = GARDENIA.Common.gtLabel.AlignMent.Right;
+            this.lblMicLpfType.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblMicLpfType.BackColor = System.Drawing.Color.Transparent;
             this.lblMicLpfType.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.lblMicLpfType.Location = new System.Drawing.Point(20, 65);
@@ -312,7 +312,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblMicLpfFreq
             // 
-            this.lblMicLpfFreq.alignment = GARDENIA.Common.gtLabel.AlignMent.Right;
+            this.lblMicLpfFreq.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblMicLpfFreq.BackColor = System.Drawing.Color.Transparent;
             this.lblMicLpfFreq.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.lblMicLpfFreq.Location = new System.Drawing.Point(20, 37);
@@ -342,7 +342,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblMicHpfFreq
             // 
-            this.lblMicHpfFreq.alignment = GARDENIA.Common.gtLabel.AlignMent.Right;
+            this.lblMicHpfFreq.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblMicHpfFreq.BackColor = System.Drawing.Color.Transparent;
             this.lblMicHpfFreq.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.lblMicHpfFreq.Location = new System.Drawing.Point(20, 8);

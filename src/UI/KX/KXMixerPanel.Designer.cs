@@ -33,11 +33,11 @@ namespace GARDENIA.UI.KX
             this.levelEcho = new GARDENIA.UI.KX.KXOutputLevelPhase();
             this.levelMic = new GARDENIA.UI.KX.KXOutputLevelPhase();
             this.levelMusic = new GARDENIA.UI.KX.KXOutputLevelPhase();
-            this.lblReverbLevel = new GARDENIA.UI.Controls.gtLabel();
-            this.lblEchoLevel = new GARDENIA.UI.Controls.gtLabel();
-            this.lblMicLevel = new GARDENIA.UI.Controls.gtLabel();
-            this.lblMusicLevel = new GARDENIA.UI.Controls.gtLabel();
-            this.btnSwitchUnit = new GARDENIA.UI.Controls.gtButton();
+            this.lblReverbLevel = new GARDENIA.UI.gtLabel();
+            this.lblEchoLevel = new GARDENIA.UI.gtLabel();
+            this.lblMicLevel = new GARDENIA.UI.gtLabel();
+            this.lblMusicLevel = new GARDENIA.UI.gtLabel();
+            this.btnSwitchUnit = new GARDENIA.UI.gtButton();
             this.SuspendLayout();
             // 
             // levelReverb
@@ -106,7 +106,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblReverbLevel
             // 
-            this.lblReverbLevel.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.lblReverbLevel.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblReverbLevel.BackColor = System.Drawing.Color.Transparent;
             this.lblReverbLevel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblReverbLevel.Location = new System.Drawing.Point(21, 104);
@@ -119,7 +119,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblEchoLevel
             // 
-            this.lblEchoLevel.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.lblEchoLevel.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblEchoLevel.BackColor = System.Drawing.Color.Transparent;
             this.lblEchoLevel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblEchoLevel.Location = new System.Drawing.Point(21, 72);
@@ -132,7 +132,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblMicLevel
             // 
-            this.lblMicLevel.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.lblMicLevel.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblMicLevel.BackColor = System.Drawing.Color.Transparent;
             this.lblMicLevel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblMicLevel.Location = new System.Drawing.Point(21, 40);
@@ -145,7 +145,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblMusicLevel
             // 
-            this.lblMusicLevel.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.lblMusicLevel.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblMusicLevel.BackColor = System.Drawing.Color.Transparent;
             this.lblMusicLevel.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblMusicLevel.Location = new System.Drawing.Point(21, 12);
@@ -195,14 +195,14 @@ namespace GARDENIA.UI.KX
 
         #endregion
 
-        private GARDENIA.UI.Controls.gtLabel lblReverbLevel;
-        private GARDENIA.UI.Controls.gtLabel lblEchoLevel;
-        private GARDENIA.UI.Controls.gtLabel lblMicLevel;
-        private GARDENIA.UI.Controls.gtLabel lblMusicLevel;
+        private GARDENIA.UI.gtLabel lblReverbLevel;
+        private GARDENIA.UI.gtLabel lblEchoLevel;
+        private GARDENIA.UI.gtLabel lblMicLevel;
+        private GARDENIA.UI.gtLabel lblMusicLevel;
         private KXOutputLevelPhase levelMusic;
         private KXOutputLevelPhase levelMic;
         private KXOutputLevelPhase levelEcho;
         private KXOutputLevelPhase levelReverb;
-        private GARDENIA.UI.Controls.gtButton btnSwitchUnit;
+        private GARDENIA.UI.gtButton btnSwitchUnit;
     }
 }

@@ -9,7 +9,7 @@ using GARDENIA.UI.Common;
 
 namespace GARDENIA.UI.KX
 {
-    public partial class KXMixerPanel : GARDENIA.UI.Controls.gtUserControl
+    public partial class KXMixerPanel : GARDENIA.UI.gtUserControl
     {
         private static Config config = Config.GetInstance();
         private Localization localization = config.localization;

@@ -10,7 +10,7 @@ namespace GARDENIA.UI.KX
 	/// Settings and meter panel for one mono output channel. It writes delay, mute and phase edits
 	/// to the bound module and applies changes that other views announce on the event bus.
 	/// </summary>
-	public class KXMonitorMonoOutputControlPanel : KXMonitorOutputPanelBase
+	public class KXMonitorMonoOutputControlPanel : KXMonitorModulePanelBase
 	{
 		private const int LayoutLevelMeterX = 106;
 		private const int LayoutTicksX = 124;
@@ -249,7 +249,7 @@ namespace GARDENIA.UI.KX
 					}
 					// Only changes from VecCtrlPanel are applied here. This panel's own
 					// notifications carry MonitorPanel, so they are not applied a second time.
-					if (chArgs.source == GARDENIA.Core.OutputParamChangedSource.VecCtrlPanel)
+					if (chArgs.source == GARDENIA.Core.OutputParamChangedSource.MonitorPanel)
 					{
 						UpdateOutputParamUI(chArgs.param);
 					}

@@ -14,7 +14,7 @@ namespace GARDENIA.UI.KX
 	/// <summary>
 	/// 关于监音输出左右通道的窗口面板
 	/// </summary>
-	public class KXMonitorStereoOutputControlPanel : KXMonitorOutputPanelBase
+	public class KXMonitorStereoOutputControlPanel : KXMonitorModulePanelBase
 	{
 		#region 布局相关常量
 

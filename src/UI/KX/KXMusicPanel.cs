@@ -38,15 +38,15 @@ namespace GARDENIA.UI.KX
         private void InitializeComponent()
         {
             this.panelHPF = new GARDENIA.UI.gtPanel();
-            this.hpfFreqSlider = new GARDENIA.UI.KX.HSliderParam();
+            this.hpfFreqSlider = new GARDENIA.UI.HSliderParam();
             this.panelMusicInput = new GARDENIA.UI.gtPanel();
             this.cmbMusicInputGain = new GARDENIA.UI.gtComboBox();
             this.lblMusicInputPort = new GARDENIA.UI.gtLabel();
             this.lblMusicInputGain = new GARDENIA.UI.gtLabel();
             this.cmbMusicInputPort = new GARDENIA.UI.gtComboBox();
-            this.workModePanel = new GARDENIA.UI.KX.WorkModePanel();
-            this.eqResetAndByPassPanel = new GARDENIA.UI.KX.EQResetAndByPassPanel();
-            this.eqGroupPanel = new GARDENIA.UI.KX.EQGroupPanel();
+            this.workModePanel = new GARDENIA.UI.WorkModePanel();
+            this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
+            this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
             this.panelHPF.SuspendLayout();
             this.panelMusicInput.SuspendLayout();
             this.SuspendLayout();

@@ -5,12 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARDENIA.Effectors.KX.Modules;
 using GARDENIA.Core;
-using GARDENIA.Effectors.Base;
-using GARDENIA.UI.UIHelper;
 using GARDENIA.Effectors;
-using GARDENIA.UI.Controller;
 using GARDENIA.Properties;
-using GARDENIA.Animation;
 
 namespace GARDENIA.UI.KX
 {
@@ -103,7 +99,7 @@ namespace GARDENIA.UI.KX
 
 			// Bind the base module before the child panels and combos, since they read outputBase
 			// and the event bus it sets up.
-			BindingModule(outputBase, MEffectorFamily.VX);
+			BindingModule(outputBase, MEffectorFamily.KX);
 
 			//Mixer
 			mixerPanel.Binding(outputBase, this._eventBus);
@@ -328,18 +324,18 @@ namespace GARDENIA.UI.KX
         {
             this.mixerPanel = new GARDENIA.UI.KX.KXMixerPanel();
             this.limiterPanel = new GARDENIA.UI.KX.KXLimiterPanel();
-            this.eqResetAndByPassPanel = new GARDENIA.UI.KX.EQResetAndByPassPanel();
-            this.workModePanel = new GARDENIA.UI.KX.WorkModePanel();
-            this.eqGroupPanel = new GARDENIA.UI.KX.EQGroupPanel();
-            this.gtPanel1 = new GARDENIA.UI.UIHelper.gtPanel();
-            this.cmbLpfType = new GARDENIA.UI.UIHelper.gtComboBox();
+            this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
+            this.workModePanel = new GARDENIA.UI.WorkModePanel();
+            this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
+            this.gtPanel1 = new GARDENIA.UI.gtPanel();
+            this.cmbLpfType = new GARDENIA.UI.gtComboBox();
             this.sliderHpfFreq = new GARDENIA.UI.HSliderParam();
-            this.cmbHpfType = new GARDENIA.UI.UIHelper.gtComboBox();
-            this.labelHpfFreq = new GARDENIA.UI.UIHelper.gtLabel();
-            this.labelHpfMode = new GARDENIA.UI.UIHelper.gtLabel();
+            this.cmbHpfType = new GARDENIA.UI.gtComboBox();
+            this.labelHpfFreq = new GARDENIA.UI.gtLabel();
+            this.labelHpfMode = new GARDENIA.UI.gtLabel();
             this.sliderLpfFreq = new GARDENIA.UI.HSliderParam();
-            this.labelLpfFreq = new GARDENIA.UI.UIHelper.gtLabel();
-            this.labelLpfMode = new GARDENIA.UI.UIHelper.gtLabel();
+            this.labelLpfFreq = new GARDENIA.UI.gtLabel();
+            this.labelLpfMode = new GARDENIA.UI.gtLabel();
             this.gtPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -520,7 +516,7 @@ namespace GARDENIA.UI.KX
             // 
             // labelHpfFreq
             // 
-            this.labelHpfFreq.alignment = GARDENIA.UI.UIHelper.gtLabel.AlignMent.Right;
+            this.labelHpfFreq.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelHpfFreq.BackColor = System.Drawing.Color.Transparent;
             this.labelHpfFreq.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelHpfFreq.Location = new System.Drawing.Point(34, 8);
@@ -531,7 +527,7 @@ namespace GARDENIA.UI.KX
             // 
             // labelHpfMode
             // 
-            this.labelHpfMode.alignment = GARDENIA.UI.UIHelper.gtLabel.AlignMent.Right;
+            this.labelHpfMode.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelHpfMode.BackColor = System.Drawing.Color.Transparent;
             this.labelHpfMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelHpfMode.Location = new System.Drawing.Point(8, 42);
@@ -561,7 +557,7 @@ namespace GARDENIA.UI.KX
             // 
             // labelLpfFreq
             // 
-            this.labelLpfFreq.alignment = GARDENIA.UI.UIHelper.gtLabel.AlignMent.Right;
+            this.labelLpfFreq.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelLpfFreq.BackColor = System.Drawing.Color.Transparent;
             this.labelLpfFreq.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelLpfFreq.Location = new System.Drawing.Point(34, 78);
@@ -572,7 +568,7 @@ namespace GARDENIA.UI.KX
             // 
             // labelLpfMode
             // 
-            this.labelLpfMode.alignment = GARDENIA.UI.UIHelper.gtLabel.AlignMent.Right;
+            this.labelLpfMode.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelLpfMode.BackColor = System.Drawing.Color.Transparent;
             this.labelLpfMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelLpfMode.Location = new System.Drawing.Point(8, 112);

@@ -16,7 +16,7 @@ namespace GARDENIA.UI.KX
         /// </summary>
         protected override string GetLevelLabel(short index)
         {
-            if (config.mixerLevelUnit == GARDENIA.Misc.Config.LevelUnit.dBFS)
+            if (config.mixerLevelUnit == GARDENIA.Misc.MixerLevelUnit.IndB)
             {
                 return GARDENIA.Core.Level.GetOutputLevelIndBLabel(index);
             }
@@ -28,7 +28,7 @@ namespace GARDENIA.UI.KX
         /// </summary>
         protected override short CalcLevelIndexFromText(string text)
         {
-            if (config.mixerLevelUnit == GARDENIA.Misc.Config.LevelUnit.dBFS)
+            if (config.mixerLevelUnit == GARDENIA.Misc.MixerLevelUnit.IndB)
             {
                 return level.CalcOutputLevelIndBIndexFromText(text);
             }

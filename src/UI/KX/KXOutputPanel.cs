@@ -6,7 +6,6 @@ using GARDENIA.Core;
 using GARDENIA.Effectors.KX.Modules;
 using GARDENIA.Properties;
 using GARDENIA.UI.Common;
-using GARDENIA.UI.KX.base_;
 
 namespace GARDENIA.UI.KX
 {
@@ -336,15 +335,15 @@ namespace GARDENIA.UI.KX
         /// </summary>
         private void InitializeComponent()
         {
-            this.sliderLeftDelay = new GARDENIA.UI.Common.HSliderParam();
-            this.lblLeftDelay = new GARDENIA.UI.Common.gtLabel();
-            this.lblRightDelay = new GARDENIA.UI.Common.gtLabel();
-            this.sliderRightDelay = new GARDENIA.UI.Common.HSliderParam();
-            this.chkLeftMute = new GARDENIA.UI.Common.gtCheckBox();
-            this.chkRightMute = new GARDENIA.UI.Common.gtCheckBox();
-            this.panelDelayAndMute = new GARDENIA.UI.Common.gtPanel();
-            this.chkRightPhase = new GARDENIA.UI.Common.gtCheckBox();
-            this.chkLeftPhase = new GARDENIA.UI.Common.gtCheckBox();
+            this.sliderLeftDelay = new GARDENIA.UI.HSliderParam();
+            this.lblLeftDelay = new GARDENIA.UI.gtLabel();
+            this.lblRightDelay = new GARDENIA.UI.gtLabel();
+            this.sliderRightDelay = new GARDENIA.UI.HSliderParam();
+            this.chkLeftMute = new GARDENIA.UI.gtCheckBox();
+            this.chkRightMute = new GARDENIA.UI.gtCheckBox();
+            this.panelDelayAndMute = new GARDENIA.UI.gtPanel();
+            this.chkRightPhase = new GARDENIA.UI.gtCheckBox();
+            this.chkLeftPhase = new GARDENIA.UI.gtCheckBox();
             this.panelDelayAndMute.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -372,7 +371,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblLeftDelay
             // 
-            this.lblLeftDelay.alignment = GARDENIA.UI.Common.gtLabel.AlignMent.Right;
+            this.lblLeftDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblLeftDelay.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.lblLeftDelay.BackColor = System.Drawing.Color.Transparent;
@@ -386,7 +385,7 @@ namespace GARDENIA.UI.KX
             // 
             // lblRightDelay
             // 
-            this.lblRightDelay.alignment = GARDENIA.UI.Common.gtLabel.AlignMent.Right;
+            this.lblRightDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblRightDelay.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.lblRightDelay.BackColor = System.Drawing.Color.Transparent;

@@ -225,7 +225,7 @@ namespace GARDENIA.UI.LevelMeter
                             // Copies the array into a new list on every pass; IntArrayContains
                             // does the same check without the copy.
                             bool isLarge = new List<int>(ticksModel.tickList).Contains(i);
-                            if (ticksModel.tickStyle == LevelMeterTickStyle.TicksWithLabelRightStyle)
+                            if (ticksModel.tickStyle == LevelMeterTickStyle.Right)
                             {
                                 p2 = new Point(ticksModel.width, y);
                                 p1 = new Point(
@@ -296,7 +296,7 @@ namespace GARDENIA.UI.LevelMeter
                             // DivideByZeroException.
                             bool isLarge = (i % ticksModel.largeTickStep == 0);
                             int tickLevel = i;
-                            if (ticksModel.tickStyle == LevelMeterTickStyle.TicksWithLabelRightStyle)
+                            if (ticksModel.tickStyle == LevelMeterTickStyle.Right)
                             {
                                 p2 = new Point(ticksModel.width, y);
                                 p1 = new Point(

@@ -156,12 +156,12 @@ namespace GARDENIA.UI.MX
         }
 
         /// <summary>
-        /// This marks the button matching compressor.cm. A mode other than Fast, Medium or Slow
+        /// This marks the button matching compressor.mode. A mode other than Fast, Medium or Slow
         /// changes no button.
         /// </summary>
         public void UpdateCompressorMode()
         {
-            switch (compressor.cm)
+            switch ((CompressorMode)compressor.mode.v)
             {
                 case CompressorMode.Fast:
                     rdoFast.isCheckInit = true;
@@ -184,15 +184,15 @@ namespace GARDENIA.UI.MX
         {
             if(sender.Equals(this.rdoFast))
             {
-                compressor.cm = CompressorMode.Fast;
+                compressor.mode.v = (short)CompressorMode.Fast;
             }
             else if(sender.Equals(this.rdoMedium))
             {
-                compressor.cm = CompressorMode.Medium;
+                compressor.mode.v = (short)CompressorMode.Medium;
             }
             else if(sender.Equals(this.rdoSlow))
             {
-                compressor.cm = CompressorMode.Slow;
+                compressor.mode.v = (short)CompressorMode.Slow;
             }
         }
 

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using GARDENIA.Effectors.MX.Modules;
 using GARDENIA.Core;
-using GARDENIA.UI.Components;
 
 namespace GARDENIA.UI.MX {
     /// <summary>
@@ -219,10 +218,10 @@ namespace GARDENIA.UI.MX {
         /// </summary>
         private static Image GetActiveIndexLabelBackground(DeqModule deqModule) {
             switch (deqModule.moduleIndex) {
-                case ModuleIndex.MusicDeq:
+                case GARDENIA.Comm.MXComm.MXCommProtocol.musicDeqModuleIndex:
                     return Resources.music_EQ_index_back_actived;
 
-                case ModuleIndex.MicDeq:
+                case GARDENIA.Comm.MXComm.MXCommProtocol.micDeqModuleIndex:
                     return Resources.mic_EQ_index_back_actived;
 
                 default:
@@ -233,10 +232,10 @@ namespace GARDENIA.UI.MX {
 
         private static Image GetSliderBackgroundNormal(DeqModule deqModule) {
             switch (deqModule.moduleIndex) {
-                case ModuleIndex.MusicDeq:
+                case GARDENIA.Comm.MXComm.MXCommProtocol.musicDeqModuleIndex:
                     return Resources.music_deq_slider_back_normal;
 
-                case ModuleIndex.MicDeq:
+                case GARDENIA.Comm.MXComm.MXCommProtocol.micDeqModuleIndex:
                     return Resources.mic_deq_slider_back_normal;
 
                 default:
@@ -247,7 +246,7 @@ namespace GARDENIA.UI.MX {
 
         private static EQTypeImage GetEQTypeImage(DeqModule deqModule) {
             switch (deqModule.moduleIndex) {
-                case ModuleIndex.MusicDeq:
+                case GARDENIA.Comm.MXComm.MXCommProtocol.musicDeqModuleIndex:
 
                     return new EQTypeImage(Resources.music_EQ_peak_hover,
                                                 Resources.music_EQ_peak_checked,
@@ -256,7 +255,7 @@ namespace GARDENIA.UI.MX {
                                                 Resources.music_EQ_hs_hover,
                                                 Resources.music_EQ_hs_checked);
 
-                case ModuleIndex.MicDeq:
+                case GARDENIA.Comm.MXComm.MXCommProtocol.micDeqModuleIndex:
 
                     return new EQTypeImage(Resources.mic_EQ_peak_hover,
                                                 Resources.mic_EQ_peak_checked,

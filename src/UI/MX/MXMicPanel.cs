@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GARDENIA.Core;
-using GARDENIA.UI.MX.Packets.MX;
-using GARDENIA.UI.Packets.UIPack;
 using GARDENIA.Common;
 
 namespace GARDENIA.UI.MX

@@ -1,8 +1,6 @@
 using GARDENIA.Common;
 using GARDENIA.Core;
 using GARDENIA.Effectors.MX.Modules;
-using GARDENIA.UI.MX.Packets.MX;
-using GARDENIA.UI.Packets.UIPack;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

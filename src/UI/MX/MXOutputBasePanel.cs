@@ -339,22 +339,22 @@ namespace GARDENIA.UI.MX
         private void InitializeComponent()
         {
             this.compressorPanel = new GARDENIA.UI.MX.MXCompressorPanel();
-            this.eqResetAndByPassPanel = new GARDENIA.UI.MX.EQResetAndByPassPanel();
-            this.workModePanel = new GARDENIA.UI.MX.WorkModePanel();
-            this.eqGroupPanel = new GARDENIA.UI.MX.EQGroupPanel();
-            this.outputPanel = new GARDENIA.UI.Controls.gtPanel();
-            this.cmbLpfType = new GARDENIA.UI.Controls.gtComboBox();
-            this.sliderHpfFreq = new GARDENIA.UI.Controls.HSliderParam();
-            this.cmbHpfType = new GARDENIA.UI.Controls.gtComboBox();
-            this.labelHpfFreq = new GARDENIA.UI.Controls.gtLabel();
-            this.sliderLpfQ = new GARDENIA.UI.Controls.HSliderParam();
-            this.labelHpfQ = new GARDENIA.UI.Controls.gtLabel();
-            this.labelLpfQ = new GARDENIA.UI.Controls.gtLabel();
-            this.labelHpfMode = new GARDENIA.UI.Controls.gtLabel();
-            this.sliderLpfFreq = new GARDENIA.UI.Controls.HSliderParam();
-            this.sliderHpfQ = new GARDENIA.UI.Controls.HSliderParam();
-            this.labelLpfFreq = new GARDENIA.UI.Controls.gtLabel();
-            this.labelLpfMode = new GARDENIA.UI.Controls.gtLabel();
+            this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
+            this.workModePanel = new GARDENIA.UI.WorkModePanel();
+            this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
+            this.outputPanel = new GARDENIA.UI.gtPanel();
+            this.cmbLpfType = new GARDENIA.UI.gtComboBox();
+            this.sliderHpfFreq = new GARDENIA.UI.HSliderParam();
+            this.cmbHpfType = new GARDENIA.UI.gtComboBox();
+            this.labelHpfFreq = new GARDENIA.UI.gtLabel();
+            this.sliderLpfQ = new GARDENIA.UI.HSliderParam();
+            this.labelHpfQ = new GARDENIA.UI.gtLabel();
+            this.labelLpfQ = new GARDENIA.UI.gtLabel();
+            this.labelHpfMode = new GARDENIA.UI.gtLabel();
+            this.sliderLpfFreq = new GARDENIA.UI.HSliderParam();
+            this.sliderHpfQ = new GARDENIA.UI.HSliderParam();
+            this.labelLpfFreq = new GARDENIA.UI.gtLabel();
+            this.labelLpfMode = new GARDENIA.UI.gtLabel();
             this.mixerPanel = new GARDENIA.UI.MX.MXMixerPanel();
             this.outputPanel.SuspendLayout();
             this.SuspendLayout();
@@ -501,7 +501,7 @@ namespace GARDENIA.UI.MX
             // 
             // labelHpfFreq
             // 
-            this.labelHpfFreq.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.labelHpfFreq.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelHpfFreq.BackColor = System.Drawing.Color.Transparent;
             this.labelHpfFreq.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelHpfFreq.Location = new System.Drawing.Point(34, 8);
@@ -531,7 +531,7 @@ namespace GARDENIA.UI.MX
             // 
             // labelHpfQ
             // 
-            this.labelHpfQ.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.labelHpfQ.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelHpfQ.BackColor = System.Drawing.Color.Transparent;
             this.labelHpfQ.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelHpfQ.Location = new System.Drawing.Point(16, 34);
@@ -542,7 +542,7 @@ namespace GARDENIA.UI.MX
             // 
             // labelLpfQ
             // 
-            this.labelLpfQ.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.labelLpfQ.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelLpfQ.BackColor = System.Drawing.Color.Transparent;
             this.labelLpfQ.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelLpfQ.Location = new System.Drawing.Point(16, 116);
@@ -553,7 +553,7 @@ namespace GARDENIA.UI.MX
             // 
             // labelHpfMode
             // 
-            this.labelHpfMode.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.labelHpfMode.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelHpfMode.BackColor = System.Drawing.Color.Transparent;
             this.labelHpfMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelHpfMode.Location = new System.Drawing.Point(16, 61);
@@ -602,7 +602,7 @@ namespace GARDENIA.UI.MX
             // 
             // labelLpfFreq
             // 
-            this.labelLpfFreq.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.labelLpfFreq.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelLpfFreq.BackColor = System.Drawing.Color.Transparent;
             this.labelLpfFreq.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelLpfFreq.Location = new System.Drawing.Point(34, 90);
@@ -613,7 +613,7 @@ namespace GARDENIA.UI.MX
             // 
             // labelLpfMode
             // 
-            this.labelLpfMode.alignment = GARDENIA.UI.Controls.gtLabel.AlignMent.Right;
+            this.labelLpfMode.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.labelLpfMode.BackColor = System.Drawing.Color.Transparent;
             this.labelLpfMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.labelLpfMode.Location = new System.Drawing.Point(16, 143);

@@ -1,5 +1,4 @@
 using GARDENIA.Core;
-using GARDENIA.Core.MX;
 
 namespace GARDENIA.UI.MX
 {

@@ -4,10 +4,6 @@ using GARDENIA.Effectors;
 using GARDENIA.Effectors.MX.Modules;
 using GARDENIA.Core;
 using GARDENIA.Effectors.MX;
-using GARDENIA.Effectors.MX.Manager;
-using GARDENIA.Parameters.MX.Parameter.Constant;
-using GARDENIA.Parameters.MX.Parameter;
-using GARDENIA.Parameters.MX.Processor;
 using System.Drawing;
 using GARDENIA.Properties;
 
@@ -300,16 +296,16 @@ namespace GARDENIA.UI.MX
         /// </summary>
         private void InitializeComponent()
         {
-            this.sliderLeftDelay = new GARDENIA.UI.MX.HSliderParam();
-            this.lblLeftDelay = new GARDENIA.UI.MX.gtLabel();
-            this.lblRightDelay = new GARDENIA.UI.MX.gtLabel();
-            this.sliderRightDelay = new GARDENIA.UI.MX.HSliderParam();
-            this.chkLeftMute = new GARDENIA.UI.MX.gtCheckBox();
-            this.chkRightMute = new GARDENIA.UI.MX.gtCheckBox();
-            this.panelDelayAndMute = new GARDENIA.UI.MX.gtPanel();
-            this.rdoLinkage = new GARDENIA.UI.MX.gtRadioButton();
-            this.rdoRightCh = new GARDENIA.UI.MX.gtRadioButton();
-            this.rdoLeftCh = new GARDENIA.UI.MX.gtRadioButton();
+            this.sliderLeftDelay = new GARDENIA.UI.HSliderParam();
+            this.lblLeftDelay = new GARDENIA.UI.gtLabel();
+            this.lblRightDelay = new GARDENIA.UI.gtLabel();
+            this.sliderRightDelay = new GARDENIA.UI.HSliderParam();
+            this.chkLeftMute = new GARDENIA.UI.gtCheckBox();
+            this.chkRightMute = new GARDENIA.UI.gtCheckBox();
+            this.panelDelayAndMute = new GARDENIA.UI.gtPanel();
+            this.rdoLinkage = new GARDENIA.UI.gtRadioButton();
+            this.rdoRightCh = new GARDENIA.UI.gtRadioButton();
+            this.rdoLeftCh = new GARDENIA.UI.gtRadioButton();
             this.outputPanel.SuspendLayout();
             this.panelDelayAndMute.SuspendLayout();
             this.SuspendLayout();
@@ -350,7 +346,7 @@ namespace GARDENIA.UI.MX
             // 
             // lblLeftDelay
             // 
-            this.lblLeftDelay.alignment = GARDENIA.UI.MX.gtLabel.AlignMent.Right;
+            this.lblLeftDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblLeftDelay.BackColor = System.Drawing.Color.Transparent;
             this.lblLeftDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblLeftDelay.Location = new System.Drawing.Point(0, 0);
@@ -361,7 +357,7 @@ namespace GARDENIA.UI.MX
             // 
             // lblRightDelay
             // 
-            this.lblRightDelay.alignment = GARDENIA.UI.MX.gtLabel.AlignMent.Right;
+            this.lblRightDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblRightDelay.BackColor = System.Drawing.Color.Transparent;
             this.lblRightDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblRightDelay.Location = new System.Drawing.Point(0, 26);
@@ -534,16 +530,16 @@ namespace GARDENIA.UI.MX
         }
         #endregion
 
-        protected GARDENIA.UI.MX.HSliderParam sliderLeftDelay;
-        private GARDENIA.UI.MX.gtLabel lblLeftDelay;
-        private GARDENIA.UI.MX.gtLabel lblRightDelay;
-        protected GARDENIA.UI.MX.HSliderParam sliderRightDelay;
-        private GARDENIA.UI.MX.gtCheckBox chkLeftMute;
-        private GARDENIA.UI.MX.gtCheckBox chkRightMute;
+        protected GARDENIA.UI.HSliderParam sliderLeftDelay;
+        private GARDENIA.UI.gtLabel lblLeftDelay;
+        private GARDENIA.UI.gtLabel lblRightDelay;
+        protected GARDENIA.UI.HSliderParam sliderRightDelay;
+        private GARDENIA.UI.gtCheckBox chkLeftMute;
+        private GARDENIA.UI.gtCheckBox chkRightMute;
         private System.ComponentModel.IContainer components;
-        private GARDENIA.UI.MX.gtPanel panelDelayAndMute;
-        private GARDENIA.UI.MX.gtRadioButton rdoRightCh;
-        private GARDENIA.UI.MX.gtRadioButton rdoLeftCh;
-        private GARDENIA.UI.MX.gtRadioButton rdoLinkage;
+        private GARDENIA.UI.gtPanel panelDelayAndMute;
+        private GARDENIA.UI.gtRadioButton rdoRightCh;
+        private GARDENIA.UI.gtRadioButton rdoLeftCh;
+        private GARDENIA.UI.gtRadioButton rdoLinkage;
     }
 }

@@ -34,14 +34,14 @@ namespace GARDENIA.UI.RemoteControl {
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormControlTheOtherParty));
-            this.title = new GARDENIA.UI.RemoteControl.Title();
+            this.title = new GARDENIA.UI.Title();
             this.txtRemoteIdCode = new System.Windows.Forms.TextBox();
-            this.lblRemoteVCode = new GARDENIA.UI.RemoteControl.gtLabel();
-            this.lblRemoteId = new GARDENIA.UI.RemoteControl.gtLabel();
+            this.lblRemoteVCode = new GARDENIA.UI.gtLabel();
+            this.lblRemoteId = new GARDENIA.UI.gtLabel();
             this.txtRemoteVCode = new System.Windows.Forms.TextBox();
-            this.splitLine1 = new GARDENIA.UI.RemoteControl.SplitLine();
+            this.splitLine1 = new GARDENIA.UI.SplitLine();
             this.networkConnectionStatus = new GARDENIA.UI.RemoteControl.NetworkConnectionStatus();
-            this.chkRCConnect = new GARDENIA.UI.RemoteControl.gtCheckBox();
+            this.chkRCConnect = new GARDENIA.UI.gtCheckBox();
             this.SuspendLayout();
             // 
             // title
@@ -75,7 +75,7 @@ namespace GARDENIA.UI.RemoteControl {
             // 
             // lblRemoteVCode
             // 
-            this.lblRemoteVCode.alignment = GARDENIA.UI.RemoteControl.gtLabel.AlignMent.Right;
+            this.lblRemoteVCode.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblRemoteVCode.BackColor = System.Drawing.Color.Transparent;
             this.lblRemoteVCode.ForeColor = System.Drawing.Color.FromArgb(168, 168, 168);
             this.lblRemoteVCode.Location = new System.Drawing.Point(8, 177);
@@ -86,7 +86,7 @@ namespace GARDENIA.UI.RemoteControl {
             // 
             // lblRemoteId
             // 
-            this.lblRemoteId.alignment = GARDENIA.UI.RemoteControl.gtLabel.AlignMent.Right;
+            this.lblRemoteId.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblRemoteId.BackColor = System.Drawing.Color.Transparent;
             this.lblRemoteId.ForeColor = System.Drawing.Color.FromArgb(168, 168, 168);
             this.lblRemoteId.Location = new System.Drawing.Point(28, 135);

@@ -1,5 +1,3 @@
-using GARDENIA.Usrctrl;
-
 namespace GARDENIA.UI.RemoteControl
 {
     partial class FormControlledRemotelyByTheOtherParty

@@ -6,7 +6,6 @@ using GARDENIA.Core;
 using GARDENIA.Misc;
 using GARDENIA.RemoteControl;
 using GARDENIA.Tools;
-using GARDENIA.Usrctrl;
 using System.Threading;
 
 using GARDENIA.Properties;

@@ -43,15 +43,15 @@ namespace GARDENIA.UI.RemoteControl
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormRCSettings));
-            this.title = new GARDENIA.UI.RemoteControl.Title();
-            this.lblPort = new GARDENIA.UI.RemoteControl.gtLabel();
-            this.lblIPAddress = new GARDENIA.UI.RemoteControl.gtLabel();
+            this.title = new GARDENIA.UI.Title();
+            this.lblPort = new GARDENIA.UI.gtLabel();
+            this.lblIPAddress = new GARDENIA.UI.gtLabel();
             this.txtPort = new System.Windows.Forms.TextBox();
             this.txtIPAddress = new System.Windows.Forms.TextBox();
-            this.btnRestoreToDefault = new GARDENIA.UI.RemoteControl.gtButton();
-            this.btnClose = new GARDENIA.UI.RemoteControl.gtButton();
-            this.lblIPError = new GARDENIA.UI.RemoteControl.gtLabel();
-            this.lblPortError = new GARDENIA.UI.RemoteControl.gtLabel();
+            this.btnRestoreToDefault = new GARDENIA.UI.gtButton();
+            this.btnClose = new GARDENIA.UI.gtButton();
+            this.lblIPError = new GARDENIA.UI.gtLabel();
+            this.lblPortError = new GARDENIA.UI.gtLabel();
             this.SuspendLayout();
             // 
             // title
@@ -72,7 +72,7 @@ namespace GARDENIA.UI.RemoteControl
             // 
             // lblPort
             // 
-            this.lblPort.alignment = GARDENIA.UI.RemoteControl.gtLabel.AlignMent.Right;
+            this.lblPort.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblPort.BackColor = System.Drawing.Color.Transparent;
             this.lblPort.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.lblPort.Location = new System.Drawing.Point(48, 113);
@@ -83,7 +83,7 @@ namespace GARDENIA.UI.RemoteControl
             // 
             // lblIPAddress
             // 
-            this.lblIPAddress.alignment = GARDENIA.UI.RemoteControl.gtLabel.AlignMent.Right;
+            this.lblIPAddress.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblIPAddress.BackColor = System.Drawing.Color.Transparent;
             this.lblIPAddress.ForeColor = System.Drawing.Color.FromArgb(224, 224, 224);
             this.lblIPAddress.Location = new System.Drawing.Point(12, 56);
@@ -154,7 +154,7 @@ namespace GARDENIA.UI.RemoteControl
             // 
             // lblIPError
             // 
-            this.lblIPError.alignment = GARDENIA.UI.RemoteControl.gtLabel.AlignMent.Left;
+            this.lblIPError.alignment = GARDENIA.UI.gtLabel.AlignMent.Left;
             this.lblIPError.BackColor = System.Drawing.Color.Transparent;
             this.lblIPError.Font = new System.Drawing.Font("Segoe UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.lblIPError.ForeColor = System.Drawing.Color.Red;
@@ -167,7 +167,7 @@ namespace GARDENIA.UI.RemoteControl
             // 
             // lblPortError
             // 
-            this.lblPortError.alignment = GARDENIA.UI.RemoteControl.gtLabel.AlignMent.Left;
+            this.lblPortError.alignment = GARDENIA.UI.gtLabel.AlignMent.Left;
             this.lblPortError.BackColor = System.Drawing.Color.Transparent;
             this.lblPortError.ForeColor = System.Drawing.Color.Red;
             this.lblPortError.Location = new System.Drawing.Point(137, 141);

@@ -21,6 +21,11 @@ namespace GARDENIA.UI.Utility
         public Color Second;
         public float[] Factors;
         public float[] Positions;
+        public GradientColor(Color color1, Color color2)
+            : this(color1, color2, null, null)
+        {
+        }
+
         public GradientColor(Color color1, Color color2, float[] factors, float[] positions)
         {
             this.First = color1;

@@ -335,4 +335,29 @@ namespace GARDENIA.UI.Utility
         SC_CONTEXTHELP = 0xF180,
         SC_SEPARATOR = 0xF00F,
     }
+
+    public struct RECT
+    {
+        public int Left;
+        public int Top;
+        public int Right;
+        public int Bottom;
+    }
+
+    public struct POINTAPI
+    {
+        public int x;
+        public int y;
+    }
+
+    public struct WINDOWPOS
+    {
+        public IntPtr hwnd;
+        public IntPtr hwndInsertAfter;
+        public int x;
+        public int y;
+        public int cx;
+        public int cy;
+        public uint flags;
+    }
 }

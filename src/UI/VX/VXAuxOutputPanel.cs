@@ -1,12 +1,9 @@
 using System;
-using gtUI;
-using GARDENIA.Transaction;
 using GARDENIA.Effectors;
 using GARDENIA.Core;
 using GARDENIA.Effectors.VX.Modules;
 using GARDENIA.Effectors.VX;
 using System.Resources;
-using GARDENIA.Language;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -184,10 +181,10 @@ namespace GARDENIA.UI.VX
 
         private void InitializeComponent()
         {
-            this.chkMute = new gtUI.gtCheckBox();
-            this.sliderDelay = new GARDENIA.UI.VX.HSliderParam();
-            this.lblDelay = new gtUI.gtLabel();
-            this.panelDelayAndMute = new gtUI.gtPanel();
+            this.chkMute = new GARDENIA.UI.gtCheckBox();
+            this.sliderDelay = new GARDENIA.UI.HSliderParam();
+            this.lblDelay = new GARDENIA.UI.gtLabel();
+            this.panelDelayAndMute = new GARDENIA.UI.gtPanel();
             this.panelDelayAndMute.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -232,7 +229,7 @@ namespace GARDENIA.UI.VX
             // 
             // lblDelay
             // 
-            this.lblDelay.alignment = gtUI.gtLabel.AlignMent.Right;
+            this.lblDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblDelay.BackColor = System.Drawing.Color.Transparent;
             this.lblDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblDelay.Location = new System.Drawing.Point(0, 15);

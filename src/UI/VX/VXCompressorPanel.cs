@@ -169,14 +169,14 @@ namespace GARDENIA.UI.VX
         /// </summary>
         private void InitializeComponent()
         {
-            this.sliderRatio = new GARDENIA.UI.VX.HSliderParam();
-            this.sliderRelease = new GARDENIA.UI.VX.HSliderParam();
-            this.sliderAttack = new GARDENIA.UI.VX.HSliderParam();
-            this.sliderThreshold = new GARDENIA.UI.VX.HSliderParam();
-            this.lblRatio = new GARDENIA.UI.Controls.gtLabel();
-            this.lblRelease = new GARDENIA.UI.Controls.gtLabel();
-            this.lblAttack = new GARDENIA.UI.Controls.gtLabel();
-            this.lblThreshold = new GARDENIA.UI.Controls.gtLabel();
+            this.sliderRatio = new GARDENIA.UI.HSliderParam();
+            this.sliderRelease = new GARDENIA.UI.HSliderParam();
+            this.sliderAttack = new GARDENIA.UI.HSliderParam();
+            this.sliderThreshold = new GARDENIA.UI.HSliderParam();
+            this.lblRatio = new GARDENIA.UI.gtLabel();
+            this.lblRelease = new GARDENIA.UI.gtLabel();
+            this.lblAttack = new GARDENIA.UI.gtLabel();
+            this.lblThreshold = new GARDENIA.UI.gtLabel();
             this.SuspendLayout();
             // 
             // sliderRatio

@@ -126,11 +126,11 @@ namespace GARDENIA.UI.VX
         private void InitializeComponent()
         {
             this.panelHPF = new gtPanel();
-            this.hpfFreqSlier = new GARDENIA.UI.VX.HSliderParam();
+            this.hpfFreqSlier = new GARDENIA.UI.HSliderParam();
             this.panelFbe = new gtPanel();
-            this.micFbe = new GARDENIA.UI.VX.MicParam();
-            this.eqResetAndByPassPanel = new GARDENIA.UI.VX.EQResetAndByPassPanel();
-            this.eqGroupPanel = new GARDENIA.UI.VX.EQGroupPanel();
+            this.micFbe = new GARDENIA.UI.MicParam();
+            this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
+            this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
             this.compressorPanel = new GARDENIA.UI.VX.VXCompressorPanel();
             this.panelHPF.SuspendLayout();
             this.panelFbe.SuspendLayout();
@@ -169,7 +169,7 @@ namespace GARDENIA.UI.VX
             this.hpfFreqSlier.thumbCenterY = 11;
             this.hpfFreqSlier.ThumbEndX = 140;
             this.hpfFreqSlier.upperLimit = 100;
-            this.hpfFreqSlier.value = 0F;
+            this.hpfFreqSlier.value = 0;
             // 
             // panelFbe
             // 
@@ -260,7 +260,7 @@ namespace GARDENIA.UI.VX
         private HSliderParam hpfFreqSlier;
         private MicParam micFbe;
         private System.ComponentModel.IContainer components;
-        private GARDENIA.UI.VX.EQResetAndByPassPanel eqResetAndByPassPanel;
+        private GARDENIA.UI.EQResetAndByPassPanel eqResetAndByPassPanel;
         private gtPanel panelFbe;
         private gtPanel panelHPF;
         private GARDENIA.UI.VX.VXCompressorPanel compressorPanel;

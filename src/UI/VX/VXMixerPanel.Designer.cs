@@ -28,10 +28,10 @@ namespace GARDENIA.UI.VX
         /// </summary>
         private void InitializeComponent()
         {
-            this.levelReverb = new VXOutputLevelPhase();
-            this.levelEcho = new VXOutputLevelPhase();
-            this.levelMic = new VXOutputLevelPhase();
-            this.levelMusic = new VXOutputLevelPhase();
+            this.levelReverb = new GARDENIA.UI.KX.KXOutputLevelPhase();
+            this.levelEcho = new GARDENIA.UI.KX.KXOutputLevelPhase();
+            this.levelMic = new GARDENIA.UI.KX.KXOutputLevelPhase();
+            this.levelMusic = new GARDENIA.UI.KX.KXOutputLevelPhase();
             this.lblReverbLevel = new gtLabel();
             this.lblEchoLevel = new gtLabel();
             this.lblMicLevel = new gtLabel();
@@ -192,10 +192,10 @@ namespace GARDENIA.UI.VX
         private gtLabel lblEchoLevel;
         private gtLabel lblMicLevel;
         private gtLabel lblMusicLevel;
-        private VXOutputLevelPhase levelMusic;
-        private VXOutputLevelPhase levelMic;
-        private VXOutputLevelPhase levelEcho;
-        private VXOutputLevelPhase levelReverb;
+        private GARDENIA.UI.KX.KXOutputLevelPhase levelMusic;
+        private GARDENIA.UI.KX.KXOutputLevelPhase levelMic;
+        private GARDENIA.UI.KX.KXOutputLevelPhase levelEcho;
+        private GARDENIA.UI.KX.KXOutputLevelPhase levelReverb;
         private gtButton btnSwitchUnit;
     }
 }

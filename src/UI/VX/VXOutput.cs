@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using GARDENIA.ProController;
-using GARDENIA.Professional;
 using GARDENIA.Effectors.VX.Modules;
-using dspcolor = GARDENIA.Color.DSPColorAgent;
-using GARDENIA.Windows.Forms;
 
 namespace GARDENIA.UI.VX
 {
@@ -118,7 +114,7 @@ namespace GARDENIA.UI.VX
         }
 
         /// <summary>
-        /// Delay and AllMute need no work in this panel and are left as no-ops.
+        /// Delay and Mute need no work in this panel and are left as no-ops.
         /// </summary>
         void UpdateOutputParamUI(Core.OutputParam param)
         {
@@ -138,7 +134,7 @@ namespace GARDENIA.UI.VX
                     break;
                 case Core.OutputParam.Delay:
                     break;
-                case Core.OutputParam.AllMute:
+                case Core.OutputParam.Mute:
                     break;
             }
         }
@@ -266,13 +262,13 @@ namespace GARDENIA.UI.VX
         /// </summary>
         private void InitializeComponent()
         {
-            this.sliderLeftDelay = new GARDENIA.UI.VX.HSliderParam();
-            this.lblLeftDelay = new GARDENIA.Windows.Forms.gtLabel();
-            this.lblRightDelay = new GARDENIA.Windows.Forms.gtLabel();
-            this.sliderRightDelay = new GARDENIA.UI.VX.HSliderParam();
-            this.chkLeftMute = new GARDENIA.Windows.Forms.gtCheckBox();
-            this.chkRightMute = new GARDENIA.Windows.Forms.gtCheckBox();
-            this.panelDelayAndMute = new GARDENIA.Windows.Forms.gtPanel();
+            this.sliderLeftDelay = new GARDENIA.UI.HSliderParam();
+            this.lblLeftDelay = new GARDENIA.UI.gtLabel();
+            this.lblRightDelay = new GARDENIA.UI.gtLabel();
+            this.sliderRightDelay = new GARDENIA.UI.HSliderParam();
+            this.chkLeftMute = new GARDENIA.UI.gtCheckBox();
+            this.chkRightMute = new GARDENIA.UI.gtCheckBox();
+            this.panelDelayAndMute = new GARDENIA.UI.gtPanel();
             this.panelDelayAndMute.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -297,7 +293,7 @@ namespace GARDENIA.UI.VX
             // 
             // lblLeftDelay
             // 
-            this.lblLeftDelay.alignment = GARDENIA.Windows.Forms.gtLabel.AlignMent.Right;
+            this.lblLeftDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblLeftDelay.BackColor = System.Drawing.Color.Transparent;
             this.lblLeftDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblLeftDelay.Location = new System.Drawing.Point(0, 0);
@@ -308,7 +304,7 @@ namespace GARDENIA.UI.VX
             // 
             // lblRightDelay
             // 
-            this.lblRightDelay.alignment = GARDENIA.Windows.Forms.gtLabel.AlignMent.Right;
+            this.lblRightDelay.alignment = GARDENIA.UI.gtLabel.AlignMent.Right;
             this.lblRightDelay.BackColor = System.Drawing.Color.Transparent;
             this.lblRightDelay.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(224)))));
             this.lblRightDelay.Location = new System.Drawing.Point(0, 29);

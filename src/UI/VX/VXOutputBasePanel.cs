@@ -1,8 +1,6 @@
-using GARDENIA.Communications;
 using GARDENIA.Core;
 using GARDENIA.Effectors;
 using GARDENIA.Effectors.VX.Modules;
-using GARDENIA.Language;
 using GARDENIA.Properties;
 using System;
 using System.Drawing;
@@ -365,20 +363,20 @@ namespace GARDENIA.UI.VX
         {
             this.mixerPanel = new GARDENIA.UI.VX.VXMixerPanel();
             this.limiterPanel = new GARDENIA.UI.VX.VXLimiterPanel();
-            this.eqResetAndByPassPanel = new GARDENIA.UI.VX.EQResetAndByPassPanel();
-            this.workModePanel = new GARDENIA.UI.VX.WorkModePanel();
-            this.eqGroupPanel = new GARDENIA.UI.VX.EQGroupPanel();
+            this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
+            this.workModePanel = new GARDENIA.UI.WorkModePanel();
+            this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
             this.gtPanel1 = new gtPanel();
             this.cmbLpfType = new GARDENIA.UI.gtComboBox();
-            this.sliderHpfFreq = new GARDENIA.UI.VX.HSliderParam();
+            this.sliderHpfFreq = new GARDENIA.UI.HSliderParam();
             this.cmbHpfType = new GARDENIA.UI.gtComboBox();
             this.labelHpfFreq = new GARDENIA.UI.gtLabel();
-            this.sliderLpfQ = new GARDENIA.UI.VX.HSliderParam();
+            this.sliderLpfQ = new GARDENIA.UI.HSliderParam();
             this.labelHpfQ = new GARDENIA.UI.gtLabel();
             this.labelLpfQ = new GARDENIA.UI.gtLabel();
             this.labelHpfMode = new GARDENIA.UI.gtLabel();
-            this.sliderLpfFreq = new GARDENIA.UI.VX.HSliderParam();
-            this.sliderHpfQ = new GARDENIA.UI.VX.HSliderParam();
+            this.sliderLpfFreq = new GARDENIA.UI.HSliderParam();
+            this.sliderHpfQ = new GARDENIA.UI.HSliderParam();
             this.labelLpfFreq = new GARDENIA.UI.gtLabel();
             this.labelLpfMode = new GARDENIA.UI.gtLabel();
             this.gtPanel1.SuspendLayout();

@@ -15,7 +15,7 @@ namespace GARDENIA.Effectors.KX.Modules
 
 		/*****************************    constructors    *****************************/
 
-		public SystemModule(EventBus effectorEvent_): base(0, effectorEvent_, 18, UsbInputSource.MusicInputChannels, UsbOutputSource.WaveOutputChannels)
+		public SystemModule(EventBus effectorEvent_): base(0, effectorEvent_, 18, MusicInputGainMax, DefMusicInputPortMax)
 		{
 			// Mute flags sit at consecutive addresses, 0x26 to 0x28.
 			musicMute = new BoolParam(moduleIndex, 0x26, OnParamChanged);

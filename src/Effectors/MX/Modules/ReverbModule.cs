@@ -1,3 +1,4 @@
+using GARDENIA.Comm.MXComm;
 using GARDENIA.Core;
 using GARDENIA.Common;
 
@@ -34,7 +35,7 @@ namespace GARDENIA.Effectors.MX.Modules
         public readonly ReverbParam trebleDamp;
         public readonly ReverbParam bassDamp;
 
-        public ReverbModule(EventBus effectorEvent_) : base(MXModuleIDtoIndex.REVERB_MODULE, effectorEvent_)
+        public ReverbModule(EventBus effectorEvent_) : base(MXCommProtocol.reverbModuleIndex, effectorEvent_)
         {
             // Each Level takes two addresses, for example 0x01 and 0x00 here; CopyFrom and
             // ResetData act on it as one unit.

@@ -1,3 +1,4 @@
+using GARDENIA.Comm.MXComm;
 using GARDENIA.Core;
 using GARDENIA.Common;
 using System;
@@ -11,7 +12,7 @@ namespace GARDENIA.Effectors.MX.Modules
     public class MusicParam : ShortParam
     {
         public MusicParam(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            :base(MXModuleIDtoIndex.MUSIC_MODULE, address, max, dataChangedHandler)
+            :base(MXCommProtocol.musicModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -19,7 +20,7 @@ namespace GARDENIA.Effectors.MX.Modules
     public class MicParam : ShortParam
     {
         public MicParam(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            :base(MXModuleIDtoIndex.MIC_MODULE, address, max, dataChangedHandler)
+            :base(MXCommProtocol.micModuleIndex, address, max, dataChangedHandler)
         {
 
         }
@@ -28,7 +29,7 @@ namespace GARDENIA.Effectors.MX.Modules
     public class EchoParam : ShortParam
     {
         public EchoParam(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            :base(MXModuleIDtoIndex.ECHO_MODULE, address, max, dataChangedHandler)
+            :base(MXCommProtocol.echoModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -39,7 +40,7 @@ namespace GARDENIA.Effectors.MX.Modules
     public class ReverbParam : ShortParam
     {
         public ReverbParam(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            : base(MXModuleIDtoIndex.REVERB_MODULE, address, max, dataChangedHandler)
+            : base(MXCommProtocol.reverbModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -51,7 +52,7 @@ namespace GARDENIA.Effectors.MX.Modules
     internal class MainOutputParam : ShortParam
     {
         public MainOutputParam(byte address, short max,EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            : base(MXModuleIDtoIndex.MAIN_OUTPUT_MODULE, address, max, dataChangedHandler)
+            : base(MXCommProtocol.mainOutputModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -59,7 +60,7 @@ namespace GARDENIA.Effectors.MX.Modules
     internal class Aux1Param : ShortParam
     {
         public Aux1Param(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            : base(MXModuleIDtoIndex.AUX1OUTPUT_MODULE, address, max, dataChangedHandler)
+            : base(MXCommProtocol.aux1ModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -67,7 +68,7 @@ namespace GARDENIA.Effectors.MX.Modules
     internal class Aux2Param : ShortParam
     {
         public Aux2Param(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            : base(MXModuleIDtoIndex.AUX2OUTPUT_MODULE, address, max, dataChangedHandler)
+            : base(MXCommProtocol.aux2ModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -75,7 +76,7 @@ namespace GARDENIA.Effectors.MX.Modules
     internal class SurOutputParam : ShortParam
     {
         public SurOutputParam(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            : base(MXModuleIDtoIndex.SUR_OUTPUT_MODULE, address, max, dataChangedHandler)
+            : base(MXCommProtocol.surOutputModuleIndex, address, max, dataChangedHandler)
         {
         }
     }
@@ -83,7 +84,7 @@ namespace GARDENIA.Effectors.MX.Modules
     internal class SystemParam : ShortParam
     {
         public SystemParam(byte address, short max, EventHandler<DataParamChangedArgs> dataChangedHandler = null)
-            : base(MXModuleIDtoIndex.SYSTEM_MODULE, address, max, dataChangedHandler)
+            : base(MXCommProtocol.systemModuleIndex, address, max, dataChangedHandler)
         {
         }
     }

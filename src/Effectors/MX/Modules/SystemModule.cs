@@ -1,3 +1,4 @@
+using GARDENIA.Comm.MXComm;
 using GARDENIA.Core;
 using GARDENIA.Common;
 
@@ -10,7 +11,7 @@ namespace GARDENIA.Effectors.MX.Modules
         /// class.
         /// </summary>
         public SystemModule(EventBus effectorEvent_)
-            : base(MXModuleIDtoIndex.SYSTEM_MODULE, effectorEvent_, 18, 2, 1)
+            : base(MXCommProtocol.systemModuleIndex, effectorEvent_, 18, 2, 1)
         {
         }
     }

@@ -40,9 +40,9 @@ namespace GARDENIA.Effectors.VX.Modules
 			this.discoHpfFreqParam = new MusicParam(2, this.discoHPF.freqMaxIndex, this.OnParamChanged);
 			this.singEQBypassParam = new BoolParam(this.moduleIndex, 4, this.OnParamChanged);
 			this.discoEQBypassParam = new BoolParam(this.moduleIndex, 4, this.OnParamChanged);
-			// Defaults are Disco mode and EQ select; ResetData restores the same pair.
-			this.workModeInit = (short)WorkMode.Disco;
-			this.workSelectInit = (short)WorkSelect.EQ;
+			// Defaults are manual mode and sing select; ResetData restores the same pair.
+			this.workModeInit = (short)WorkMode.Manual;
+			this.workSelectInit = (short)WorkSelect.Sing;
 
 			this.singHPF.BindingParams(this.singHpfFreqParam, null, null);
             this.discoHPF.BindingParams(this.discoHpfFreqParam, null, null);
@@ -63,13 +63,13 @@ namespace GARDENIA.Effectors.VX.Modules
 
 		public override EQGroup eqGroup
 		{
-			// The EQ select picks the set named sing; any other select picks the disco set.
-			get { return this.workSelect == WorkSelect.EQ ? this.singEQGroup : this.discoEQGroup; }
+			// The sing select picks the sing set; any other select picks the disco set.
+			get { return this.workSelect == WorkSelect.Sing ? this.singEQGroup : this.discoEQGroup; }
 		}
 
 		public override HighPassFilter hpf
 		{
-			get { return this.workSelect == WorkSelect.EQ ? this.singHPF : this.discoHPF; }
+			get { return this.workSelect == WorkSelect.Sing ? this.singHPF : this.discoHPF; }
 		}
 
 		public override void InitFreqResp()
@@ -135,8 +135,8 @@ namespace GARDENIA.Effectors.VX.Modules
 
 		public override void ResetData()
 		{
-			this.workModeInit = (short)WorkMode.Disco;
-			this.workSelectInit = (short)WorkSelect.EQ;
+			this.workModeInit = (short)WorkMode.Manual;
+			this.workSelectInit = (short)WorkSelect.Sing;
 			this.singHPF.Reset();
             this.discoHPF.Reset();
 			this.singEQGroup.ResetData();
