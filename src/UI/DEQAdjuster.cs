@@ -45,10 +45,10 @@ namespace GARDENIA.UI
             eqAdjuster.Activated += (s, e) => { if (Activated != null) Activated(s, e); };
             Controls.Add(eqAdjuster);
 
-            chkPass.backNormal = Properties.Resources.btn_normal;
-            chkPass.backHover = Properties.Resources.btn_hover;
-            chkPass.backPressed = Properties.Resources.btn_pressed;
-            chkPass.backDisabled = Properties.Resources.btn_disabled;
+            chkPass.backNormal = global::GARDENIA.Properties.Resources.btn_normal;
+            chkPass.backHover = global::GARDENIA.Properties.Resources.btn_hover;
+            chkPass.backPressed = global::GARDENIA.Properties.Resources.btn_pressed;
+            chkPass.backDisabled = global::GARDENIA.Properties.Resources.btn_disabled;
             chkPass.isStretch = true;
             chkPass.ForeColor = Color.LightGray;
             chkPass.Location = new Point(4, 236);

@@ -68,10 +68,10 @@ namespace GARDENIA.UI
         private gtButton CreateButton(int row)
         {
             var btn = new gtButton();
-            btn.backNormal = Properties.Resources.btn_normal;
-            btn.backHover = Properties.Resources.btn_hover;
-            btn.backPressed = Properties.Resources.btn_pressed;
-            btn.backDisabled = Properties.Resources.btn_disabled;
+            btn.backNormal = global::GARDENIA.Properties.Resources.btn_normal;
+            btn.backHover = global::GARDENIA.Properties.Resources.btn_hover;
+            btn.backPressed = global::GARDENIA.Properties.Resources.btn_pressed;
+            btn.backDisabled = global::GARDENIA.Properties.Resources.btn_disabled;
             btn.isStretch = true;
             btn.BackColor = Color.Transparent;
             btn.ForeColor = Color.LightGray;

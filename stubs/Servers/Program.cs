@@ -18,7 +18,16 @@ namespace StandInServers
                     Console.Error.WriteLine("unknown model {0}; models: {1}", args[1], string.Join(", ", Enum.GetNames(typeof(DeviceModel))));
                     return 2;
                 }
-                DeviceServer device = new DeviceServer(model, args.Length > 2 ? int.Parse(args[2]) : DeviceServer.DefaultPort);
+                DeviceServer device;
+                try
+                {
+                    device = new DeviceServer(model, args.Length > 2 ? int.Parse(args[2]) : DeviceServer.DefaultPort);
+                }
+                catch (ArgumentException e)
+                {
+                    Console.Error.WriteLine(e.Message);
+                    return 2;
+                }
                 device.Log = Console.WriteLine;
                 device.Start();
                 Thread.Sleep(Timeout.Infinite);

@@ -57,7 +57,9 @@ namespace GARDENIA.Effectors.FX
             {
                 throw new Exception();
             }
-            FXEffectorModel effector = FXEffectorModel.GetTempModel();
+            // A copy, so that each load returns its own model.
+            FXEffectorModel effector = new FXEffectorModel();
+            effector.CopyFrom(FXEffectorModel.GetTempModel(), true);
             foreach (XmlElement moduleNode in root.ChildNodes)
             {
                 if (moduleNode.Name != KXDataStorage.moduleNode)

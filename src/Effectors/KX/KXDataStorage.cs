@@ -249,7 +249,9 @@ namespace GARDENIA.Effectors.KX
                 {
                     // Loading starts from the temp model. Any field the file omits, or whose value
                     // is skipped, keeps the value GetTempModel supplies.
-                    KXEffectorModel effector = KXEffectorModel.GetTempModel();
+                    // A copy, so that each load returns its own model.
+                    KXEffectorModel effector = new KXEffectorModel();
+                    effector.CopyFrom(KXEffectorModel.GetTempModel(), true);
                     // The typed foreach casts every child to XmlElement, so any non-element child
                     // such as an XML comment throws InvalidCastException. Insignificant whitespace
                     // is not kept, because PreserveWhitespace defaults to false.

@@ -232,7 +232,9 @@ namespace GARDENIA.Effectors.MX
                 throw new Exception();
             if (rootEle.GetAttribute(versionAttr) != version)
                 throw new Exception();
-            MXEffectorModel effector = MXEffectorModel.GetTempModel();
+            // A copy, so that each load returns its own model.
+            MXEffectorModel effector = new MXEffectorModel();
+            effector.CopyFrom(MXEffectorModel.GetTempModel(), true);
             foreach (XmlElement ele in rootEle.ChildNodes)
             {
                 // Root children other than "module" elements are ignored.

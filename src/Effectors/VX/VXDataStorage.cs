@@ -248,7 +248,9 @@ namespace GARDENIA.Effectors.VX
                 {
                     // Modules, params or bands the document lacks, and values the parsers skip,
                     // keep the values this object already has.
-                    VXEffectorModel effector = VXEffectorModel.GetTempModel();
+                    // A copy, so that each load returns its own model.
+                    VXEffectorModel effector = new VXEffectorModel();
+                    effector.CopyFrom(VXEffectorModel.GetTempModel(), true);
                     foreach (XmlElement ele in root.ChildNodes)
                     {
                         if (ele.Name == moduleNode)
