@@ -20,6 +20,7 @@ namespace GARDENIA.UI.RTA
         private readonly Localization localization = Config.GetInstance().localization;
         private readonly SynchronizationContext syncContext;
         private EventBus rtaEventBus;
+        private readonly System.Windows.Forms.Timer joinTimer = new System.Windows.Forms.Timer { Interval = 300 };
         private bool loading;
         private bool measuring;
         private short measuredOffset;
@@ -616,11 +617,12 @@ namespace GARDENIA.UI.RTA
         }
 
         #region events
-        // The analyser may finish its start-up after this window opened, so the bus is joined when it exists.
-        private void JoinEventBus()
+        // The analyser may finish its start-up after this window opened, so the bus is joined once it is ready.
+        private void JoinEventBus(object sender, EventArgs e)
         {
-            if (rtaEventBus == null && audioAnalysis.rtaEventBus != null)
+            if (Ready)
             {
+                joinTimer.Stop();
                 rtaEventBus = audioAnalysis.rtaEventBus;
                 rtaEventBus.RegisterHandler(RTAEventHandler);
                 LoadValues();
@@ -631,18 +633,20 @@ namespace GARDENIA.UI.RTA
         {
             base.OnLoad(e);
             localization.langEventBus.RegisterHandler(LangEventHandler);
-            JoinEventBus();
+            joinTimer.Tick += JoinEventBus;
+            joinTimer.Start();
+            JoinEventBus(null, e);
         }
 
         protected override void OnActivated(EventArgs e)
         {
             base.OnActivated(e);
-            JoinEventBus();
             UpdateStates();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            joinTimer.Dispose();
             localization.langEventBus.RemoveHandler(LangEventHandler);
             if (rtaEventBus != null)
             {
