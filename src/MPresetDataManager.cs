@@ -150,10 +150,8 @@ namespace GARDENIA
             {
                 var paths = new List<string>();
                 var names = customModeDataFileManager.GetPresetFileList(currEffectorType);
-                // Each file name is appended directly to the directory string, so that string has
-                // to end in a separator.
                 foreach (var mName in names)
-                    paths.Add(currPresetDataFileDir + mName);
+                    paths.Add(GetCurrPresetFileFullPath(mName));
                 foreach (var path in paths)
                 {
                     // Unreadable or mismatched files come back as null and are skipped.

@@ -25,7 +25,8 @@ namespace GARDENIA.AudioProducts {
         }
 
         public override int GetHashCode() {
-            return (this.brand + this.model).GetHashCode();
+            // Case-insensitive like Equals, so a renamed key keeps its bucket.
+            return (this.brand + this.model).ToUpper().GetHashCode();
         }
 
         // 产品信息（含品牌）

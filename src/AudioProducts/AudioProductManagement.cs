@@ -961,8 +961,6 @@ namespace GARDENIA.AudioProducts
         private bool UpdateCustomMicrophone(Microphone mic)
         {
             bool ret = false;
-            // Unlike the loudspeaker and amplifier versions, only the first matching microphone is
-            // renamed here. The rename does not by itself set the result to true.
             foreach (var item in customMicSet.Keys)
             {
                 if (string.Equals(mic.brand, item.brand, StringComparison.CurrentCultureIgnoreCase))
@@ -973,7 +971,7 @@ namespace GARDENIA.AudioProducts
                     }
                     item.brand = mic.brand;
                     micBrandSet[item.brand] = null;
-                    break;
+                    ret = true;
                 }
             }
             // The result is true only if the model or the recommended volume differed from the

@@ -29,11 +29,7 @@ namespace GARDENIA.Effectors {
             return mPresetDataManager.ParsePresetModeData(buffer);
         }
 
-        /// <summary>
-        /// Returns false although the data is built in. Callers relying on isBuildInData cannot
-        /// tell these from custom presets.
-        /// </summary>
-        public override bool isBuildInData { get { return false; } }
+        public override bool isBuildInData { get { return true; } }
     }
 
 

@@ -16,13 +16,18 @@ namespace GARDENIA.UI
         public Image foregroundNormal { get; set; }
         public Image foregroundDisabled { get; set; }
 
+        private ShortParam volumeParam;
+
         public EasyModeVolumeSlider()
         {
-
+            // The easy-mode form that would forward the slider's value is absent, so the slider
+            // writes it to its bound param itself.
+            ValueChanged += (sender, e) => { if (volumeParam != null) volumeParam.v = v; };
         }
 
         public void Init(ShortParam volumeParam_)
         {
+            volumeParam = volumeParam_;
             this.Init(volumeParam_.max, volumeParam_.v);
             UpdateThumbPos();
         }

@@ -281,6 +281,14 @@ namespace StandInServers
                 && (addr < 2 || addr == (family == MEffectorFamily.MX ? 3 : 4));
         }
 
+        // Music keeps a sing and a disco EQ group (after its two HPFs on KX/VX, 10 pad words apart on
+        // VX): EQ and EQ-pass writes go to the group the work select (word 1, 0 = sing) picks.
+        private int MusicEQStart()
+        {
+            int start = family == MEffectorFamily.MX ? 2 : 4;
+            return modules[0][1] == 0 ? start : start + (family == MEffectorFamily.KX ? 37 : 47);
+        }
+
         private bool HandleWrite(int length, int module, int addr, byte[] p)
         {
             short first = p.Length >= 2 ? (short)(p[0] | p[1] << 8) : (short)0;
@@ -300,13 +308,18 @@ namespace StandInServers
             if (length == 20)
             {
                 // EQ band: index, type, freq, gain, q, s; a DEQ band holds isPass first and 12 words.
-                int start = isDeqModule ? 1 + 12 * first + 1 : addr + 2 + 5 * first;
+                int start = isDeqModule ? 1 + 12 * first + 1 : (module == 0 && family != MEffectorFamily.FX ? MusicEQStart() : addr) + 2 + 5 * first;
                 for (int k = 1; k < 6; k++) Store(module, start + k - 1, Word(p, k));
                 return true;
             }
             if (length == 12 && isDeqModule)
             {
                 Store(module, 12 * p[0] + addr, Word(p, 1)); // word 1 + 12 * band + (addr - 1)
+                return true;
+            }
+            if (IsMusicWrite(length, module, addr) && addr > 1)
+            {
+                Store(module, MusicEQStart() + 1, first); // the EQ pass of the selected group
                 return true;
             }
             if (!isSystem || IsMusicWrite(length, module, addr))

@@ -77,7 +77,11 @@ namespace StandInServers
                 listener.Stop();
                 Peer[] open;
                 lock (sync)
+                {
                     open = all.ToArray();
+                    all.Clear();
+                    peers.Clear();
+                }
                 foreach (Peer p in open)
                     p.Tcp.Close();
                 acceptThread.Join(2000);
@@ -97,20 +101,26 @@ namespace StandInServers
             {
                 while (running)
                 {
-                    TcpClient tcp;
+                    Peer peer;
                     try
                     {
-                        tcp = listener.AcceptTcpClient();
+                        peer = new Peer(listener.AcceptTcpClient());
+                    }
+                    catch (SocketException) when (running)
+                    {
+                        continue; // the caller gave up before we took the connection
                     }
                     catch (Exception)
                     {
                         break;
                     }
-                    Peer peer = new Peer(tcp);
                     lock (sync)
-                        all.Add(peer);
+                    {
+                        if (running)
+                            all.Add(peer);
+                    }
                     if (!running)
-                        tcp.Close();
+                        peer.Tcp.Close();
                     new Thread(() => Serve(peer)) { IsBackground = true, Name = "relay client" }.Start();
                 }
             }

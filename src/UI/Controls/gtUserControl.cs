@@ -35,7 +35,7 @@ namespace GARDENIA.UI
         public string title
         {
             get { return Text; }
-            set { Text = value; Invalidate(); }
+            set { Text = value ?? string.Empty; Invalidate(); }
         }
 
         public int titleHeight { get; set; }

@@ -19,8 +19,8 @@ namespace GARDENIA.UI.RTA
         private readonly AudioRTAParam rtaParam = AudioAnalysis.rtaParam;
         private readonly Localization localization = Config.GetInstance().localization;
         private readonly SynchronizationContext syncContext;
-        private EventBus rtaEventBus;
         private readonly System.Windows.Forms.Timer joinTimer = new System.Windows.Forms.Timer { Interval = 300 };
+        private EventBus rtaEventBus;
         private bool loading;
         private bool measuring;
         private short measuredOffset;
@@ -47,39 +47,40 @@ namespace GARDENIA.UI.RTA
 
             rbSpectrum = new RadioButton { Tag = "spectrum", Bounds = new Rectangle(16, 8, 150, 24) };
             rbTransfer = new RadioButton { Tag = "transferFunction", Bounds = new Rectangle(170, 8, 150, 24) };
-            rbTransfer.CheckedChanged += ValueChanged;
+            rbTransfer.CheckedChanged += Changed(ModeChanged);
             Controls.Add(rbSpectrum);
             Controls.Add(rbTransfer);
 
             NewBox("audioIO", 8, 38, 326, 140);
-            cbIn = Row("audioInDevice", Combo());
-            cbRate = Row("sampleRate", Combo());
-            cbDepth = Row("sampleBitDepth", Combo());
-            cbOut = Row("audioOutDevice", Combo());
+            cbIn = Row("audioInDevice", Combo(i => RestartCapture(() => rtaParam.inputDeviceDescription = (string)cbIn.SelectedItem)));
+            cbRate = Row("sampleRate", Combo(SampleRateChanged));
+            cbDepth = Row("sampleBitDepth", Combo(i => RestartCapture(() => rtaParam.sampleBitDepth = (short)(i == 1 ? 24 : 16))));
+            cbOut = Row("audioOutDevice", Combo(i => RestartOutput(() => rtaParam.outputDeviceDescription = (string)cbOut.SelectedItem)));
 
             NewBox("rtaParams", 8, 186, 326, 250);
-            cbFft = Row("fftSize", Combo());
-            cbWindow = Row("windowFunction", Combo());
-            cbAverage = Row("average", Combo());
-            cbSmooth = Row("smooth", Combo());
-            cbScale = Row("scale", Combo());
-            cbSpGraph = Row("spectrumGraph", Combo());
-            nudOffset = Row("ampOffset", Num(AudioRTAParam.MagOffsetLowerLimit, AudioRTAParam.MaxMagOffsetIndex + AudioRTAParam.MagOffsetLowerLimit, 0), "dB");
-            cbTfGraph = Row("freqRespGraph", Combo());
+            cbFft = Row("fftSize", Combo(FftSizeChanged));
+            cbWindow = Row("windowFunction", Combo(i => SetForMode(ref rtaParam.spWindow, ref rtaParam.tfWindow, i)));
+            cbAverage = Row("average", Combo(i => SetForMode(ref rtaParam.spAverageMode, ref rtaParam.tfAverageMode, i)));
+            cbSmooth = Row("smooth", Combo(i => rtaParam.tfSmooth = (Smoother.SmoothPoint)i));
+            cbScale = Row("scale", Combo(i => UpdateAnalyser(false, () => rtaParam.spScale = (SpectrumScale)i)));
+            cbSpGraph = Row("spectrumGraph", Combo(i => UpdateAnalyser(false, () => SetMap((SpectrumMap)i, null))));
+            nudOffset = Row("ampOffset", Num(AudioRTAParam.MagOffsetLowerLimit, AudioRTAParam.MaxMagOffsetIndex + AudioRTAParam.MagOffsetLowerLimit, 0,
+                v => rtaParam.tfMagOffset = (float)v), "dB");
+            cbTfGraph = Row("freqRespGraph", Combo(i => UpdateAnalyser(false, () => SetMap(null, (FreqRespMap)i))));
 
             NewBox("refTrace", 8, 444, 326, 78);
-            cbGroup = Combo();
+            cbGroup = Combo(i => TraceChanged(cbGroup));
+            cbSlot = Combo(i => TraceChanged(cbSlot));
             cbGroup.Bounds = new Rectangle(8, 20, 60, 23);
-            cbSlot = Combo();
             cbSlot.Bounds = new Rectangle(74, 20, 50, 23);
-            btnCapture = Btn("capture", 130, 19, 90);
-            btnDelete = Btn("delete", 226, 19, 90);
             box.Controls.Add(cbGroup);
             box.Controls.Add(cbSlot);
+            btnCapture = Btn("capture", 130, 19, 90, () => CaptureOrDelete(true));
+            btnDelete = Btn("delete", 226, 19, 90, () => CaptureOrDelete(false));
             for (int i = 0; i < chkShow.Length; i++)
             {
                 chkShow[i] = new CheckBox { Text = ((char)('A' + i)).ToString(), Bounds = new Rectangle(8 + i * 60, 48, 56, 24) };
-                chkShow[i].CheckedChanged += ValueChanged;
+                chkShow[i].CheckedChanged += Changed(() => TraceChanged(null));
                 box.Controls.Add(chkShow[i]);
             }
 
@@ -90,30 +91,29 @@ namespace GARDENIA.UI.RTA
             lblRight = unitLabel;
 
             NewBox("delay", 342, 100, 326, 112);
-            nudDelay = Row("delay", Num(0, 1000, 2), "ms");
-            btnMeas = Btn("measDelay", 8, 47, 120);
+            nudDelay = Row("delay", Num(0, 1000, 2, DelayChanged), "ms");
+            btnMeas = Btn("measDelay", 8, 47, 120, MeasureDelay);
             box.Controls.Add(new Label { Tag = "measDelayResult", Bounds = new Rectangle(134, 51, 70, 20) });
             lblResult = new Label { Bounds = new Rectangle(206, 51, 110, 20) };
             box.Controls.Add(lblResult);
-            btnApply = Btn("applyMeasResult", 130, 75, 90);
-            btnDecline = Btn("declineMeasResult", 226, 75, 90);
+            btnApply = Btn("applyMeasResult", 130, 75, 90, () => MeasResult(true));
+            btnDecline = Btn("declineMeasResult", 226, 75, 90, () => MeasResult(false));
 
             // The generator's on/off box stands in the group's title.
             NewBox(null, 342, 220, 326, 172);
             chkOutput = new CheckBox { Tag = "signalGenerator", Location = new Point(8, -2), AutoSize = true };
-            chkOutput.CheckedChanged += ValueChanged;
+            chkOutput.CheckedChanged += Changed(OutputOnOff);
             box.Controls.Add(chkOutput);
             rowY = 24;
-            cbSignal = Row("signal", Combo());
-            nudLevel1 = Row("level", Num(OutputSignalLevel.OutputLevelLowerLimit, 0, 0), "dB");
+            cbSignal = Row("signal", Combo(SignalTypeChanged));
+            nudLevel1 = Row("level", Num(OutputSignalLevel.OutputLevelLowerLimit, 0, 0, v => GeneratorChanged(0, v)), "dB");
             lblLevel1 = rowLabel;
-            nudFreq1 = Row("sineFreq", Num(OutputSineSignalFreq.FreqLowerLimit, OutputSineSignalFreq.FreqUpperLimit, 0), "Hz");
+            nudFreq1 = Row("sineFreq", Num(OutputSineSignalFreq.FreqLowerLimit, OutputSineSignalFreq.FreqUpperLimit, 0, v => GeneratorChanged(1, v)), "Hz");
             lblFreq1 = rowLabel;
-            nudLevel2 = Row("sine2Level", Num(OutputSignalLevel.OutputLevelLowerLimit, 0, 0), "dB");
-            nudFreq2 = Row("sine2Freq", Num(OutputSineSignalFreq.FreqLowerLimit, OutputSineSignalFreq.FreqUpperLimit, 0), "Hz");
+            nudLevel2 = Row("sine2Level", Num(OutputSignalLevel.OutputLevelLowerLimit, 0, 0, v => GeneratorChanged(2, v)), "dB");
+            nudFreq2 = Row("sine2Freq", Num(OutputSineSignalFreq.FreqLowerLimit, OutputSineSignalFreq.FreqUpperLimit, 0, v => GeneratorChanged(3, v)), "Hz");
 
             syncContext = SynchronizationContext.Current;
-            Text = localization["formRTAOptions"];
             ApplyTexts(this);
             LoadValues();
         }
@@ -154,24 +154,37 @@ namespace GARDENIA.UI.RTA
             }
         }
 
-        private ComboBox Combo()
+        // A user's change runs the action and saves the settings; changes made while loading do nothing.
+        private EventHandler Changed(Action action)
+        {
+            return delegate(object sender, EventArgs e)
+            {
+                if (!loading)
+                {
+                    action();
+                    Config.GetInstance().SaveToConfigFile();
+                }
+            };
+        }
+
+        private ComboBox Combo(Action<int> action)
         {
             ComboBox cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            cb.SelectedIndexChanged += ValueChanged;
+            cb.SelectedIndexChanged += Changed(() => action(cb.SelectedIndex));
             return cb;
         }
 
-        private NumericUpDown Num(int min, int max, int decimals)
+        private NumericUpDown Num(int min, int max, int decimals, Action<decimal> action)
         {
             NumericUpDown nud = new NumericUpDown { Minimum = min, Maximum = max, DecimalPlaces = decimals, Increment = decimals == 0 ? 1m : 0.01m };
-            nud.ValueChanged += ValueChanged;
+            nud.ValueChanged += Changed(() => action(nud.Value));
             return nud;
         }
 
-        private Button Btn(string key, int x, int y, int w)
+        private Button Btn(string key, int x, int y, int w, Action action)
         {
             Button btn = new Button { Tag = key, Bounds = new Rectangle(x, y, w, 25) };
-            btn.Click += ButtonClick;
+            btn.Click += delegate(object sender, EventArgs e) { action(); };
             box.Controls.Add(btn);
             return btn;
         }
@@ -186,9 +199,13 @@ namespace GARDENIA.UI.RTA
             return new List<string>(Array.ConvertAll(keys, L));
         }
 
-        // Controls whose Tag holds a key take their text from it; the form's own Tag is the title key.
+        // Controls whose Tag holds a key take their text from it.
         private void ApplyTexts(Control parent)
         {
+            if (parent == this)
+            {
+                Text = localization["formRTAOptions"];
+            }
             foreach (Control c in parent.Controls)
             {
                 if (c.Tag is string)
@@ -205,41 +222,34 @@ namespace GARDENIA.UI.RTA
             get { return audioAnalysis._audioOut != null && audioAnalysis.rtaEventBus != null; }
         }
 
+        private bool isSpectrum
+        {
+            get { return rtaParam.rtaMode == RTAMode.Spectrum; }
+        }
+
         private void Fill(ComboBox cb, IEnumerable<string> items, int index)
         {
             cb.Items.Clear();
-            foreach (string s in items)
-            {
-                cb.Items.Add(s);
-            }
+            cb.Items.AddRange(new List<string>(items).ToArray());
             cb.SelectedIndex = (index >= 0 && index < cb.Items.Count) ? index : (cb.Items.Count > 0 ? 0 : -1);
         }
 
-        private static List<string> DeviceNames(IEnumerable<AudioDevice> devices)
-        {
-            List<string> names = new List<string>();
-            foreach (AudioDevice d in devices)
-            {
-                names.Add(d.Name);
-            }
-            return names;
-        }
-
-        // Shows rtaParam in the controls; the lists of FFT size, window and averaging follow the mode.
+        // Shows rtaParam in the controls; FFT size, window and averaging show the current mode's values.
         private void LoadValues()
         {
-            bool old = loading;
+            bool old = loading, sp = isSpectrum;
             loading = true;
-            bool sp = rtaParam.rtaMode == RTAMode.Spectrum;
             rbSpectrum.Checked = sp;
             rbTransfer.Checked = !sp;
 
-            List<string> ins = DeviceNames(AudioIn.Devices), outs = DeviceNames(AudioOut.Devices);
+            List<string> ins = new List<AudioDevice>(AudioIn.Devices).ConvertAll(d => d.Name);
+            List<string> outs = new List<AudioDevice>(AudioOut.Devices).ConvertAll(d => d.Name);
             Fill(cbIn, ins, ins.IndexOf(rtaParam.inputDeviceDescription));
             Fill(cbOut, outs, outs.IndexOf(rtaParam.outputDeviceDescription));
             Fill(cbRate, new[] { "48000", "96000", "192000" }, (int)rtaParam.sr);
             Fill(cbDepth, new[] { "16", "24" }, rtaParam.sampleBitDepth == 24 ? 1 : 0);
 
+            // FPPO is a transfer-function method; a spectrum set to it runs 32K frames.
             List<string> ffts = new List<string> { "32768", "16384", "8192" };
             if (!sp)
             {
@@ -277,50 +287,11 @@ namespace GARDENIA.UI.RTA
             loading = old;
         }
 
-        // The generator rows: one level for the pink signals, level and frequency for a sine, two of each for a dual sine.
-        private void LoadGenerator()
-        {
-            bool old = loading;
-            loading = true;
-            OutputSignalType type = rtaParam.outputSignalType;
-            bool dual = type == OutputSignalType.DualSine, sine = dual || type == OutputSignalType.Sine;
-            lblLevel1.Tag = dual ? "sine1Level" : "level";
-            lblFreq1.Tag = dual ? "sine1Freq" : "sineFreq";
-            lblLevel1.Text = L((string)lblLevel1.Tag);
-            lblFreq1.Text = L((string)lblFreq1.Tag);
-            ShowRow(nudFreq1, sine);
-            ShowRow(nudLevel2, dual);
-            ShowRow(nudFreq2, dual);
-            switch (type)
-            {
-                case OutputSignalType.PinkNoise:
-                    nudLevel1.Value = rtaParam.pinkNoiseLevel.level;
-                    break;
-                case OutputSignalType.PinkSweep:
-                    nudLevel1.Value = rtaParam.pinkSweepLevel.level;
-                    break;
-                case OutputSignalType.Sine:
-                    nudLevel1.Value = rtaParam.sineLevel.level;
-                    nudFreq1.Value = rtaParam.sineFreq.freq;
-                    break;
-                default:
-                    nudLevel1.Value = rtaParam.dualSine1Level.level;
-                    nudFreq1.Value = rtaParam.dualSine1Freq.freq;
-                    nudLevel2.Value = rtaParam.dualSine2Level.level;
-                    nudFreq2.Value = rtaParam.dualSine2Freq.freq;
-                    break;
-            }
-            loading = old;
-        }
-
-        // Enabling that follows the analyser's state: capture on, output on, initialised.
+        // Enabling that follows the analyser's state: initialised, capture on, output on.
         private void UpdateStates()
         {
-            bool ready = Ready, on = ready && audioAnalysis.rtaIsON;
-            if (!on)
-            {
-                measuring = false;
-            }
+            bool ready = Ready, on = ready && audioAnalysis.rtaIsON, old = loading;
+            measuring &= on;
             btnMeas.Enabled = on && !measuring;
             btnCapture.Enabled = on;
             btnDelete.Enabled = cbGroup.Enabled = cbSlot.Enabled = chkOutput.Enabled = ready;
@@ -328,192 +299,215 @@ namespace GARDENIA.UI.RTA
             {
                 chk.Enabled = ready;
             }
-            bool old = loading;
             loading = true;
             chkOutput.Checked = ready && audioAnalysis.audioOutIsON;
             loading = old;
         }
 
-        private void ValueChanged(object sender, EventArgs e)
+        #region settings
+        private void ModeChanged()
         {
-            if (loading)
-            {
-                return;
-            }
-            bool sp = rtaParam.rtaMode == RTAMode.Spectrum;
-            if (sender == rbTransfer)
-            {
-                RTAMode mode = rbTransfer.Checked ? RTAMode.Transfer : RTAMode.Spectrum;
-                if (Ready)
-                    audioAnalysis.rtaMode = mode;
-                else
-                    rtaParam.rtaMode = mode;
-                LoadValues();
-                UpdateAnalyser(true);
-            }
-            else if (sender == cbIn)
-            {
-                rtaParam.inputDeviceDescription = (string)cbIn.SelectedItem;
-                RestartCapture();
-            }
-            else if (sender == cbOut)
-            {
-                rtaParam.outputDeviceDescription = (string)cbOut.SelectedItem;
-                RestartOutput();
-            }
-            else if (sender == cbRate)
-            {
-                rtaParam.sr = (RTASampleRate)cbRate.SelectedIndex;
-                audioAnalysis.SampleRateChangedCallback();
-                if (Ready)
-                {
-                    audioAnalysis.delay.UpdateSr(rtaParam.sampleRate);
-                }
-                UpdateAnalyser(false);
-                RestartCapture();
-                RestartOutput();
-            }
-            else if (sender == cbDepth)
-            {
-                rtaParam.sampleBitDepth = (short)(cbDepth.SelectedIndex == 1 ? 24 : 16);
-                RestartCapture();
-            }
-            else if (sender == cbFft)
-            {
-                if (sp)
-                    rtaParam.spFftSize = (FFTSize)cbFft.SelectedIndex;
-                else
-                    rtaParam.tfFftSize = (FFTSize)cbFft.SelectedIndex;
-                UpdateAnalyser(true);
-            }
-            else if (sender == cbWindow)
-            {
-                if (sp)
-                    rtaParam.spWindow = (WindowFunction)cbWindow.SelectedIndex;
-                else
-                    rtaParam.tfWindow = (WindowFunction)cbWindow.SelectedIndex;
-            }
-            else if (sender == cbAverage)
-            {
-                if (sp)
-                    rtaParam.spAverageMode = (Averager.AverageMode)cbAverage.SelectedIndex;
-                else
-                    rtaParam.tfAverageMode = (Averager.AverageMode)cbAverage.SelectedIndex;
-            }
-            else if (sender == cbSmooth)
-            {
-                rtaParam.tfSmooth = (Smoother.SmoothPoint)cbSmooth.SelectedIndex;
-            }
-            else if (sender == cbScale)
-            {
-                rtaParam.spScale = (SpectrumScale)cbScale.SelectedIndex;
-                UpdateAnalyser(false);
-            }
-            else if (sender == cbSpGraph)
-            {
-                if (Ready)
-                    audioAnalysis.spectrumMap = (SpectrumMap)cbSpGraph.SelectedIndex;
-                else
-                    rtaParam.spMap = (SpectrumMap)cbSpGraph.SelectedIndex;
-                UpdateAnalyser(false);
-            }
-            else if (sender == cbTfGraph)
-            {
-                if (Ready)
-                    audioAnalysis.freqRespMap = (FreqRespMap)cbTfGraph.SelectedIndex;
-                else
-                    rtaParam.freqRespMap = (FreqRespMap)cbTfGraph.SelectedIndex;
-                UpdateAnalyser(false);
-            }
-            else if (sender == nudOffset)
-            {
-                rtaParam.tfMagOffset = (float)nudOffset.Value;
-            }
-            else if (sender == nudDelay)
-            {
-                rtaParam.delay = (float)nudDelay.Value;
-                if (Ready)
-                {
-                    audioAnalysis.delay.Init(rtaParam.sampleRate, rtaParam.delay);
-                }
-            }
-            else if (sender == chkOutput)
-            {
-                if (chkOutput.Checked)
-                    audioAnalysis.TurnOnAudioOut();
-                else
-                    audioAnalysis.TurnOffAudioOut();
-                UpdateStates();
-            }
-            else if (sender == cbSignal)
-            {
-                rtaParam.outputSignalType = (OutputSignalType)cbSignal.SelectedIndex;
-                LoadGenerator();
-                audioAnalysis.OutputSignalTypeChangedCallback();
-            }
-            else if (sender is NumericUpDown)
-            {
-                GeneratorChanged((NumericUpDown)sender);
-            }
+            RTAMode mode = rbTransfer.Checked ? RTAMode.Transfer : RTAMode.Spectrum;
+            if (Ready)
+                audioAnalysis.rtaMode = mode;
             else
-            {
-                TraceChanged(sender);
-            }
-            Config.GetInstance().SaveToConfigFile();
+                rtaParam.rtaMode = mode;
+            LoadValues();
+            UpdateAnalyser(true, null);
         }
 
-        private void GeneratorChanged(NumericUpDown nud)
+        private void SampleRateChanged(int index)
         {
-            short v = (short)nud.Value;
+            rtaParam.sr = (RTASampleRate)index;
+            audioAnalysis.SampleRateChangedCallback();
+            if (Ready)
+            {
+                audioAnalysis.delay.UpdateSr(rtaParam.sampleRate);
+            }
+            UpdateAnalyser(false, null);
+            RestartCapture(null);
+            RestartOutput(null);
+        }
+
+        private void FftSizeChanged(int index)
+        {
+            SetForMode(ref rtaParam.spFftSize, ref rtaParam.tfFftSize, index);
+            UpdateAnalyser(true, null);
+        }
+
+        private void SetForMode<T>(ref T spValue, ref T tfValue, int index)
+        {
+            T value = (T)Enum.ToObject(typeof(T), index);
+            if (isSpectrum)
+                spValue = value;
+            else
+                tfValue = value;
+        }
+
+        // The display keeps its own copy of the graph choices once the analyser is up.
+        private void SetMap(SpectrumMap? spMap, FreqRespMap? tfMap)
+        {
+            if (spMap.HasValue && Ready)
+                audioAnalysis.spectrumMap = spMap.Value;
+            else if (spMap.HasValue)
+                rtaParam.spMap = spMap.Value;
+            else if (Ready)
+                audioAnalysis.freqRespMap = tfMap.Value;
+            else
+                rtaParam.freqRespMap = tfMap.Value;
+        }
+
+        private void UpdateAnalyser(bool frameChanged, Action change)
+        {
+            if (change != null)
+            {
+                change();
+            }
+            // The pink sweep repeats every FFT frame, so it is rebuilt when the frame size changes.
+            if (frameChanged && rtaParam.outputSignalType == OutputSignalType.PinkSweep)
+            {
+                audioAnalysis.OutputSignalTypeChangedCallback();
+            }
+            if (Ready)
+            {
+                audioAnalysis.UpdateRTAContext();
+                audioAnalysis.UpdateRefTraceDisplay();
+            }
+        }
+
+        // Device, rate and depth take effect when capture or playback starts, so a running one is restarted.
+        private void RestartCapture(Action change)
+        {
+            if (change != null)
+            {
+                change();
+            }
+            if (Ready && audioAnalysis.rtaIsON)
+            {
+                audioAnalysis.TurnOffRTA();
+                audioAnalysis.TurnOnRTA();
+            }
+        }
+
+        private void RestartOutput(Action change)
+        {
+            if (change != null)
+            {
+                change();
+            }
+            if (Ready && audioAnalysis.audioOutIsON)
+            {
+                audioAnalysis.TurnOffAudioOut();
+                audioAnalysis.TurnOnAudioOut();
+            }
+        }
+
+        private void DelayChanged(decimal ms)
+        {
+            rtaParam.delay = (float)ms;
+            if (Ready)
+            {
+                audioAnalysis.delay.Init(rtaParam.sampleRate, rtaParam.delay);
+            }
+        }
+
+        private void MeasureDelay()
+        {
+            measuring = true;
+            btnMeas.Enabled = btnApply.Enabled = btnDecline.Enabled = false;
+            lblResult.Text = "";
+            audioAnalysis.StartRecvDataToMeasDelay();
+        }
+
+        private void MeasResult(bool apply)
+        {
+            if (apply)
+                nudDelay.Value = Math.Min((decimal)Math.Round(measuredOffset * 1000.0 / rtaParam.sampleRate, 2), nudDelay.Maximum);
+            else
+                lblResult.Text = "";
+            btnApply.Enabled = btnDecline.Enabled = false;
+        }
+        #endregion
+
+        #region generator
+        private void OutputOnOff()
+        {
+            if (chkOutput.Checked)
+                audioAnalysis.TurnOnAudioOut();
+            else
+                audioAnalysis.TurnOffAudioOut();
+            UpdateStates();
+        }
+
+        private void SignalTypeChanged(int index)
+        {
+            rtaParam.outputSignalType = (OutputSignalType)index;
+            LoadGenerator();
+            audioAnalysis.OutputSignalTypeChangedCallback();
+        }
+
+        // The settings behind the rows level 1, frequency 1, level 2, frequency 2 for the chosen signal, and
+        // their callbacks: one level for the pink signals, level and frequency for a sine, two of each for a dual sine.
+        private object[] GeneratorSettings(out Action[] callbacks)
+        {
+            AudioAnalysis a = audioAnalysis;
             switch (rtaParam.outputSignalType)
             {
                 case OutputSignalType.PinkNoise:
-                    rtaParam.pinkNoiseLevel.level = v;
-                    audioAnalysis.OutputPinkNoiseLevelChangedCallback();
-                    break;
+                    callbacks = new Action[] { a.OutputPinkNoiseLevelChangedCallback };
+                    return new object[] { rtaParam.pinkNoiseLevel };
                 case OutputSignalType.PinkSweep:
-                    rtaParam.pinkSweepLevel.level = v;
-                    audioAnalysis.OutputPinkSweepLevelChangedCallback();
-                    break;
+                    callbacks = new Action[] { a.OutputPinkSweepLevelChangedCallback };
+                    return new object[] { rtaParam.pinkSweepLevel };
                 case OutputSignalType.Sine:
-                    if (nud == nudLevel1)
-                    {
-                        rtaParam.sineLevel.level = v;
-                        audioAnalysis.OutputSineLevelChangedCallback();
-                    }
-                    else
-                    {
-                        rtaParam.sineFreq.freq = v;
-                        audioAnalysis.OutputSineFreqChangedCallback();
-                    }
-                    break;
+                    callbacks = new Action[] { a.OutputSineLevelChangedCallback, a.OutputSineFreqChangedCallback };
+                    return new object[] { rtaParam.sineLevel, rtaParam.sineFreq };
                 default:
-                    if (nud == nudLevel1)
-                    {
-                        rtaParam.dualSine1Level.level = v;
-                        audioAnalysis.OutputDualSine1LevelChangedCallback();
-                    }
-                    else if (nud == nudFreq1)
-                    {
-                        rtaParam.dualSine1Freq.freq = v;
-                        audioAnalysis.OutputDualSine1FreqChangedCallback();
-                    }
-                    else if (nud == nudLevel2)
-                    {
-                        rtaParam.dualSine2Level.level = v;
-                        audioAnalysis.OutputDualSine2LevelChangedCallback();
-                    }
-                    else
-                    {
-                        rtaParam.dualSine2Freq.freq = v;
-                        audioAnalysis.OutputDualSine2FreqChangedCallback();
-                    }
-                    break;
+                    callbacks = new Action[] { a.OutputDualSine1LevelChangedCallback, a.OutputDualSine1FreqChangedCallback,
+                        a.OutputDualSine2LevelChangedCallback, a.OutputDualSine2FreqChangedCallback };
+                    return new object[] { rtaParam.dualSine1Level, rtaParam.dualSine1Freq, rtaParam.dualSine2Level, rtaParam.dualSine2Freq };
             }
         }
 
+        private void LoadGenerator()
+        {
+            bool old = loading, dual = rtaParam.outputSignalType == OutputSignalType.DualSine;
+            loading = true;
+            lblLevel1.Tag = dual ? "sine1Level" : "level";
+            lblFreq1.Tag = dual ? "sine1Freq" : "sineFreq";
+            lblLevel1.Text = L((string)lblLevel1.Tag);
+            lblFreq1.Text = L((string)lblFreq1.Tag);
+            Action[] callbacks;
+            object[] settings = GeneratorSettings(out callbacks);
+            NumericUpDown[] nuds = { nudLevel1, nudFreq1, nudLevel2, nudFreq2 };
+            for (int i = 0; i < nuds.Length; i++)
+            {
+                ShowRow(nuds[i], i < settings.Length);
+                if (i < settings.Length)
+                {
+                    OutputSignalLevel level = settings[i] as OutputSignalLevel;
+                    nuds[i].Value = level != null ? level.level : ((OutputSineSignalFreq)settings[i]).freq;
+                }
+            }
+            loading = old;
+        }
+
+        private void GeneratorChanged(int row, decimal value)
+        {
+            Action[] callbacks;
+            object[] settings = GeneratorSettings(out callbacks);
+            OutputSignalLevel level = settings[row] as OutputSignalLevel;
+            if (level != null)
+                level.level = (short)value;
+            else
+                ((OutputSineSignalFreq)settings[row]).freq = (short)value;
+            callbacks[row]();
+        }
+        #endregion
+
+        #region reference traces
         // Group and slot choose the trace that Capture and Delete act on; the A..E boxes show groups.
-        private void TraceChanged(object sender)
+        private void TraceChanged(ComboBox sender)
         {
             ReferenceTrace refTrace = audioAnalysis.refTrace;
             if (sender == cbGroup)
@@ -546,75 +540,25 @@ namespace GARDENIA.UI.RTA
             audioAnalysis.UpdateRefTraceDisplay();
         }
 
-        private void ButtonClick(object sender, EventArgs e)
+        // A spectrum is taken from the channel on the graph (the left one when both are shown).
+        private void CaptureOrDelete(bool capture)
         {
-            if (sender == btnMeas)
+            RefTraceGroupNum gn = (RefTraceGroupNum)cbGroup.SelectedIndex;
+            if (!capture)
             {
-                measuring = true;
-                btnMeas.Enabled = btnApply.Enabled = btnDecline.Enabled = false;
-                lblResult.Text = "";
-                audioAnalysis.StartRecvDataToMeasDelay();
+                audioAnalysis.EraseTrace(gn);
             }
-            else if (sender == btnApply)
+            else
             {
-                nudDelay.Value = Math.Min((decimal)Math.Round(measuredOffset * 1000.0 / rtaParam.sampleRate, 2), nudDelay.Maximum);
-                btnApply.Enabled = btnDecline.Enabled = false;
-            }
-            else if (sender == btnDecline)
-            {
-                lblResult.Text = "";
-                btnApply.Enabled = btnDecline.Enabled = false;
-            }
-            else if (sender == btnCapture || sender == btnDelete)
-            {
-                RefTraceGroupNum gn = (RefTraceGroupNum)cbGroup.SelectedIndex;
-                if (sender == btnDelete)
-                {
-                    audioAnalysis.EraseTrace(gn);
-                }
+                if (isSpectrum)
+                    audioAnalysis.CaptureSpectrum(gn, rtaParam.spMap == SpectrumMap.RightCh ? AudioChannel.RightCh : AudioChannel.LeftCh);
                 else
-                {
-                    if (rtaParam.rtaMode == RTAMode.Spectrum)
-                        audioAnalysis.CaptureSpectrum(gn, rtaParam.spMap == SpectrumMap.RightCh ? AudioChannel.RightCh : AudioChannel.LeftCh);
-                    else
-                        audioAnalysis.CaptureTransfer(gn);
-                    chkShow[(int)gn].Checked = true;
-                }
-                audioAnalysis.UpdateRefTraceDisplay();
+                    audioAnalysis.CaptureTransfer(gn);
+                chkShow[(int)gn].Checked = true;
             }
+            audioAnalysis.UpdateRefTraceDisplay();
         }
-
-        private void UpdateAnalyser(bool frameChanged)
-        {
-            // The pink sweep repeats every FFT frame, so it is rebuilt when the frame size changes.
-            if (frameChanged && rtaParam.outputSignalType == OutputSignalType.PinkSweep)
-            {
-                audioAnalysis.OutputSignalTypeChangedCallback();
-            }
-            if (Ready)
-            {
-                audioAnalysis.UpdateRTAContext();
-                audioAnalysis.UpdateRefTraceDisplay();
-            }
-        }
-
-        private void RestartCapture()
-        {
-            if (Ready && audioAnalysis.rtaIsON)
-            {
-                audioAnalysis.TurnOffRTA();
-                audioAnalysis.TurnOnRTA();
-            }
-        }
-
-        private void RestartOutput()
-        {
-            if (Ready && audioAnalysis.audioOutIsON)
-            {
-                audioAnalysis.TurnOffAudioOut();
-                audioAnalysis.TurnOnAudioOut();
-            }
-        }
+        #endregion
 
         #region events
         // The analyser may finish its start-up after this window opened, so the bus is joined once it is ready.
@@ -638,12 +582,6 @@ namespace GARDENIA.UI.RTA
             JoinEventBus(null, e);
         }
 
-        protected override void OnActivated(EventArgs e)
-        {
-            base.OnActivated(e);
-            UpdateStates();
-        }
-
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             joinTimer.Dispose();
@@ -661,7 +599,6 @@ namespace GARDENIA.UI.RTA
             {
                 if (!IsDisposed)
                 {
-                    Text = localization["formRTAOptions"];
                     ApplyTexts(this);
                     LoadValues();
                 }

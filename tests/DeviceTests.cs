@@ -1,0 +1,302 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using GARDENIA.Comm;
+using GARDENIA.Common;
+using GARDENIA.Core;
+using GARDENIA.Effectors;
+using GARDENIA.Misc;
+using StandInServers;
+using Xunit;
+
+namespace GARDENIA.Tests
+{
+    // Config is a process-wide singleton: every test that points the program at a link joins this collection.
+    [CollectionDefinition("Config")]
+    public class ConfigCollection { }
+
+    // Each test starts its own device stand-in on a free loopback port and drives MController as FormProMode does.
+    [Collection("Config")]
+    public class DeviceTests
+    {
+        private sealed class Link : IDisposable
+        {
+            public readonly DeviceServer device;
+            public readonly MController controller;
+            private readonly List<EventBusArgs> events = new List<EventBusArgs>();
+
+            public Link(DeviceServer device_)
+            {
+                device = device_;
+                Config config = Config.GetInstance();
+                config.connectionMethodIndex = (int)ConnectionMethod.TCP;
+                config.tcp_ip = "127.0.0.1";
+                config.tcp_port = (ushort)(device == null ? FreePort() : device.Port);
+                config.commRetries = 1;
+                controller = new MController(TestEnv.NewFolder());
+                controller.controllerEvent.RegisterHandler((s, e) => { lock (events) { events.Add(e); Monitor.PulseAll(events); } });
+            }
+
+            // Waits for (and takes) the first event of type T that matches.
+            public T Wait<T>(Func<T, bool> match = null, int ms = 10000) where T : EventBusArgs
+            {
+                DateTime end = DateTime.Now.AddMilliseconds(ms);
+                lock (events)
+                {
+                    while (true)
+                    {
+                        T hit = events.OfType<T>().FirstOrDefault(e => match == null || match(e));
+                        if (hit != null)
+                        {
+                            events.Remove(hit);
+                            return hit;
+                        }
+                        TimeSpan left = end - DateTime.Now;
+                        Assert.True(left > TimeSpan.Zero && Monitor.Wait(events, left), "no " + typeof(T).Name + " in " + ms + " ms");
+                    }
+                }
+            }
+
+            public bool Completed(CommProcess process)
+            {
+                return Wait<CommCompletedArgs>(e => e.commResult.process == process).commResult.success;
+            }
+
+            public void Dispose()
+            {
+                controller.StopService();
+                device?.Stop();
+            }
+        }
+
+        private static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        // Starts a stand-in for the model (prepared before it listens) and connects a new controller to it.
+        private static Link Connect(DeviceModel model, Action<DeviceServer> prepare = null)
+        {
+            var device = new DeviceServer(model, 0);
+            prepare?.Invoke(device);
+            device.Start();
+            return Connect(device);
+        }
+
+        private static Link Connect(DeviceServer device)
+        {
+            var link = new Link(device);
+            link.controller.AsyncProModeConnectAndLoadData();
+            Assert.True(link.Completed(CommProcess.ProModeConnectLoadData), "connect to " + device.model);
+            return link;
+        }
+
+        // The first module with an EQ and its second band, with the graphic built as the EQ panel has it.
+        private static EQ Band(MController c, out ModuleBase module)
+        {
+            c.currEffectorModel.InitFreqRespAndEQGraphic();
+            module = c.currEffectorModel.nonSystemModules.First(m => m.eqGroup != null);
+            return module.eqGroup.eqList[1];
+        }
+
+        // A plain parameter of each family: the extended-function volume on FX, the echo repeat elsewhere.
+        private static ShortParam Param(MController c)
+        {
+            switch (c.currEffectorFamily)
+            {
+                case MEffectorFamily.FX: return c.fxEffectorModel.extendedMoudle.volume;
+                case MEffectorFamily.KX: return c.kxEffectorModel.echo.repeat;
+                case MEffectorFamily.VX: return c.vxEffectorModel.echo.repeat;
+                default: return c.mxEffectorModel.echo.repeat;
+            }
+        }
+
+        private static void Until(Func<bool> condition, string what, int ms = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, what);
+                Thread.Sleep(20);
+            }
+        }
+
+        [Theory]
+        [InlineData(DeviceModel.K19)]
+        [InlineData(DeviceModel.K320)]
+        [InlineData(DeviceModel.V5)]
+        [InlineData(DeviceModel.M5Pro)]
+        public void ConnectingLoadsTheModelFamilyAndValuesOfTheDevice(DeviceModel model)
+        {
+            ShortParam p = Param(TestEnv.NewController(model));
+            using (Link link = Connect(model, d => { d.SetModuleValue(p.moduleIndex, p.addr, 7); d.SetSystemValue(0x02, 1); }))
+            {
+                MController c = link.controller;
+                Assert.Equal(CommState.Connected, c.commState);
+                Assert.Equal(model, c.mEffectorModel.currModel);
+                Assert.Equal(ProductsConfig.EffectorModelToFamily(model), c.currEffectorFamily);
+                Assert.Equal(7, Param(c).v);
+                Assert.Equal(1, c.currEffectorModel.system.deviceModeCallIndex.v);
+            }
+        }
+
+        [Theory]
+        [InlineData(DeviceModel.K19)]
+        [InlineData(DeviceModel.K320)]
+        [InlineData(DeviceModel.V5)]
+        [InlineData(DeviceModel.M5Pro)]
+        public void AParameterEditAndAnEQEditReachTheDevice(DeviceModel model)
+        {
+            using (Link link = Connect(model))
+            {
+                MController c = link.controller;
+                EQ eq = Band(c, out ModuleBase module);
+                eq.gainIndex = (short)(EQ.defGainIndex + 30);
+                module.UpdateEQFromControlPanel(eq);
+                ShortParam p = Param(c);
+                p.v = 9;
+                // The queue sends in order, so once the parameter is stored the EQ frame before it is too.
+                Until(() => link.device.GetModuleValue(p.moduleIndex, p.addr) == 9, "parameter stored");
+
+                using (Link again = Connect(link.device))
+                {
+                    Assert.Equal(eq.gainIndex, Band(again.controller, out _).gainIndex);
+                    Assert.Equal(9, Param(again.controller).v);
+                }
+            }
+        }
+
+        [Theory]
+        [InlineData(DeviceModel.K19)]
+        [InlineData(DeviceModel.K320)]
+        [InlineData(DeviceModel.V5)]
+        [InlineData(DeviceModel.M5Pro)]
+        public void ADeviceModeSavedWithANameIsCalledBack(DeviceModel model)
+        {
+            using (Link link = Connect(model))
+            {
+                MController c = link.controller;
+                ShortParam p = Param(c);
+                p.v = 11;
+                c.currEffectorModel.system.SaveDeviceMode(1, "Stage");
+                link.Wait<SaveModeCompletedArgs>();
+                Assert.Equal("Stage", link.device.GetModeName(1));
+                p.v = 12;
+                Until(() => link.device.GetModuleValue(p.moduleIndex, p.addr) == 12, "parameter stored");
+
+                c.AsyncProModeCallDeviceMode(1);
+                Assert.True(link.Completed(CommProcess.ProModeCallDeviceMode));
+                Assert.Equal(CommState.Connected, c.commState);
+                Assert.Equal(1, link.device.GetSystemValue(0x02));
+                Assert.Equal(11, Param(c).v);
+                Assert.Equal(1, c.currEffectorModel.system.deviceModeCallIndex.v);
+            }
+        }
+
+        [Theory]
+        [InlineData(DeviceModel.K19)]
+        [InlineData(DeviceModel.K320)]
+        [InlineData(DeviceModel.V5)]
+        [InlineData(DeviceModel.M5Pro)]
+        public void UploadedDataIsHeldByTheDeviceAndReloads(DeviceModel model)
+        {
+            using (Link link = Connect(model))
+            {
+                MController c = link.controller;
+                Param(c).initV = 13;    // silent: only the upload carries them
+                Band(c, out _).gainIndex = (short)(EQ.defGainIndex - 20);
+
+                c.UpdateToBeUploadedData(c.currEffectorModel);
+                c.AsyncProModeUploadData2Device();
+                Assert.True(link.Completed(CommProcess.ProModeUploadData));
+                Assert.Equal(CommState.Connected, c.commState);
+                Assert.Equal(13, link.device.GetModuleValue(Param(c).moduleIndex, Param(c).addr));
+
+                using (Link again = Connect(link.device))
+                {
+                    Assert.Equal(13, Param(again.controller).v);
+                    Assert.Equal(EQ.defGainIndex - 20, Band(again.controller, out _).gainIndex);
+                }
+            }
+        }
+
+        [Fact]
+        public void KXStatusCarriesTheDeviceMeters()
+        {
+            using (Link link = Connect(DeviceModel.K320, d => { d.SetStatusWord(0, BitConverter.GetBytes(0x40000000u)); d.SetStatusWord(17, BitConverter.GetBytes(0x20000000u)); }))
+            {
+                link.controller.ReadSystemSatatus();
+                DeviceStatus status = link.Wait<DeviceStatusLoadedArgs>().deviceStatus;
+                Assert.InRange(status.ouputLimiter[0], 0.49, 0.51);
+                Assert.InRange(status.micInputLevel[1], 0.24, 0.26);
+            }
+        }
+
+        [Fact]
+        public void VXStatusCarriesTheOutputLimiters()
+        {
+            using (Link link = Connect(DeviceModel.V5, d => { d.SetStatusWord(2, BitConverter.GetBytes(838860.8f)); d.SetStatusWord(3, BitConverter.GetBytes(0.5f)); }))
+            {
+                link.controller.ReadSystemSatatus();
+                QuadChannelLimiterStatus status = link.Wait<OutputLimiterStatusLoadedArgs>().limiterStatus;
+                Assert.InRange(status[1].level, -20.01, -19.99);
+                Assert.Equal(0.5f, status[1].ratio);
+                Assert.Equal(LimiterStatus.minLevel, status[0].level);
+            }
+        }
+
+        private static bool IsConnectionFrame(byte[] f, byte flag)
+        {
+            return f[4] == 0xA7 && f[6] == 0x30 && f[7] == flag;
+        }
+
+        [Theory]
+        [InlineData(DeviceModel.K19)]
+        [InlineData(DeviceModel.K320)]
+        [InlineData(DeviceModel.V5)]
+        [InlineData(DeviceModel.M5Pro)]
+        public void TheHeartbeatKeepsAnIdleLinkAndDisconnectSendsOffline(DeviceModel model)
+        {
+            using (Link link = Connect(model))
+            {
+                MController c = link.controller;
+                Until(() => link.device.ReceivedFrames().Count(f => IsConnectionFrame(f, 0x66)) >= 2, "two heartbeats: " + string.Join(",", link.device.ReceivedFrames().Select(f => f[6].ToString("X2") + (f.Length > 7 ? f[7].ToString("X2") : ""))), 12000);
+                Assert.Equal(CommState.Connected, c.commState);
+
+                c.ForcedDisconnect();
+                Assert.Equal(CommState.Disconnected, c.commState);
+                Assert.False(c.isConnected);
+                Assert.Equal(CommState.Disconnected, link.Wait<CommStateChangedArgs>(e => e.commState == CommState.Disconnected).commState);
+                Until(() => link.device.ReceivedFrames().Any(f => IsConnectionFrame(f, 0xAA)), "offline frame");
+            }
+        }
+
+        [Fact]
+        public void AStoppedDeviceIsNoticedAsALostLink()
+        {
+            using (Link link = Connect(DeviceModel.K320))
+            {
+                link.device.Stop();
+                link.Wait<CommInterruptedArgs>(null, 25000);
+                Assert.Equal(CommState.Disconnected, link.controller.commState);
+            }
+        }
+
+        [Fact]
+        public void ConnectingWithNoDeviceFailsCleanly()
+        {
+            using (Link link = new Link(null))
+            {
+                link.controller.AsyncProModeConnectAndLoadData();
+                Assert.False(link.Completed(CommProcess.ProModeConnectLoadData));
+                Assert.Equal(CommState.Disconnected, link.controller.commState);
+                Assert.False(link.controller.isConnected);
+            }
+        }
+    }
+}
