@@ -144,9 +144,10 @@ namespace GARDENIA
             // serializer, preset manager, thresholds and per-family effectors all hold it.
             customModeDataFileManager = new CustomModeDataFileManager(startupPath);
 
-            // Every start begins with this model; the real device model replaces it after a
-            // connect reports its model.
+            // A start begins with the preferences' model (the last connected one, or the chosen one),
+            // else with K19; the real device model replaces it after a connect reports its model.
             DeviceModel deviceModel = DeviceModel.K19;
+            ProductsConfig.GetDeviceModelFromText(Config.GetInstance().defaultDevcieModel, ref deviceModel);
             mEffectorModel = new BelreLioEffectorModel(deviceModel);
             mEffectorSeralizer = new MEffectorSeralizer(mEffectorModel);
             mPresetDataManager = new MPresetDataManager(mEffectorSeralizer, customModeDataFileManager);

@@ -84,7 +84,7 @@ namespace GARDENIA.Tests
             Environment.SetEnvironmentVariable(Input, "tone:1000:-10");
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
             Assert.True(rta.rtaIsON);
-            Assert.True(Shows(top => Near(PeakFreq(top), 1000, 0.02) && LevelAt(top, 1000) > LevelAt(top, 100) + 40));
+            Assert.True(Shows(top => Near(PeakFreq(top), 1000, 20) && LevelAt(top, 1000) > LevelAt(top, 100) + 40));
 
             Assert.True(Do(rta.TurnOffRTA, RTAOperate.TurnOffRTA).success);
             Assert.False(rta.rtaIsON);
@@ -105,7 +105,7 @@ namespace GARDENIA.Tests
             Assert.True(Do(rta.TurnOnAudioOut, RTAOperate.TurnOnOutput).success);
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
             // Noise fills the frame once three blocks of 100 ms in a row carry it.
-            Assert.True(Until(() => Events<AudioInputLevelUpdatedArgs>().Skip(1).Reverse().Take(3).Count(e => e.left > -30 && e.right > -30) == 3));
+            Assert.True(Until(() => Events<AudioInputLevelUpdatedArgs>().AsEnumerable().Reverse().Take(3).Count(e => e.left > -30 && e.right > -30) == 3));
             int updates = Events<UpdateRTADisplayArgs>().Count;
             Assert.True(Until(() => Events<UpdateRTADisplayArgs>().Count > updates + 1));
 
@@ -146,13 +146,13 @@ namespace GARDENIA.Tests
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
             P.sineFreq.freq = 1500;
             P.sineLevel.level = -12;
-            Generate(OutputSignalType.Sine, top => Near(PeakFreq(top), 1500, 0.02) && Near(InputLevel(), -12, 0.3));
+            Generate(OutputSignalType.Sine, top => Near(PeakFreq(top), 1500, 30) && Near(InputLevel(), -12, 0.3));
 
             P.dualSine1Freq.freq = 375;
             P.dualSine1Level.level = -12;
             P.dualSine2Freq.freq = 3000;
             P.dualSine2Level.level = -18;
-            Generate(OutputSignalType.DualSine, top => Near(PeakFreq(top), 375, 0.02) && LevelAt(top, 3000) > LevelAt(top, 1000) + 30);
+            Generate(OutputSignalType.DualSine, top => Near(PeakFreq(top), 375, 8) && LevelAt(top, 3000) > LevelAt(top, 1000) + 30);
 
             // Pink signals carry equal power per octave, so the octave bars stand level.
             P.spScale = SpectrumScale.Octave;
@@ -169,7 +169,7 @@ namespace GARDENIA.Tests
         {
             Environment.SetEnvironmentVariable(Input, "tone:1000:-10");
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
-            Assert.True(Shows(top => Near(PeakFreq(top), 1000, 0.02)));
+            Assert.True(Shows(top => Near(PeakFreq(top), 1000, 20)));
             SpectrumGroupTrace group = rta.refTrace.GetSpectrumGroup(RefTraceGroupNum.GroupB);
             group.currIndex = 2;
             rta.CaptureSpectrum(RefTraceGroupNum.GroupB, AudioChannel.LeftCh);
@@ -188,7 +188,7 @@ namespace GARDENIA.Tests
             // The loaded trace is drawn with capture off.
             rta.refTrace.isShowRefTrace = true;
             rta.UpdateRefTraceDisplay();
-            Assert.True(Until(() => Near(PeakFreq(Paint()[0]), 1000, 0.02)));
+            Assert.True(Until(() => Near(PeakFreq(Paint()[0]), 1000, 20)));
         }
 
         [Fact]
@@ -205,9 +205,11 @@ namespace GARDENIA.Tests
             Assert.True(rta.rtaIsON);
         }
 
-        // Turns the generator on with the given signal, waits until the display shows it, turns it off.
+        // From silence, turns the generator on with the given signal, waits until the display shows
+        // it, and turns it off.
         void Generate(OutputSignalType type, Func<int[], bool> shown)
         {
+            Assert.True(Until(() => InputLevel() < -90));
             P.outputSignalType = type;
             Assert.True(Do(rta.TurnOnAudioOut, RTAOperate.TurnOnOutput).success);
             Assert.True(rta.audioOutIsON);
@@ -271,7 +273,7 @@ namespace GARDENIA.Tests
 
         static bool Near(double value, double expected, double tolerance)
         {
-            return Math.Abs(value - expected) <= Math.Abs(tolerance < 1 ? expected * tolerance : tolerance);
+            return Math.Abs(value - expected) <= tolerance;
         }
 
         // The topmost and bottommost row drawn in each column (-1 if none) when the EQ panel paints

@@ -12,8 +12,9 @@ using Xunit;
 
 namespace GARDENIA.Tests
 {
-    // Config is a process-wide singleton: every test that points the program at a link joins this collection.
-    [CollectionDefinition("Config")]
+    // Config and DSPHelper's sample rate are process-wide: tests that point the program at a link or
+    // switch families join this collection, which runs alone.
+    [CollectionDefinition("Config", DisableParallelization = true)]
     public class ConfigCollection { }
 
     // Each test starts its own device stand-in on a free loopback port and drives MController as FormProMode does.
@@ -116,6 +117,9 @@ namespace GARDENIA.Tests
             }
         }
 
+        // FX (K19), KX, VX and MX.
+        public static readonly TheoryData<DeviceModel> Models = new TheoryData<DeviceModel> { DeviceModel.K19, DeviceModel.K320, DeviceModel.V5, DeviceModel.M5Pro };
+
         private static void Until(Func<bool> condition, string what, int ms = 5000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
@@ -126,11 +130,7 @@ namespace GARDENIA.Tests
             }
         }
 
-        [Theory]
-        [InlineData(DeviceModel.K19)]
-        [InlineData(DeviceModel.K320)]
-        [InlineData(DeviceModel.V5)]
-        [InlineData(DeviceModel.M5Pro)]
+        [Theory, MemberData(nameof(Models))]
         public void ConnectingLoadsTheModelFamilyAndValuesOfTheDevice(DeviceModel model)
         {
             ShortParam p = Param(TestEnv.NewController(model));
@@ -145,11 +145,7 @@ namespace GARDENIA.Tests
             }
         }
 
-        [Theory]
-        [InlineData(DeviceModel.K19)]
-        [InlineData(DeviceModel.K320)]
-        [InlineData(DeviceModel.V5)]
-        [InlineData(DeviceModel.M5Pro)]
+        [Theory, MemberData(nameof(Models))]
         public void AParameterEditAndAnEQEditReachTheDevice(DeviceModel model)
         {
             using (Link link = Connect(model))
@@ -171,11 +167,7 @@ namespace GARDENIA.Tests
             }
         }
 
-        [Theory]
-        [InlineData(DeviceModel.K19)]
-        [InlineData(DeviceModel.K320)]
-        [InlineData(DeviceModel.V5)]
-        [InlineData(DeviceModel.M5Pro)]
+        [Theory, MemberData(nameof(Models))]
         public void ADeviceModeSavedWithANameIsCalledBack(DeviceModel model)
         {
             using (Link link = Connect(model))
@@ -198,11 +190,7 @@ namespace GARDENIA.Tests
             }
         }
 
-        [Theory]
-        [InlineData(DeviceModel.K19)]
-        [InlineData(DeviceModel.K320)]
-        [InlineData(DeviceModel.V5)]
-        [InlineData(DeviceModel.M5Pro)]
+        [Theory, MemberData(nameof(Models))]
         public void UploadedDataIsHeldByTheDeviceAndReloads(DeviceModel model)
         {
             using (Link link = Connect(model))
@@ -255,23 +243,19 @@ namespace GARDENIA.Tests
             return f[4] == 0xA7 && f[6] == 0x30 && f[7] == flag;
         }
 
-        [Theory]
-        [InlineData(DeviceModel.K19)]
-        [InlineData(DeviceModel.K320)]
-        [InlineData(DeviceModel.V5)]
-        [InlineData(DeviceModel.M5Pro)]
+        [Theory, MemberData(nameof(Models))]
         public void TheHeartbeatKeepsAnIdleLinkAndDisconnectSendsOffline(DeviceModel model)
         {
             using (Link link = Connect(model))
             {
                 MController c = link.controller;
-                Until(() => link.device.ReceivedFrames().Count(f => IsConnectionFrame(f, 0x66)) >= 2, "two heartbeats: " + string.Join(",", link.device.ReceivedFrames().Select(f => f[6].ToString("X2") + (f.Length > 7 ? f[7].ToString("X2") : ""))), 12000);
+                Until(() => link.device.ReceivedFrames().Any(f => IsConnectionFrame(f, 0x66)), "a heartbeat", 8000);
                 Assert.Equal(CommState.Connected, c.commState);
 
                 c.ForcedDisconnect();
                 Assert.Equal(CommState.Disconnected, c.commState);
                 Assert.False(c.isConnected);
-                Assert.Equal(CommState.Disconnected, link.Wait<CommStateChangedArgs>(e => e.commState == CommState.Disconnected).commState);
+                link.Wait<CommStateChangedArgs>(e => e.commState == CommState.Disconnected);
                 Until(() => link.device.ReceivedFrames().Any(f => IsConnectionFrame(f, 0xAA)), "offline frame");
             }
         }

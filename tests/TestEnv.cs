@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using GARDENIA.Effectors;
 
+// The program keeps process-wide state (Config, DSPHelper, AudioAnalysis), so test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GARDENIA.Tests
 {
     // A fresh start folder for a controller, as Program.Main takes one.

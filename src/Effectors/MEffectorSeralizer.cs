@@ -43,21 +43,21 @@ namespace GARDENIA.Effectors {
         }
 
         /// <summary>
-        /// The format is chosen from deviceModel's family, but currEffectorType is always passed
-        /// on. The "next" variants therefore still encode the current model's type.
+        /// The format and the type string both come from deviceModel, so the "next" variants encode
+        /// the next model's type.
         /// </summary>
         private byte[] EffectorSeralizeToBinary(EffectorModelBase effectorModel, bool isContainAllSystemData, DeviceModel deviceModel) {
             // The as casts yield null if effectorModel is not of the family's type, and
             // Effector2Buffer then receives null.
             switch(ProductsConfig.EffectorModelToFamily(deviceModel)) {
                 case MEffectorFamily.FX:
-                    return FXDataStorage.Effector2Buffer(effectorModel as FXEffectorModel, currEffectorType, isContainAllSystemData);
+                    return FXDataStorage.Effector2Buffer(effectorModel as FXEffectorModel, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 case MEffectorFamily.KX:
-                    return KXDataStorage.Effector2Buffer(effectorModel as KXEffectorModel, currEffectorType, isContainAllSystemData);
+                    return KXDataStorage.Effector2Buffer(effectorModel as KXEffectorModel, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 case MEffectorFamily.VX:
-                    return VXDataStorage.Effector2Buffer(effectorModel as VXEffectorModel, currEffectorType, isContainAllSystemData);
+                    return VXDataStorage.Effector2Buffer(effectorModel as VXEffectorModel, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 case MEffectorFamily.MX:
-                    return MXDataStorage.Effector2Buffer(effectorModel as MXEffectorModel, currEffectorType, isContainAllSystemData);
+                    return MXDataStorage.Effector2Buffer(effectorModel as MXEffectorModel, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 default:
                     throw new Exception("未知效果器型号!");
             }
@@ -72,19 +72,18 @@ namespace GARDENIA.Effectors {
         }
 
         /// <summary>
-        /// Mirrors EffectorSeralizeToBinary: the format comes from deviceModel's family, the type
-        /// string from the current model.
+        /// Mirrors EffectorSeralizeToBinary: the format and the type string come from deviceModel.
         /// </summary>
         private EffectorModelBase DeseralizeToEffectorFromBuffer(byte[] buffer, bool isContainAllSystemData, DeviceModel deviceModel) {
             switch(ProductsConfig.EffectorModelToFamily(deviceModel)) {
                 case MEffectorFamily.FX:
-                    return FXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
+                    return FXDataStorage.Buffer2Effector(buffer, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 case MEffectorFamily.KX:
-                    return KXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
+                    return KXDataStorage.Buffer2Effector(buffer, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 case MEffectorFamily.VX:
-                    return VXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
+                    return VXDataStorage.Buffer2Effector(buffer, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 case MEffectorFamily.MX:
-                    return MXDataStorage.Buffer2Effector(buffer, currEffectorType, isContainAllSystemData);
+                    return MXDataStorage.Buffer2Effector(buffer, BelreLioEffectorModel.EffectorModelToType(deviceModel), isContainAllSystemData);
                 default:
                     throw new Exception("未知效果器型号!");
             }

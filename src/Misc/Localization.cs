@@ -23,7 +23,7 @@ namespace GARDENIA.Misc
 
         /// <summary>
         /// There is one map for all languages. It uses the default ordinal comparer, so keys are
-        /// case-sensitive. Entries are added or overwritten and never removed.
+        /// case-sensitive. Each language load starts again from the built-in texts.
         /// </summary>
         private Dictionary<string, string> stringMap = new Dictionary<string, string>();
 
@@ -79,7 +79,7 @@ namespace GARDENIA.Misc
 
         /// <summary>
         /// The static initializer reads each package once, when the type is first used. A null
-        /// entry is tolerated by UpdateStringMap and keeps the current texts.
+        /// entry is tolerated by UpdateStringMap and leaves the built-in texts.
         /// </summary>
         public static readonly Dictionary<LanguageCode, byte[]> code2PackageMap =
             new Dictionary<LanguageCode, byte[]>() {
@@ -798,6 +798,10 @@ namespace GARDENIA.Misc
             stringMap[limiterPanel_ClipRelease] = "削波恢复时间";
             stringMap[limiterPanel_Ratio] = "压限比例";
             stringMap[limiterPanel_Mode] = "压限模式";
+            stringMap[mixerPanel_MusicLevel] = "音乐电平";
+            stringMap[mixerPanel_MicLevel] = "麦克风电平";
+            stringMap[mixerPanel_EchoLevel] = "回声电平";
+            stringMap[mixerPanel_ReverbLevel] = "混响电平";
 
             stringMap[eqReset] = "EQ重置";
             stringMap[autoMode] = "自动";
@@ -1026,6 +1030,7 @@ namespace GARDENIA.Misc
             // This text carries one {0}. The audio-out key above it has no built-in text, so the
             // indexer returns string.Empty for it unless a package supplies one.
             stringMap[rta_FailedToStartCapturingAudio] = "启动捕捉音频数据失败:{0}";
+            stringMap[rta_FailedToStartAudioOut] = "启动音频输出失败:{0}";
 
             stringMap[formRTAOptions] = "RTA 选项";
             stringMap[formRTAOptions_Spectrum] = "频谱";
@@ -1281,14 +1286,17 @@ namespace GARDENIA.Misc
             // whichever setter called this method. Every code that can be assigned to _lang needs
             // an entry in code2PackageMap.
             byte[] package = code2PackageMap[_lang];
-            // A null package keeps the current texts and returns quietly. The caller still
+            // Back to the built-in texts first, so no text of the language left behind stays.
+            stringMap.Clear();
+            InitStringMap();
+            // A null package keeps the built-in texts and returns quietly. The caller still
             // completes its work, including the lang setter's notification.
             if (package == null) return;
 
             MemoryStream memStream = new MemoryStream(package);
             // The outer catch swallows any failure to parse the package. doc.Load reads the whole
-            // document before a single entry is written, so malformed XML leaves the map exactly
-            // as it was. By then the caller has already stored the new code in _lang, and the lang
+            // document before a single entry is written, so malformed XML leaves the built-in
+            // texts. By then the caller has already stored the new code in _lang, and the lang
             // setter still goes on to notify listeners.
             try
             {
@@ -1327,16 +1335,10 @@ namespace GARDENIA.Misc
                             // that key just as it does for an unknown one.
                             if (!string.IsNullOrEmpty(key))
                             {
-                                // Entries are overwritten here and never removed, so the map
-                                // always holds every built-in key plus every key any package has
-                                // set so far. A key the current package lacks keeps whatever text
-                                // it last had. For example, switching from zh_CN to en_US leaves
-                                // the Chinese built-in text on any key the English package omits.
-                                // Switching back then leaves English text on any key that only the
-                                // English package set. When two Items carry the same key, the
-                                // later one in document order wins. A key that matches none of the
-                                // constants above is still stored and can be read through the
-                                // indexer.
+                                // A key the package lacks keeps its built-in text. When two Items
+                                // carry the same key, the later one in document order wins. A key
+                                // that matches none of the constants above is still stored and can
+                                // be read through the indexer.
                                 stringMap[key] = nodeValue.InnerText;
                             }
                         }

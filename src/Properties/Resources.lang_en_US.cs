@@ -3,7 +3,7 @@ using System.Text;
 namespace GARDENIA.Properties
 {
     // The English language pack, in the Localization/Content/Item form that Misc/Localization reads.
-    // Written for this build from the built-in Chinese texts; it sets every built-in key.
+    // Written for this build from the built-in Chinese texts; it sets every key of Localization.cs.
     internal static partial class Resources
     {
         internal static byte[] lang_en_US => Encoding.UTF8.GetBytes(LangEnUSXml);
@@ -98,6 +98,10 @@ namespace GARDENIA.Properties
 <Item key='limiterPanel.clipRelease' value='Clip Release'/>
 <Item key='limiterPanel.ratio' value='Limiter Ratio'/>
 <Item key='limiterPanel.mode' value='Limiter Mode'/>
+<Item key='mixerPanel.musicLevel' value='Music Level'/>
+<Item key='mixerPanel.micLevel' value='Mic Level'/>
+<Item key='mixerPanel.echoLevel' value='Echo Level'/>
+<Item key='mixerPanel.reverbLevel' value='Reverb Level'/>
 <Item key='eqReset' value='EQ Reset'/>
 <Item key='autoMode' value='Auto'/>
 <Item key='manualMode' value='Manual'/>
@@ -297,6 +301,7 @@ namespace GARDENIA.Properties
 <Item key='formPreferences.useLastConnectedDeviceModel' value='Last connected device model'/>
 <Item key='formAbout' value='About'/>
 <Item key='rta.FailedToStartCapturingAudio' value='Failed to start capturing audio: {0}'/>
+<Item key='rta.FailedToStartAudioOut' value='Failed to start the audio output: {0}'/>
 <Item key='formRTAOptions' value='RTA Options'/>
 <Item key='formRTAOptions.spectrum' value='Spectrum'/>
 <Item key='formRTAOptions.transferFunction' value='Transfer Function'/>
@@ -358,6 +363,7 @@ namespace GARDENIA.Properties
 <Item key='formRTAOptions.pinkSweep' value='Pink Sweep'/>
 <Item key='formRTAOptions.sine' value='Sine'/>
 <Item key='formRTAOptions.dualSine' value='Dual Sine'/>
+<Item key='formComm' value='Communication'/>
 <Item key='formComm.connectAndLoadData' value='Connect and Load Data'/>
 <Item key='formComm.uploadData' value='Upload Data'/>
 <Item key='formComm.callModeData' value='Call Device Mode'/>

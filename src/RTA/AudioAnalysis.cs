@@ -628,6 +628,9 @@ namespace GARDENIA.RTA
         /// </summary>
         public void CaptureSpectrum(RefTraceGroupNum gn, AudioChannel chan)
         {
+            // Nothing to capture before the first analysed frame.
+            if (_display.signalAmp == null)
+                return;
             SpectrumGroupTrace traceGroup = this.refTrace.GetSpectrumGroup(gn);
             lock (traceGroup.data_lock) 
             {
@@ -675,6 +678,8 @@ namespace GARDENIA.RTA
         /// </summary>
         public void CaptureTransfer(RefTraceGroupNum gn)
         {
+            if (_display.isFPPO ? _display.fppoFreqResp == null : _display.freqResp == null)
+                return;
             TransferGroupTrace traceGroup = this.refTrace.GetTransferGroup(gn);
 
             lock (traceGroup.data_lock)

@@ -474,10 +474,9 @@ namespace GARDENIA.RemoteControl
             }
             else
             {
-                SendHeartbeatMessage();
-                // Counted after sending, so the count stays at 1 until the response arrives and
-                // resets it.
+                // Counted before sending: a reply that comes back before the count would be undone.
                 heartbeatCount++;
+                SendHeartbeatMessage();
             }
         }
 

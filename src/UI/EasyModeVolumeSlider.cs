@@ -20,8 +20,7 @@ namespace GARDENIA.UI
 
         public EasyModeVolumeSlider()
         {
-            // The easy-mode form that would forward the slider's value is absent, so the slider
-            // writes it to its bound param itself.
+            // Moving the slider writes its value to the param bound by Init.
             ValueChanged += (sender, e) => { if (volumeParam != null) volumeParam.v = v; };
         }
 

@@ -23,7 +23,7 @@ namespace GARDENIA.UI
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterScreen;
-            this.ClientSize = new Size(460, 60);
+            this.ClientSize = new Size(460, 96);
 
             Label lblDeviceModel = new Label();
             lblDeviceModel.Text = localization["formPreferences.deviceModelWhenStarts"];
@@ -43,6 +43,15 @@ namespace GARDENIA.UI
             cmbDeviceModel.SelectedIndex = config.useLastConnectedModelWhenStarts ? 0 : cmbDeviceModel.Items.IndexOf(config.defaultDevcieModel);
             cmbDeviceModel.SelectedIndexChanged += new EventHandler(cmbDeviceModel_SelectedIndexChanged);
             this.Controls.Add(cmbDeviceModel);
+
+            // Each choice is already saved; the button (or Enter, or Esc) only closes the dialog.
+            Button btnOK = new Button();
+            btnOK.Text = localization["ok"];
+            btnOK.Bounds = new Rectangle(this.ClientSize.Width - 132, this.ClientSize.Height - 40, 120, 28);
+            btnOK.DialogResult = DialogResult.OK;
+            this.Controls.Add(btnOK);
+            this.AcceptButton = btnOK;
+            this.CancelButton = btnOK;
         }
 
         private void cmbDeviceModel_SelectedIndexChanged(object sender, EventArgs e)

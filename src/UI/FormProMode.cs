@@ -142,6 +142,7 @@ namespace GARDENIA.UI
 
         private FormComm formComm;
         private FormRTAOptions formRTAOption;
+        private Form formRC;
         private bool isLockeded = false;
 
         /// <summary>
@@ -590,8 +591,9 @@ namespace GARDENIA.UI
                 e.Cancel = true;
                 return;
             }
-            // Only the FX model's user-change flag is checked before asking for confirmation.
-            if (mController.isConnected && mController.fxEffectorModel.dataChangeedByUser)
+            // Only the FX model tracks user changes (the other families' flag is false), so only a
+            // changed FX model asks for confirmation. The FX model exists only if FX was used.
+            if (mController.isConnected && currEffectorModel.dataChangeedByUser)
             {
                 if (gtMessageBox.ShowMessage(this,
                     localization["cylelinDataBeenChanged"],
@@ -652,6 +654,7 @@ namespace GARDENIA.UI
 
             // Audio analysis initialises off the UI thread. rtaSwitch stays disabled until the
             // worker completes.
+            rtaSwitch.Enabled = false;
             BackgroundWorker bwAudioAnalysis = new BackgroundWorker();
             bwAudioAnalysis.DoWork += delegate(object s, DoWorkEventArgs dwe)
             {
@@ -860,24 +863,27 @@ namespace GARDENIA.UI
         {
             UpdateEffectorModel();
 
+            // The old page (the single panel for FX) must be hidden through the current map before
+            // UpdateEffectorFamily replaces currItem2PanelMap with the new family's map.
+            bool familyChanged = currEffectorFamily != mController.currEffectorFamily;
+            if (familyChanged)
+            {
+                (currEffectorFamily == MEffectorFamily.FX ? fxControlPanel : currItem2PanelMap[lastPageItem]).HidePanel();
+                currEffectorFamily = mController.currEffectorFamily;
+                UpdateEffectorFamily(currEffectorFamily, isNeedToSwitchToSystemPanel);
+                // The new family's pages and bar still show their designer texts.
+                UpdateDisplayLanguage();
+            }
+
             // FX only rebinds its single panel. Navigation bar and system control panel refresh
             // are skipped because of this return.
-            if (mController.currEffectorFamily == MEffectorFamily.FX && fxControlPanel != null)
+            if (currEffectorFamily == MEffectorFamily.FX)
             {
                 InitPage();
                 fxControlPanel.UpdateUIFromData();
                 return;
             }
-
-            // The old page must be hidden through the current map before UpdateEffectorFamily
-            // replaces currItem2PanelMap with the new family's map.
-            if (currEffectorFamily != mController.currEffectorFamily)
-            {
-                currItem2PanelMap[lastPageItem].HidePanel();
-                currEffectorFamily = mController.currEffectorFamily;
-                UpdateEffectorFamily(currEffectorFamily, isNeedToSwitchToSystemPanel);
-            }
-            else if (!currEffectorModel.dataIsPrivate)
+            else if (!familyChanged && !currEffectorModel.dataIsPrivate)
             {
                 // The page changes only if the System page is forced and not already shown. The EQ
                 // graphic is hidden first because System has none.
@@ -1514,6 +1520,7 @@ namespace GARDENIA.UI
             this.UpdateText();
             if (!mController.isConnected)
             {
+                btnConnect.Text = localization["buttonConnection.connect"];
                 btnConnect.isConnected = false;
             }
         }
@@ -1864,6 +1871,17 @@ namespace GARDENIA.UI
             }
         }
 
+        // One remote-control form at a time: this program either controls the other party or is controlled by it.
+        private void ShowRCForm(Func<Form> create)
+        {
+            if (formRC == null || formRC.IsDisposed)
+            {
+                formRC = create();
+                formRC.Show(this);
+            }
+            formRC.Activate();
+        }
+
         private void tsmi_Click(object sender, EventArgs e)
         {
             if (sender.Equals(tsmiCommSettings))
@@ -1877,6 +1895,14 @@ namespace GARDENIA.UI
             else if (sender.Equals(tsmiRTAOptions))
             {
                 ShowRTAOption();
+            }
+            else if (sender.Equals(tsmiControlTheOtherParty))
+            {
+                ShowRCForm(() => new RemoteControl.FormControlTheOtherParty(mController.rcClientEngine.localClient));
+            }
+            else if (sender.Equals(tsmiControlledRemotelyByTheOtherParty))
+            {
+                ShowRCForm(() => new RemoteControl.FormControlledRemotelyByTheOtherParty(mController.rcClientEngine.remoteClient));
             }
             else if (sender.Equals(tsmizh_CN))
             {
@@ -1938,6 +1964,9 @@ namespace GARDENIA.UI
             tsmiDeviceModels.Text = localization["formProMode.deviceModels"];
             tsmiRTAOptions.Text = localization["formProMode.rtaOptions"];
             tsmiCommSettings.Text = localization["formProMode.commSettings"];
+            tsmiRemoteControl.Text = localization[Localization.formMain_RemoteControl];
+            tsmiControlTheOtherParty.Text = localization[Localization.formMain_ControlTheOtherParty];
+            tsmiControlledRemotelyByTheOtherParty.Text = localization[Localization.formMain_ControlledRemotelyByTheOtherParty];
             tsmiPreferences.Text = localization["formProMode.preferences"];
             tsmiLanguage.Text = localization["formProMode.language"];
             tsmiHelp.Text = localization["formProMode.help"];
@@ -1964,7 +1993,7 @@ namespace GARDENIA.UI
         }
 
         /// <summary>
-        /// Only KX and VX page panels are rebound to the new effector model.
+        /// The current family's page panels are rebound to the new effector model.
         /// </summary>
         public void UpdateEffectorModel()
         {
@@ -1982,6 +2011,17 @@ namespace GARDENIA.UI
                 {
                     vxItem2PanelMap[item].UpdateEffectorModel();
                 }
+            }
+            else if (mController.currEffectorFamily == MEffectorFamily.MX && mxItem2PanelMap != null)
+            {
+                foreach (PageItem item in mxItem2PanelMap.Keys)
+                {
+                    mxItem2PanelMap[item].UpdateEffectorModel();
+                }
+            }
+            else if (mController.currEffectorFamily == MEffectorFamily.FX && fxControlPanel != null)
+            {
+                fxControlPanel.UpdateEffectorModel();
             }
         }
 
@@ -2133,6 +2173,9 @@ namespace GARDENIA.UI
         private ToolStripMenuItem tsmien_US;
         private ToolStripMenuItem tsmiPreferences;
         private ToolStripMenuItem tsmiDeviceModels;
+        private ToolStripMenuItem tsmiRemoteControl;
+        private ToolStripMenuItem tsmiControlTheOtherParty;
+        private ToolStripMenuItem tsmiControlledRemotelyByTheOtherParty;
 
         /// <summary>
         /// Column 0 of panelToolBar starts at 540, the non-MX width. UpdateEffectorFamily
@@ -2148,6 +2191,9 @@ namespace GARDENIA.UI
             this.tsmiDeviceModels = new ToolStripMenuItem();
             this.tsmiRTAOptions = new ToolStripMenuItem();
             this.tsmiCommSettings = new ToolStripMenuItem();
+            this.tsmiRemoteControl = new ToolStripMenuItem();
+            this.tsmiControlTheOtherParty = new ToolStripMenuItem();
+            this.tsmiControlledRemotelyByTheOtherParty = new ToolStripMenuItem();
             this.tsmiPreferences = new ToolStripMenuItem();
             this.tsmiLanguage = new ToolStripMenuItem();
             this.tsmizh_CN = new ToolStripMenuItem();
@@ -2204,6 +2250,7 @@ namespace GARDENIA.UI
                 this.tsmiDeviceModels,
                 this.tsmiRTAOptions,
                 this.tsmiCommSettings,
+                this.tsmiRemoteControl,
                 this.tsmiPreferences,
                 this.tsmiLanguage,
                 this.tsmiHelp});
@@ -2229,6 +2276,18 @@ namespace GARDENIA.UI
             this.tsmiCommSettings.Size = new Size(168, 22);
             this.tsmiCommSettings.Text = "通讯设置";
             this.tsmiCommSettings.Click += new EventHandler(this.tsmi_Click);
+            // 
+            // tsmiRemoteControl
+            // 
+            this.tsmiRemoteControl.DropDownItems.AddRange(new ToolStripItem[] {
+                this.tsmiControlTheOtherParty,
+                this.tsmiControlledRemotelyByTheOtherParty});
+            this.tsmiRemoteControl.Name = "tsmiRemoteControl";
+            this.tsmiRemoteControl.Size = new Size(168, 22);
+            this.tsmiControlTheOtherParty.Name = "tsmiControlTheOtherParty";
+            this.tsmiControlTheOtherParty.Click += new EventHandler(this.tsmi_Click);
+            this.tsmiControlledRemotelyByTheOtherParty.Name = "tsmiControlledRemotelyByTheOtherParty";
+            this.tsmiControlledRemotelyByTheOtherParty.Click += new EventHandler(this.tsmi_Click);
             // 
             // tsmiPreferences
             // 

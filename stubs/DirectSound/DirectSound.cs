@@ -71,9 +71,7 @@ namespace Microsoft.DirectX.DirectSound
     {
         internal static readonly DeviceInformation Device = new DeviceInformation("Stand-in capture device", new Guid("6a1b2c3d-0000-4000-8000-00000000ca01"));
 
-        /// <summary>
-        /// False lists no capture device, as on a machine without one.
-        /// </summary>
+        // False lists no capture device, as on a machine without one.
         public static bool Present = true;
 
         public IEnumerator GetEnumerator()

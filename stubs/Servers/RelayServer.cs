@@ -375,7 +375,9 @@ namespace StandInServers
                     foreach (Peer p in all)
                         p.Pending.Remove(peer.Id);
                 }
-                Unpair(peer);
+                // A stopping relay tells no one of the pair: every link is going down anyway.
+                if (running)
+                    Unpair(peer);
                 peer.Tcp.Close();
                 Write("{0} disconnected", peer);
             }

@@ -421,8 +421,18 @@ namespace GARDENIA.UI.RTA
 
         private void MeasResult(bool apply)
         {
+            // The measured offset goes to the buffer in samples; the box shows it in ms.
             if (apply)
-                nudDelay.Value = Math.Min((decimal)Math.Round(measuredOffset * 1000.0 / rtaParam.sampleRate, 2), nudDelay.Maximum);
+            {
+                Delay measured = new Delay();
+                measured.delayOffset = measuredOffset;
+                audioAnalysis._audioBuffer.UpdateDelay(measured);
+                rtaParam.delay = audioAnalysis.delay.delayTime;
+                loading = true;
+                nudDelay.Value = Math.Min((decimal)rtaParam.delay, nudDelay.Maximum);
+                loading = false;
+                Config.GetInstance().SaveToConfigFile();
+            }
             else
                 lblResult.Text = "";
             btnApply.Enabled = btnDecline.Enabled = false;

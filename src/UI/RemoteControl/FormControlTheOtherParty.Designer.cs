@@ -145,7 +145,7 @@ namespace GARDENIA.UI.RemoteControl {
             this.chkRCConnect.TabIndex = 41;
             this.chkRCConnect.Text = "断开远程连接";
             this.chkRCConnect.userGDIPaint = false;
-            this.chkRCConnect.MouseClick += new System.Windows.Forms.MouseEventHandler(this.chkDisconnect_MouseClick);
+            this.chkRCConnect.Click += new System.EventHandler(this.btnRemoteControl_Click);
             // 
             // FormControlTheOtherParty
             // 

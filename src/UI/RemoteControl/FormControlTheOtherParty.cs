@@ -110,11 +110,8 @@ namespace GARDENIA.UI.RemoteControl
         {
             Unbind();
 
-            // The server connection is dropped whenever this form closes.
-            if (localClient.Connected)
-            {
-                localClient.DisconnectFromServer();
-            }
+            // The server connection is dropped whenever this form closes, also before the handshake.
+            localClient.DisconnectFromServer();
 
             localClient.eventBus.NotifyObeserver(new RCOperationStatusChangedArgs(false));
         }
@@ -216,6 +213,11 @@ namespace GARDENIA.UI.RemoteControl
             chkRCConnect.Enabled = false;
         }
 
+        /// <summary>
+        /// chkRCConnect has isAutoCheck off, so a click never flips its checked state; only
+        /// ClientEventBusCallback sets it. Does nothing until the relay server connection is up.
+        /// With no remote session it starts one, otherwise it ends the current one.
+        /// </summary>
         private void btnRemoteControl_Click(object sender, EventArgs e)
         {
             if (!localClient.Connected)
@@ -252,11 +254,14 @@ namespace GARDENIA.UI.RemoteControl
 
                 this.localClient.ConnectToRemoteClient(remoteIDCode, remoteVCode);
 
+                // Stays disabled until RCLcConnectToRcToLcResp arrives, so repeated clicks cannot
+                // send a second request.
                 chkRCConnect.Enabled = false;
                 UpdateStatus(ConnectionStatus.Connecting);
             }
             else
             {
+                // Re-enabled by RCDisconnectFromRc or RCDisconnectedFromRc.
                 this.localClient.DisconnectFromRemoteClient();
                 UpdateStatus(ConnectionStatus.Disconnecting);
                 chkRCConnect.Enabled = false;
@@ -302,65 +307,6 @@ namespace GARDENIA.UI.RemoteControl
             lblRemoteVCode.Text = localization["formControlTheOtherParty.remoteVerificationCode"];
 
             UpdateBtnStatus();
-        }
-
-        /// <summary>
-        /// chkRCConnect has isAutoCheck off, so a click never flips its checked state; only
-        /// ClientEventBusCallback sets it. Does nothing until the relay server connection is up.
-        /// With no remote session it starts one, otherwise it ends the current one.
-        /// </summary>
-        private void chkDisconnect_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (!localClient.Connected)
-            {
-                return;
-            }
-
-            if (!localClient.rcConnected)
-            {
-                uint remoteIDCode;
-                // Checks run in order: ID code, then verification code, then own-ID. The first
-                // failure shows its message and stops. Empty or non-numeric text fails TryParse.
-                // The box takes at most 6 characters.
-                if (!uint.TryParse(txtRemoteIdCode.Text, out remoteIDCode) ||
-                    !SignatureCodeHelper.CheckCode(remoteIDCode))
-                {
-                    gtMessageBox.ShowMessage(this, localization["formControlTheOtherParty.idCodeError"],
-                        localization["formControlTheOtherParty.remoteControl"], MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    return;
-                }
-
-                uint remoteVCode;
-                if (!uint.TryParse(txtRemoteVCode.Text, out remoteVCode) ||
-                    !VerificationCodeHelper.CheckCode(remoteVCode))
-                {
-                    gtMessageBox.ShowMessage(this, localization["formControlTheOtherParty.verificationCodeError"],
-                        localization["formControlTheOtherParty.remoteControl"], MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    return;
-                }
-
-                // A device cannot open a session to itself.
-                if (remoteIDCode == localClient.clientId)
-                {
-                    gtMessageBox.ShowMessage(this, localization["formControlTheOtherParty.enterNonLocalIdCode"],
-                        localization["formControlTheOtherParty.remoteControl"], MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    return;
-                }
-
-                this.localClient.ConnectToRemoteClient(remoteIDCode, remoteVCode);
-
-                // Stays disabled until RCLcConnectToRcToLcResp arrives, so repeated clicks cannot
-                // send a second request.
-                chkRCConnect.Enabled = false;
-                UpdateStatus(ConnectionStatus.Connecting);
-            }
-            else
-            {
-                // Re-enabled by RCDisconnectFromRc or RCDisconnectedFromRc.
-                this.localClient.DisconnectFromRemoteClient();
-                UpdateStatus(ConnectionStatus.Disconnecting);
-                chkRCConnect.Enabled = false;
-            }
         }
 
         #endregion Methods

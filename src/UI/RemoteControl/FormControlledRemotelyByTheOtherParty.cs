@@ -81,11 +81,8 @@ namespace GARDENIA.UI.RemoteControl
         private void FormControlledRemotelyByTheOtherParty_FormClosing(object sender, FormClosingEventArgs e)
         {
             Unbind();
-            // Only an active connection is torn down. The status change is announced either way.
-            if (remoteClient.Connected)
-            {
-                remoteClient.DisconnectFromServer();
-            }
+            // The link is torn down even before the handshake, so no socket or heartbeat is left.
+            remoteClient.DisconnectFromServer();
             remoteClient.eventBus.NotifyObeserver(new RCOperationStatusChangedArgs(false));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Windows.Forms;
+using GARDENIA.Misc;
 
 namespace GARDENIA.UI.RemoteControl
 {
@@ -275,7 +276,7 @@ namespace GARDENIA.UI.RemoteControl
 
         /// <summary>
         /// Saves each field on its own and only when it parses; an invalid field keeps the previous
-        /// config value. Closing is the only place values are written back.
+        /// config value. Closing is the only place values are written back, and it saves the settings file.
         /// </summary>
         private void FormRCSettings_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -293,6 +294,7 @@ namespace GARDENIA.UI.RemoteControl
             {
                 rcConfig.serverPort = port;
             }
+            Config.GetInstance().SaveToConfigFile();
         }
 
         #endregion Event
