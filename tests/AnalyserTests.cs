@@ -61,6 +61,8 @@ namespace GARDENIA.Tests
             P.spScale = SpectrumScale.Log;
             P.inputSignal = InputSignal.Normal;
             P.delay = 0;
+            P.tfMagOffset = 0;
+            P.tfSmooth = Smoother.SmoothPoint.None;
             rta.delay.Init(P.sampleRate, P.delay);
             rta.rtaMode = RTAMode.Spectrum;
             rta.spectrumMap = SpectrumMap.LeftCh;
