@@ -246,7 +246,7 @@ namespace GARDENIA.Comm
         {
             // 将 passowrd 转为 16 + 1 字节的数据
             byte[] block = SystemCommProtocol.PassowrdEncode2PassowrdData(passowrd);
-            int cmdLength = (int)DataFrame.DataAddressIndex + block.Length + 1;
+            int cmdLength = ValidDataStartIndex + block.Length + 1;
             byte[] data = GetWriteCmd(cmdLength);
             data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
             data[(byte)DataFrame.DataAddressIndex] = addr;

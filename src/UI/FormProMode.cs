@@ -1417,7 +1417,7 @@ namespace GARDENIA.UI
 
         private void EncryptModeData()
         {
-            if (!mController.currEffector.effectorModel.dataIsPrivate)
+            if (mController.currEffector.effectorModel.dataIsPrivate)
             {
                 return;
             }
@@ -1655,7 +1655,8 @@ namespace GARDENIA.UI
             fxControlPanel.Invalidate();
             fxControlPanel.Update();
 
-
+            // The last page of another family (System, Monitor) may have hidden these.
+            eqGraphicPanel.Visible = rtaSwitch.Visible = true;
             eqGraphicPanel.BindingModule(fxEffectorModel.eqModule, null);
         }
         private void InitPage(PageItem item)

@@ -247,9 +247,9 @@ namespace GARDENIA.UI.KX
 					{
 						return;
 					}
-					// Only changes from VecCtrlPanel are applied here. This panel's own
-					// notifications carry MonitorPanel, so they are not applied a second time.
-					if (chArgs.source == GARDENIA.Core.OutputParamChangedSource.MonitorPanel)
+					// This panel's own notifications carry MonitorPanel, so they are not applied
+					// a second time.
+					if (chArgs.source != GARDENIA.Core.OutputParamChangedSource.MonitorPanel)
 					{
 						UpdateOutputParamUI(chArgs.param);
 					}

@@ -147,9 +147,9 @@ namespace GARDENIA.UI.MX {
                 this.deqModule.UpdateEQFromControlPanel(e.deq);
             } else if (e.paramType == DeqParamType.BuildDeq) {
                 this.deqModule.UpdateDEQFromControlPanel(e.deq);
-                // A full DEQ update already refreshes the curve, so the separate redraw request is
-                // dropped.
-                needToBeUpdateCurve = false;
+                // A full DEQ update already refreshes the curve and has no single parameter to
+                // send.
+                return;
             }
 
             if (needToBeUpdateCurve) {

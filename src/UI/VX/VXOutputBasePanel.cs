@@ -168,7 +168,7 @@ namespace GARDENIA.UI.VX
         {
             base.UpdateUIFromData();
 
-            mixerPanel.UpdateUIFromData(mController.currEffector.effectorModel.system);
+            mixerPanel.UpdateUIFromData(mController.vxEffectorModel.system);
             limiterPanel.UpdateUIFromData();
 
             sliderHpfQ.UpdateUIFromData();

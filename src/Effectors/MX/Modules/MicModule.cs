@@ -111,9 +111,8 @@ namespace GARDENIA.Effectors.MX.Modules
             // from 0 to 10 and defaults to 0.
             fbe.initV = DefFbe;
             noiseGate.initV = DefNoiseGate;
-            // This parameter is not bound to the EQ group here, unlike the bypass in the other
-            // modules.
             eqIsPassParam = new BoolParam(moduleIndex, 5, OnParamChanged);
+            _eqGroup.BindingBypassParam(eqIsPassParam);
 
             // 绑定对象
             highPassFilter.BindingParams(hpfFreqParam, null, null);
