@@ -25,7 +25,7 @@ namespace GARDENIA.Tests
         {
             public readonly DeviceServer device;
             public readonly MController controller;
-            private readonly List<EventBusArgs> events = new List<EventBusArgs>();
+            private readonly Recorder events;
 
             public Link(DeviceServer device_)
             {
@@ -36,27 +36,12 @@ namespace GARDENIA.Tests
                 config.tcp_port = (ushort)(device == null ? FreePort() : device.Port);
                 config.commRetries = 1;
                 controller = new MController(TestEnv.NewFolder());
-                controller.controllerEvent.RegisterHandler((s, e) => { lock (events) { events.Add(e); Monitor.PulseAll(events); } });
+                events = new Recorder(controller.controllerEvent);
             }
 
-            // Waits for (and takes) the first event of type T that matches.
             public T Wait<T>(Func<T, bool> match = null, int ms = 10000) where T : EventBusArgs
             {
-                DateTime end = DateTime.Now.AddMilliseconds(ms);
-                lock (events)
-                {
-                    while (true)
-                    {
-                        T hit = events.OfType<T>().FirstOrDefault(e => match == null || match(e));
-                        if (hit != null)
-                        {
-                            events.Remove(hit);
-                            return hit;
-                        }
-                        TimeSpan left = end - DateTime.Now;
-                        Assert.True(left > TimeSpan.Zero && Monitor.Wait(events, left), "no " + typeof(T).Name + " in " + ms + " ms");
-                    }
-                }
+                return events.Wait(match, ms);
             }
 
             public bool Completed(CommProcess process)

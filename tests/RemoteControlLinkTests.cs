@@ -20,36 +20,6 @@ namespace GARDENIA.Tests
     {
         private static readonly Localization text = Config.GetInstance().localization;
 
-        // Keeps a bus's events and takes the first of a type that matches, waiting a bounded time.
-        private sealed class Recorder
-        {
-            private readonly List<EventBusArgs> events = new List<EventBusArgs>();
-
-            public Recorder(EventBus bus)
-            {
-                bus.RegisterHandler((s, e) => { lock (events) { events.Add(e); Monitor.PulseAll(events); } });
-            }
-
-            public T Wait<T>(Func<T, bool> match = null, int ms = 10000) where T : EventBusArgs
-            {
-                DateTime end = DateTime.Now.AddMilliseconds(ms);
-                lock (events)
-                {
-                    while (true)
-                    {
-                        T hit = events.OfType<T>().FirstOrDefault(e => match == null || match(e));
-                        if (hit != null)
-                        {
-                            events.Remove(hit);
-                            return hit;
-                        }
-                        TimeSpan left = end - DateTime.Now;
-                        Assert.True(left > TimeSpan.Zero && Monitor.Wait(events, left), "no " + typeof(T).Name + " in " + ms + " ms; kept: " + string.Join(",", events.Select(e => e.type).Where(t => t != EventType.CommProgressUpdated)));
-                    }
-                }
-            }
-        }
-
         // A relay and a device stand-in on free loopback ports; a controlling MController with no device and a
         // controlled one whose comm settings point at the device, each connected to the relay as its form does.
         private sealed class Stand : IDisposable

@@ -1,6 +1,11 @@
 using System;
 using System.IO;
+using System.Threading;
+using System.Linq;
+using System.Collections.Generic;
 using GARDENIA.Effectors;
+using Xunit;
+using GARDENIA.Core;
 
 // The program keeps process-wide state (Config, DSPHelper, AudioAnalysis), so test classes run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -22,6 +27,36 @@ namespace GARDENIA.Tests
             var controller = new MController(NewFolder());
             controller.SwitchCurrDeviceModel(model);
             return controller;
+        }
+    }
+
+    // Keeps a bus's events and takes the first of a type that matches, waiting a bounded time.
+    sealed class Recorder
+    {
+        private readonly List<EventBusArgs> events = new List<EventBusArgs>();
+
+        public Recorder(EventBus bus)
+        {
+            bus.RegisterHandler((s, e) => { lock (events) { events.Add(e); Monitor.PulseAll(events); } });
+        }
+
+        public T Wait<T>(Func<T, bool> match = null, int ms = 10000) where T : EventBusArgs
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            lock (events)
+            {
+                while (true)
+                {
+                    T hit = events.OfType<T>().FirstOrDefault(e => match == null || match(e));
+                    if (hit != null)
+                    {
+                        events.Remove(hit);
+                        return hit;
+                    }
+                    TimeSpan left = end - DateTime.Now;
+                    Assert.True(left > TimeSpan.Zero && Monitor.Wait(events, left), "no " + typeof(T).Name + " in " + ms + " ms; kept: " + string.Join(",", events.Select(e => e.type).Where(t => t != EventType.CommProgressUpdated)));
+                }
+            }
         }
     }
 }
