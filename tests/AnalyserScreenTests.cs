@@ -222,7 +222,8 @@ namespace GARDENIA.Tests
             SwitchRTA(true);
             FormRTAOptions o = OpenOptions();
             Label meter = Get<Label>(o, "lblLeft");
-            Func<double, bool> reads = dB => Math.Abs(double.Parse(meter.Text.Split(' ')[0]) - dB) < 0.3;
+            double shown;
+            Func<double, bool> reads = dB => double.TryParse(meter.Text.Split(' ')[0], out shown) && Math.Abs(shown - dB) < 0.3;
             Select(o, "cbSignal", (int)OutputSignalType.Sine);
             Get<NumericUpDown>(o, "nudLevel1").Value = -12;
             Get<NumericUpDown>(o, "nudFreq1").Value = 1500;
