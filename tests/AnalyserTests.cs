@@ -337,7 +337,7 @@ namespace GARDENIA.Tests
 
         // One second of white noise at 48 kHz, 16-bit stereo; the left channel is the right one
         // delayed by the given number of frames (looping seamlessly).
-        static void WriteNoiseWav(string path, int delay)
+        internal static void WriteNoiseWav(string path, int delay)
         {
             const int frames = 48000;
             Random random = new Random(4);
