@@ -22,44 +22,7 @@ namespace GARDENIA.Tests
     {
         private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-        // Runs posted work on the test thread through a control of its own, as Application.Run would on the
-        // program's UI thread (Mono's WindowsFormsSynchronizationContext posts to whichever thread first used it).
-        // tests/UiContext turns AutoInstall off, with which these tests hang under Mono.
-        private sealed class FormsContext : SynchronizationContext, IDisposable
-        {
-            private readonly SynchronizationContext previous = Current;
-            private readonly Control target = new Control();
-
-            public FormsContext()
-            {
-                target.CreateControl();
-                Assert.NotEqual(IntPtr.Zero, target.Handle);
-                SetSynchronizationContext(this);
-            }
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                target.BeginInvoke(d, state);
-            }
-
-            public override void Send(SendOrPostCallback d, object state)
-            {
-                target.Invoke(d, state);
-            }
-
-            public override SynchronizationContext CreateCopy()
-            {
-                return this;
-            }
-
-            public void Dispose()
-            {
-                SetSynchronizationContext(previous);
-                target.Dispose();
-            }
-        }
-
-        private readonly FormsContext ui = new FormsContext();
+        private readonly UiContext ui = new UiContext();
         private readonly RelayServer.Instance relay = new RelayServer.Instance(0);
         private readonly MController controller;
         private readonly FormProMode main;
@@ -91,6 +54,15 @@ namespace GARDENIA.Tests
             return (T)owner.GetType().GetField(name, Any).GetValue(owner);
         }
 
+        // Raises a control's Click or MouseClick as the designer wires it.
+        private static void Click(Control control, bool mouse = false)
+        {
+            if (mouse)
+                typeof(Control).GetMethod("OnMouseClick", Any).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+            else
+                typeof(Control).GetMethod("OnClick", Any).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         private static void Until(Func<bool> condition, string what, int ms = 10000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
@@ -102,11 +74,64 @@ namespace GARDENIA.Tests
             }
         }
 
+        // xunit puts its own context in place while a test runs; forms opened then are given the UI thread's.
         private T OpenFromMenu<T>(string item) where T : Form
         {
+            SynchronizationContext.SetSynchronizationContext(ui);
             Get<ToolStripMenuItem>(main, item).PerformClick();
             Application.DoEvents();
             return Application.OpenForms.OfType<T>().Single(f => f.Owner == main);
+        }
+
+        // Once a modal form of type T shows, runs body on it (a user at the dialog) until body takes one.
+        private static void OnDialog<T>(Func<T, bool> body) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (Application.OpenForms.OfType<T>().ToList().Any(body))
+                    timer.Dispose();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void TheMenuOpensBothFormsAndTheGearSetsRestoresAndSavesTheRelayAddress()
+        {
+            var control = OpenFromMenu<FormControlTheOtherParty>("tsmiControlTheOtherParty");
+            Assert.True(controller.rcClientEngine.localRCModeIsOn);
+            Until(() => Get<gtCheckBox>(control, "chkRCConnect").Enabled, "handshake with the relay");
+
+            string restoredIP = null, restoredPort = null;
+            RCClient.config.serverPort = 1;
+            OnDialog<FormRCSettings>(settings =>
+            {
+                Click(Get<gtButton>(settings, "btnRestoreToDefault"));
+                restoredIP = Get<TextBox>(settings, "txtIPAddress").Text;
+                restoredPort = Get<TextBox>(settings, "txtPort").Text;
+                Get<TextBox>(settings, "txtIPAddress").Text = "127.0.0.1";
+                Get<TextBox>(settings, "txtPort").Text = relay.Port.ToString();
+                Click(Get<gtButton>(settings, "btnClose"));
+                return true;
+            });
+            Click(Get<gtButton>(Get<NetworkConnectionStatus>(control, "networkConnectionStatus"), "btnSettings"));
+            Assert.Equal(RCConfig.defServerIP, restoredIP);
+            Assert.Equal(RCConfig.defServerPort.ToString(), restoredPort);
+            Assert.Equal("127.0.0.1", RCClient.config.serverIP);
+            Assert.Equal(relay.Port, RCClient.config.serverPort);
+            string saved = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "CyleLin_DSP.xml");
+            Assert.Contains("<rc_server_ip>127.0.0.1</rc_server_ip>", saved);
+            Assert.Contains("<rc_server_port>" + relay.Port + "</rc_server_port>", saved);
+
+            control.Close();
+            Assert.False(controller.rcClientEngine.localRCModeIsOn);
+            Assert.False(controller.rcClientEngine.localClient.Connected);
+            var controlled = OpenFromMenu<FormControlledRemotelyByTheOtherParty>("tsmiControlledRemotelyByTheOtherParty");
+            Assert.True(controller.rcClientEngine.remoteRCModeIsOn);
+            Until(() => Get<TextBox>(controlled, "txtLocalIdCode").Text == controller.rcClientEngine.remoteClient.ClientIdCode, "the local ID shown");
+            controlled.Close();
+            Assert.False(controller.rcClientEngine.remoteRCModeIsOn);
+            Until(() => relay.ClientCount == 0, "no client left at the relay");
         }
 
         [Fact]
@@ -131,5 +156,48 @@ namespace GARDENIA.Tests
             silent.Stop();
         }
 
+        [Fact]
+        public void TheFormsLinkTwoProgramsAndEitherSideEndsIt()
+        {
+            SynchronizationContext.SetSynchronizationContext(ui);
+            var other = new MController(TestEnv.NewFolder());
+            var controlled = new FormControlledRemotelyByTheOtherParty(other.rcClientEngine.remoteClient);
+            controlled.Show();
+            var control = OpenFromMenu<FormControlTheOtherParty>("tsmiControlTheOtherParty");
+            var connect = Get<gtCheckBox>(control, "chkRCConnect");
+            var disconnect = Get<gtCheckBox>(controlled, "chkDisconnect");
+            string told = null;
+            Action pair = () =>
+            {
+                Until(() => connect.Enabled && Get<TextBox>(controlled, "txtLocalIdCode").Text != RCClient.unknownIdCode, "both sides at the relay");
+                Get<TextBox>(control, "txtRemoteIdCode").Text = Get<TextBox>(controlled, "txtLocalIdCode").Text;
+                Get<TextBox>(control, "txtRemoteVCode").Text = Get<TextBox>(controlled, "txtLocalVCode").Text;
+                Click(connect);
+                Until(() => connect.isChecked && disconnect.Enabled, "the link");
+            };
+
+            pair();
+            Until(() => main.Text.Contains("ID:" + other.rcClientEngine.remoteClient.ClientIdCode), "the title shows the link");
+            OnDialog<Form>(box =>
+            {
+                if (box.GetType().Name != "MessageBoxForm")
+                    return false;
+                told = box.Text;
+                box.Close();
+                return true;
+            });
+            Click(disconnect, true);
+            Until(() => told != null && !connect.isChecked && connect.Enabled, "the controller told of the end");
+            Assert.False(controller.rcClientEngine.localClient.rcConnected);
+
+            pair();
+            Click(connect);
+            Until(() => !other.rcClientEngine.remoteClient.rcConnected && !disconnect.Enabled && !main.Text.Contains("ID:"), "the controlled side freed");
+
+            controlled.Close();
+            control.Close();
+            Until(() => relay.ClientCount == 0, "both forms leave the relay");
+            other.StopService();
+        }
     }
 }
