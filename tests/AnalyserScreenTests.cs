@@ -197,7 +197,7 @@ namespace GARDENIA.Tests
         {
             const int delay = 240;
             string wav = Path.Combine(TestEnv.NewFolder(), "delayed.wav");
-            AnalyserTests.WriteNoiseWav(wav, delay);
+            TestEnv.WriteNoiseWav(wav, delay);
             Environment.SetEnvironmentVariable("GARDENIA_SOUND_INPUT", "wav:" + wav);
             SwitchRTA(true);
             FormRTAOptions o = OpenOptions();

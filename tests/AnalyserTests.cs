@@ -133,7 +133,7 @@ namespace GARDENIA.Tests
         {
             const int delay = 240;
             string wav = Path.Combine(TestEnv.NewFolder(), "delayed.wav");
-            WriteNoiseWav(wav, delay);
+            TestEnv.WriteNoiseWav(wav, delay);
             Environment.SetEnvironmentVariable(Input, "wav:" + wav);
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
             rta.StartRecvDataToMeasDelay();
@@ -205,6 +205,22 @@ namespace GARDENIA.Tests
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
             Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
             Assert.True(rta.rtaIsON);
+        }
+
+        [Fact]
+        public void SwitchingTheTransferFFTToFPPOBeforeItsFirstFrameLeavesTheScreenDrawable()
+        {
+            rta.rtaMode = RTAMode.Transfer;
+            Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
+            int updates = Events<UpdateRTADisplayArgs>().Count;
+            Assert.True(Until(() => Events<UpdateRTADisplayArgs>().Count > updates + 1));
+            // The display has no FPPO response yet, so its redraws fail until one is computed.
+            typeof(Display).GetProperty("fppoFreqResp").SetValue(rta._display, null);
+            P.tfFftSize = FFTSize.FPPO;
+            rta.UpdateRTAContext();
+            rta.UpdateRefTraceDisplay();
+            Thread.Sleep(200);
+            Assert.True(System.Threading.Tasks.Task.Run(() => Paint()).Wait(2000));
         }
 
         // From silence, turns the generator on with the given signal, waits until the display shows
@@ -333,35 +349,6 @@ namespace GARDENIA.Tests
             int at = (int)Layout.Freq2PanelX(freq);
             int y = Enumerable.Range(at - 2, 5).Select(x => top[x]).Where(v => v >= 0).DefaultIfEmpty(int.MaxValue).Min();
             return -(y - Layout.eqRect.Top) * 150.0 / Layout.eqRect.Height;
-        }
-
-        // One second of white noise at 48 kHz, 16-bit stereo; the left channel is the right one
-        // delayed by the given number of frames (looping seamlessly).
-        internal static void WriteNoiseWav(string path, int delay)
-        {
-            const int frames = 48000;
-            Random random = new Random(4);
-            short[] noise = Enumerable.Range(0, frames).Select(i => (short)random.Next(-8000, 8000)).ToArray();
-            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
-            {
-                w.Write("RIFF".ToCharArray());
-                w.Write(36 + frames * 4);
-                w.Write("WAVEfmt ".ToCharArray());
-                w.Write(16);
-                w.Write((short)1);
-                w.Write((short)2);
-                w.Write(48000);
-                w.Write(48000 * 4);
-                w.Write((short)4);
-                w.Write((short)16);
-                w.Write("data".ToCharArray());
-                w.Write(frames * 4);
-                for (int i = 0; i < frames; i++)
-                {
-                    w.Write(noise[(i - delay + frames) % frames]);
-                    w.Write(noise[i]);
-                }
-            }
         }
     }
 }

@@ -28,6 +28,35 @@ namespace GARDENIA.Tests
             controller.SwitchCurrDeviceModel(model);
             return controller;
         }
+
+        // One second of white noise at 48 kHz, 16-bit stereo; the left channel is the right one
+        // delayed by the given number of frames (looping seamlessly).
+        public static void WriteNoiseWav(string path, int delay)
+        {
+            const int frames = 48000;
+            Random random = new Random(4);
+            short[] noise = Enumerable.Range(0, frames).Select(i => (short)random.Next(-8000, 8000)).ToArray();
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray());
+                w.Write(36 + frames * 4);
+                w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16);
+                w.Write((short)1);
+                w.Write((short)2);
+                w.Write(48000);
+                w.Write(48000 * 4);
+                w.Write((short)4);
+                w.Write((short)16);
+                w.Write("data".ToCharArray());
+                w.Write(frames * 4);
+                for (int i = 0; i < frames; i++)
+                {
+                    w.Write(noise[(i - delay + frames) % frames]);
+                    w.Write(noise[i]);
+                }
+            }
+        }
     }
 
     // Keeps a bus's events and takes the first of a type that matches, waiting a bounded time.

@@ -288,8 +288,14 @@ namespace GARDENIA.RTA
                 // by the thread that owns it, so this wait does not block; each WaitOne is matched
                 // by its own ReleaseMutex.
                 dataLock.WaitOne();
-                FPPOFreqRespToPoints(fppoFreqResp, out _transfer_mag_Point, out _transfer_phase_Point);
-                dataLock.ReleaseMutex();
+                try
+                {
+                    FPPOFreqRespToPoints(fppoFreqResp, out _transfer_mag_Point, out _transfer_phase_Point);
+                }
+                finally
+                {
+                    dataLock.ReleaseMutex();
+                }
             }
         }
 
