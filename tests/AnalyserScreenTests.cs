@@ -15,6 +15,7 @@ using GARDENIA.RTA.Core;
 using GARDENIA.UI;
 using GARDENIA.UI.RTA;
 using Xunit;
+using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
@@ -292,32 +293,6 @@ namespace GARDENIA.Tests
             XmlDocument doc = new XmlDocument();
             doc.Load(AppDomain.CurrentDomain.BaseDirectory + "CyleLin_DSP.xml");
             return doc.SelectSingleNode("/configuration/rta//" + name).InnerText;
-        }
-
-        static T Get<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any);
-                if (f != null)
-                {
-                    return (T)f.GetValue(owner);
-                }
-            }
-            throw new MissingMemberException(owner.GetType().Name, name);
-        }
-
-        static object Call(object owner, string name, params object[] args)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethods(Any).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length && x.DeclaringType == t);
-                if (m != null)
-                {
-                    return m.Invoke(owner, args);
-                }
-            }
-            throw new MissingMethodException(owner.GetType().Name, name);
         }
 
         // Lets posted work run until the condition holds (10 s at most); fails on anything the UI

@@ -9,6 +9,7 @@ using GARDENIA.Effectors;
 using GARDENIA.Misc;
 using StandInServers;
 using Xunit;
+using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
@@ -104,16 +105,6 @@ namespace GARDENIA.Tests
 
         // FX (K19), KX, VX and MX.
         public static readonly TheoryData<DeviceModel> Models = new TheoryData<DeviceModel> { DeviceModel.K19, DeviceModel.K320, DeviceModel.V5, DeviceModel.M5Pro };
-
-        private static void Until(Func<bool> condition, string what, int ms = 5000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, what);
-                Thread.Sleep(20);
-            }
-        }
 
         [Theory, MemberData(nameof(Models))]
         public void ConnectingLoadsTheModelFamilyAndValuesOfTheDevice(DeviceModel model)

@@ -13,6 +13,7 @@ using GARDENIA.Misc;
 using GARDENIA.UI;
 using StandInServers;
 using Xunit;
+using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
@@ -197,26 +198,6 @@ namespace GARDENIA.Tests
                 device?.Stop();
                 config.defaultDevcieModel = defaultModel;
             }
-        }
-
-        private static T Get<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingMemberException(owner.GetType().Name, name);
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
-                if (m != null) return m.Invoke(owner, args);
-            }
-            throw new MissingMethodException(owner.GetType().Name, name);
         }
 
         // A click as the mouse gives it: down, up, then Click (left button) and MouseClick.

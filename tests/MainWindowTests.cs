@@ -17,6 +17,7 @@ using GARDENIA.Misc;
 using GARDENIA.UI;
 using StandInServers;
 using Xunit;
+using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
@@ -25,7 +26,6 @@ namespace GARDENIA.Tests
     [Collection("Config")]
     public class MainWindowTests : IDisposable
     {
-        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
         private static readonly Config config = Config.GetInstance();
         private static readonly Localization localization = config.localization;
         private readonly List<DeviceServer> devices = new List<DeviceServer>();
@@ -86,7 +86,7 @@ namespace GARDENIA.Tests
 
             public T Get<T>(string name)
             {
-                return MainWindowTests.Get<T>(form, name);
+                return TestEnv.Get<T>(form, name);
             }
 
             public void Dispose()
@@ -123,26 +123,6 @@ namespace GARDENIA.Tests
             config.commRetries = 1;
             config.isAutoConnection = autoConnect;
             return device;
-        }
-
-        private static T Get<T>(object owner, string name)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any | BindingFlags.DeclaredOnly);
-                if (f != null) return (T)f.GetValue(owner);
-            }
-            throw new MissingMemberException(owner.GetType().Name, name);
-        }
-
-        private static object Call(object owner, string name, params object[] args)
-        {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                MethodInfo m = t.GetMethods(Any | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == name && x.GetParameters().Length == args.Length);
-                if (m != null) return m.Invoke(owner, args);
-            }
-            throw new MissingMethodException(owner.GetType().Name, name);
         }
 
         // A click as the mouse gives it: Click, then MouseClick.

@@ -12,6 +12,7 @@ using GARDENIA.UI;
 using GARDENIA.UI.RemoteControl;
 using StandInServers;
 using Xunit;
+using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
@@ -47,11 +48,6 @@ namespace GARDENIA.Tests
             main.Dispose();
             ui.Dispose();
             relay.Stop();
-        }
-
-        private static T Get<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Any).GetValue(owner);
         }
 
         // Raises a control's Click or MouseClick as the designer wires it.

@@ -10,6 +10,7 @@ using GARDENIA.Misc;
 using GARDENIA.RemoteControl;
 using StandInServers;
 using Xunit;
+using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
@@ -89,16 +90,6 @@ namespace GARDENIA.Tests
                 controlled.StopService();
                 relay.Stop();
                 device.Stop();
-            }
-        }
-
-        private static void Until(Func<bool> condition, string what, int ms = 5000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < end, what);
-                Thread.Sleep(20);
             }
         }
 
