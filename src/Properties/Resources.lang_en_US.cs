@@ -86,10 +86,10 @@ namespace GARDENIA.Properties
 <Item key='drcdre.release' value='DRCDRE Release'/>
 <Item key='drcdre.ratio' value='DRCDRE Ratio'/>
 <Item key='drcdre.depth' value='DRCDRE Depth'/>
-<Item key='compressorPanel.threshold' value='Compressor Threshold'/>
-<Item key='compressorPanel.attack' value='Compressor Attack'/>
-<Item key='compressorPanel.release' value='Compressor Release'/>
-<Item key='compressorPanel.ratio' value='Compressor Ratio'/>
+<Item key='compressorPanel.threshold' value='Threshold'/>
+<Item key='compressorPanel.attack' value='Attack'/>
+<Item key='compressorPanel.release' value='Release'/>
+<Item key='compressorPanel.ratio' value='Ratio'/>
 <Item key='limiterPanel' value='Limiter'/>
 <Item key='limiterPanel.threshold' value='Threshold'/>
 <Item key='limiterPanel.attack' value='Attack'/>
@@ -156,7 +156,7 @@ namespace GARDENIA.Properties
 <Item key='panelEffect.dEffect.threshold' value='Threshold'/>
 <Item key='panelEffect.dEffect.gain' value='Dynamic Gain'/>
 <Item key='panelOutput.hpfFreq' value='HPF'/>
-<Item key='panelOutput.hpfQ' value='HPF Gain'/>
+<Item key='panelOutput.hpfQ' value='HPF Q'/>
 <Item key='panelOutput.hpfMode' value='HPF Mode'/>
 <Item key='panelOutput.lpfFreq' value='LPF'/>
 <Item key='panelOutput.lpfQ' value='LPF Q'/>
