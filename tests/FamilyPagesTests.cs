@@ -803,6 +803,22 @@ namespace GARDENIA.Tests
                 Assert.Empty(Stale(toolbar));
                 rig.Synced();
 
+                // A held key steps again once 250 ms have passed, however many; typed into the backup
+                // name box it changes nothing; Tab opens the mode dialog.
+                Call(rig.form, "ProcessDialogKey", Keys.Q);
+                typeof(FormProMode).GetField("lastKeydownTimestamp", Any).SetValue(rig.form, DateTime.Now.AddMilliseconds(-1100));
+                Call(rig.form, "ProcessDialogKey", Keys.Q);
+                Assert.Equal(start[0] + 3, system.musicVolume.v);
+                Bar(rig).pageItem = PageItem.System;
+                rig.form.Activate();
+                TextBox name = Get<TextBox>(Get<Control>(Pages(rig)[PageItem.System], "panelDataBackupMgt"), "txtFileName");
+                Assert.True(name.Focus());
+                Call(name, "ProcessDialogKey", Keys.W);
+                Assert.Equal(start[1], system.micVolume.v);
+                int dialogs = rig.dialogs.Count;
+                Call(rig.form, "ProcessCmdKey", Message.Create(rig.form.Handle, 0x100, (IntPtr)Keys.Tab, IntPtr.Zero), Keys.Tab);
+                Assert.Contains(config.localization["panelSystem.deviceModeMgt.modeName"], rig.dialogs.Skip(dialogs).Single());
+
                 var pages = new[] { Tuple.Create(Keys.X, PageItem.Mic), Tuple.Create(Keys.C, PageItem.Effect), Tuple.Create(Keys.V, PageItem.MainOutput),
                     Tuple.Create(Keys.B, PageItem.Aux1Output), Tuple.Create(Keys.N, PageItem.Aux2Output), Tuple.Create(Keys.M, PageItem.SurOutput), Tuple.Create(Keys.Z, PageItem.Music) };
                 foreach (var page in pages)

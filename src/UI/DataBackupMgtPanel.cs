@@ -348,6 +348,13 @@ namespace GARDENIA.UI
             UpdateList();
         }
 
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            // Keys typed into the file name stay there and do not reach the main window's shortcuts.
+            if (this.txtFileName.Focused) return false;
+            else return base.ProcessDialogKey(keyData);
+        }
+
         public void UpdateDisplayLanguage()
         {
             title = localization["panelSystem.dataBackupMgt"];

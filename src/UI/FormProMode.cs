@@ -1144,9 +1144,9 @@ namespace GARDENIA.UI
         {
             if (msg.Msg == WM_KEYDOWN)
             {
-                // Tab is not consumed here, so it goes on to normal focus handling.
                 if (keyData == Keys.Tab)//相当于点击[Tab]键
                 {
+                    QuickOperation(keyData);
                     return false;
                 }
                 else if (keyData == Keys.Escape)//相当于点击[Esc]
@@ -1190,7 +1190,7 @@ namespace GARDENIA.UI
                 {
                     key2EventMap[keyData](keyData);//call
                 }
-                else if (lastKey != keyData || (DateTime.Now - lastKeydownTimestamp).Milliseconds >= 250)
+                else if (lastKey != keyData || (DateTime.Now - lastKeydownTimestamp).TotalMilliseconds >= 250)
                 {
                     this.lastKey = keyData;
                     this.lastKeydownTimestamp = DateTime.Now;
