@@ -272,9 +272,10 @@ namespace GARDENIA
         private void CommEventHandler(object sender, EventBusArgs e)
         {
             // In remote mode this computer serves another one: the model and data completions
-            // still update the local effector so the next upload has current state, and then only
-            // the listed event types go back across the link; all other comm events are swallowed
-            // and never reach the local UI.
+            // still update the local effector so the next upload has current state, the comm state
+            // still updates the local connected flag and window so they follow the device link
+            // during and after the session, and then only the listed event types go back across
+            // the link; all other comm events are swallowed and never reach the local UI.
             if (rcClientEngine.remoteRCModeIsOn)
             {
                 // This must run before the forward below, so the effector for the reported family
@@ -289,6 +290,8 @@ namespace GARDENIA
                     LoadDataCompletedArgs args = e as LoadDataCompletedArgs;
                     LoadDataCompletedHandler(args.commProcess, args.effectorModel);
                 }
+                else if (e.type == EventType.CommStateChanged)
+                    UpdateCommStatus(e as CommStateChangedArgs);
 
                 switch (e.type)
                 {

@@ -185,11 +185,13 @@ namespace GARDENIA.Tests
                 s.controller.AsyncProModeConnectAndLoadData();
                 Assert.True(s.Completed(CommProcess.ProModeConnectLoadData));
                 Assert.True(s.controller.isConnected);
+                Assert.True(s.controlled.isConnected, "the controlled side's state follows its device link");
                 s.local.DisconnectFromRemoteClient();
                 s.remoteEvents.Wait<RCDisconnectedFromRcArgs>();
                 Assert.False(s.local.rcConnected || s.remote.rcConnected);
                 Assert.False(s.controller.isConnected);
                 Until(() => s.device.ClientCount == 0, "the controlled side lets the device go");
+                Assert.False(s.controlled.isConnected, "the controlled side's Connect button connects again");
 
                 s.Pair();
                 s.remote.DisconnectFromRemoteClient();
