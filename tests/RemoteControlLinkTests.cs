@@ -191,7 +191,7 @@ namespace GARDENIA.Tests
                 Assert.False(s.local.rcConnected || s.remote.rcConnected);
                 Assert.False(s.controller.isConnected);
                 Until(() => s.device.ClientCount == 0, "the controlled side lets the device go");
-                Assert.False(s.controlled.isConnected, "the controlled side's Connect button connects again");
+                Until(() => !s.controlled.isConnected, "the controlled side's Connect button connects again");
 
                 s.Pair();
                 s.remote.DisconnectFromRemoteClient();

@@ -1084,9 +1084,11 @@ namespace GARDENIA.UI
         private void CommStateChangedHandler()
         {
             UpdateConnectBtnStatus();
-            // Controls come back only on Disconnected. Other state changes just update the button.
+            // Controls and the title's link info come back only on Disconnected. Other state
+            // changes just update the button.
             if (mController.commState == CommState.Disconnected)
             {
+                UpdateText();
                 CommIdleHandler();
             }
         }
