@@ -191,6 +191,12 @@ namespace GARDENIA.Tests
                 Tuple.Create("tf_graph", (int)FreqRespMap.AmpResp),
             };
             Assert.All(expected, e => Assert.Equal(e.Item2.ToString(), Saved(e.Item1)));
+
+            // FPPO takes 48 and 96 kHz only: at 192 kHz it is not offered and the transfer runs 32K frames.
+            Select(o, "cbRate", (int)RTASampleRate.sr192k);
+            Assert.DoesNotContain("FPPO", Get<ComboBox>(o, "cbFft").Items.Cast<string>());
+            Until(() => rta._audioRTA.rtaContext.rtaSampleRate == RTASampleRate.sr192k && !rta._display.isFPPO);
+            Assert.Equal(((int)FFTSize.fftSize32k).ToString(), Saved("tf_fft_size"));
         }
 
         [Fact]
@@ -206,8 +212,10 @@ namespace GARDENIA.Tests
             Assert.Equal(120, rta.delay.delayOffset);
             Assert.Equal("2.50", Saved("delay"));
 
-            Get<Button>(o, "btnMeas").PerformClick();
+            // Nothing to apply or decline before a measurement completes.
             Button apply = Get<Button>(o, "btnApply");
+            Assert.False(apply.Enabled || Get<Button>(o, "btnDecline").Enabled);
+            Get<Button>(o, "btnMeas").PerformClick();
             Until(() => apply.Enabled);
             Assert.Equal("5.00 ms", Get<Label>(o, "lblResult").Text);
             apply.PerformClick();

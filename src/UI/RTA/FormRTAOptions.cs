@@ -98,6 +98,7 @@ namespace GARDENIA.UI.RTA
             box.Controls.Add(lblResult);
             btnApply = Btn("applyMeasResult", 130, 75, 90, () => MeasResult(true));
             btnDecline = Btn("declineMeasResult", 226, 75, 90, () => MeasResult(false));
+            btnApply.Enabled = btnDecline.Enabled = false;
 
             // The generator's on/off box stands in the group's title.
             NewBox(null, 342, 220, 326, 172);
@@ -249,9 +250,9 @@ namespace GARDENIA.UI.RTA
             Fill(cbRate, new[] { "48000", "96000", "192000" }, (int)rtaParam.sr);
             Fill(cbDepth, new[] { "16", "24" }, rtaParam.sampleBitDepth == 24 ? 1 : 0);
 
-            // FPPO is a transfer-function method; a spectrum set to it runs 32K frames.
+            // FPPO is a transfer-function method for 48 and 96 kHz; a spectrum set to it runs 32K frames.
             List<string> ffts = new List<string> { "32768", "16384", "8192" };
-            if (!sp)
+            if (!sp && rtaParam.sr != RTASampleRate.sr192k)
             {
                 ffts.Add("FPPO");
             }
@@ -319,6 +320,12 @@ namespace GARDENIA.UI.RTA
         private void SampleRateChanged(int index)
         {
             rtaParam.sr = (RTASampleRate)index;
+            // FPPO works on 32K frames and not at 192 kHz.
+            if (rtaParam.sr == RTASampleRate.sr192k && rtaParam.tfFftSize == FFTSize.FPPO)
+            {
+                rtaParam.tfFftSize = FFTSize.fftSize32k;
+            }
+            LoadValues();
             audioAnalysis.SampleRateChangedCallback();
             if (Ready)
             {
