@@ -110,7 +110,7 @@ namespace GARDENIA.Tests
         public void ConnectingLoadsTheModelFamilyAndValuesOfTheDevice(DeviceModel model)
         {
             ShortParam p = Param(TestEnv.NewController(model));
-            using (Link link = Connect(model, d => { d.SetModuleValue(p.moduleIndex, p.addr, 7); d.SetSystemValue(0x02, 1); }))
+            using (Link link = Connect(model, d => { d.SetModuleValue(p.moduleIndex, p.addr, 7); d.SetSystemValue(0x02, 1); d.SetSystem(0x71, 3, 0, 2, 1); }))
             {
                 MController c = link.controller;
                 Assert.Equal(CommState.Connected, c.commState);
@@ -118,6 +118,7 @@ namespace GARDENIA.Tests
                 Assert.Equal(ProductsConfig.EffectorModelToFamily(model), c.currEffectorFamily);
                 Assert.Equal(7, Param(c).v);
                 Assert.Equal(1, c.currEffectorModel.system.deviceModeCallIndex.v);
+                Assert.Equal(c.isSupportLoadDeviceFirmwareVersion ? "1.2.3" : "", c.currEffectorModel.system.firmwareVersion);
             }
         }
 
@@ -163,6 +164,11 @@ namespace GARDENIA.Tests
                 Assert.Equal(1, link.device.GetSystemValue(0x02));
                 Assert.Equal(11, Param(c).v);
                 Assert.Equal(1, c.currEffectorModel.system.deviceModeCallIndex.v);
+
+                using (Link again = Connect(link.device))
+                {
+                    Assert.Equal("Stage", again.controller.currEffectorModel.system.deviceModeList[1]);
+                }
             }
         }
 

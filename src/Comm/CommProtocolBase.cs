@@ -949,10 +949,10 @@ namespace GARDENIA.Comm
             return data;
         }
 
-        public byte[] GetReadDeviceModeName(short index)
+        public byte[] GetReadDeviceModeName(short index, byte moduleIndex = DefaultSystemModuleIndex)
         {
             byte[] data = GetReadCmd(ReadSystemModeNameParamCmdLength);
-            data[(byte)DataFrame.ModuleIndex] = systemModuleIndex;
+            data[(byte)DataFrame.ModuleIndex] = moduleIndex;
             data[(byte)DataFrame.DataAddressIndex] = (byte)SystemCommProtocol.SystemParamAddr.deviceModeName;
             data[(byte)DataFrame.ValidDataStartIndex] = GetLowByte(index);
             data[(byte)DataFrame.ValidDataStartIndex + 1] = 0;

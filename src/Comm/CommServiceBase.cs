@@ -1013,6 +1013,11 @@ namespace GARDENIA.Comm
                 return false;
             }
 
+            if (!LoadDeviceAllModeName(commProcess, GetSystemModule()))
+            {
+                return false;
+            }
+
             Log.OutputLine("LoadAllModuleData()成功!");
             return true;
         }
@@ -1063,7 +1068,7 @@ namespace GARDENIA.Comm
         {
             for (short index = 0; index < system.deviceModeCount; index++)
             {
-                var _cmd = commProtocol.GetReadDeviceModeName(index);
+                var _cmd = commProtocol.GetReadDeviceModeName(index, system.moduleIndex);
                 UpdateCommProgress(string.Format(localization["comm.loadSystemModeXNameData"], index + 1));
                 SyncSendCmdAndRetransmission(_cmd, LoadDeviceModeWaitTime);
 

@@ -69,13 +69,14 @@ namespace StandInServers
                 if (sizes[i] > 0) modules[i] = new short[sizes[i]];
             }
             // Factory values: passwords "000000" and "0000" (each digit sent as digit - '0'), full
-            // max volumes, modest start volumes, Normal user, keyboard unlocked.
+            // max volumes, modest start volumes, Normal user, keyboard unlocked; the prototype (an OEM
+            // model's base model), firmware 1.2.6 (major, minor, 16-bit patch) and build 2310.
             system[0x04] = new byte[6];
             system[0x05] = new byte[4];
             system[0x40] = new byte[] { 0x01, 0x00, 0x00, 0x00 };
-            system[0x70] = new byte[16];
-            system[0x71] = new byte[4];
-            system[0x72] = new byte[4];
+            system[0x70] = System.Text.Encoding.ASCII.GetBytes(model.ToString().Split('_')[0].PadRight(16, '\0'));
+            system[0x71] = BitConverter.GetBytes(0x01020006u);
+            system[0x72] = BitConverter.GetBytes(2310u);
             system[StatusAddr] = new byte[family == MEffectorFamily.VX ? 32 : 88];
             foreach (var v in new[] { new[] { 0x06, 40 }, new[] { 0x07, 82 }, new[] { 0x08, 40 }, new[] { 0x09, 82 }, new[] { 0x0A, 35 },
                 new[] { 0x0B, 70 }, new[] { 0x20, 40 }, new[] { 0x21, 40 }, new[] { 0x22, 35 } })

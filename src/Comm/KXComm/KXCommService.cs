@@ -278,6 +278,12 @@ namespace GARDENIA.Comm.KXComm
                 new SystemParamComment(SystemCommProtocol.SystemParamAddr.micMute, localization["comm.micMute"]),
                 new SystemParamComment(SystemCommProtocol.SystemParamAddr.effectMute, localization["comm.effectMute"]),
             });
+            paramList.AddRange(new SystemParamComment[]
+            {
+                new SystemParamComment(SystemCommProtocol.SystemParamAddr.prototypeModel, localization["comm.prototypeModel"]),
+                new SystemParamComment(SystemCommProtocol.SystemParamAddr.firmwareVersion, localization["comm.firmwareVersion"]),
+                new SystemParamComment(SystemCommProtocol.SystemParamAddr.firmwareBuildNumbers, localization["comm.firmwareBuildNumbers"]),
+            });
             return paramList.ToArray();
         }
 
