@@ -788,6 +788,25 @@ namespace GARDENIA.Tests
         }
 
         [Fact]
+        public void AFactoryModeLoadsTheModelsDefaultModeIntoTheDevice()
+        {
+            using (var rig = new Rig(DeviceModel.M5Pro, Pattern))
+            {
+                Control backups = Get<Control>(Show(rig, PageItem.System), "panelDataBackupMgt");
+                Get<ListView>(backups, "listData").Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "Meng-Echo").Selected = true;
+                Click(Get<Control>(backups, "btnLoadData"));
+                Assert.True(rig.Completed(CommProcess.ProModeUploadData));
+                var fresh = new GARDENIA.Effectors.MX.MXEffectorModel();
+                foreach (int m in Modules(rig))
+                {
+                    List<short> want = GARDENIA.Comm.MXComm.MXCommProtocol.GetNonSystemModuleData((short)m, fresh);
+                    Assert.Equal(want, Data(rig.controller, m));
+                    Assert.Equal(want, rig.device.GetModule(m).Take(want.Count));
+                }
+            }
+        }
+
+        [Fact]
         public void KeysChangeTheVolumesPickEQBandsAndSwitchTheVXPages()
         {
             using (var rig = new Rig(DeviceModel.V5))
