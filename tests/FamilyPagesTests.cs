@@ -482,6 +482,17 @@ namespace GARDENIA.Tests
                 Assert.Empty(Sweep(rig, fx, "btnRecallPresets", "btnEQSave", "btnEQImport", "btnEQExport"));
                 rig.Synced();
 
+                // The compressor and limiter resets write their own words of the 13-word extended
+                // block and none past it; the volume written after them closes the list.
+                ShortParam volume = rig.controller.fxEffectorModel.extendedMoudle.volume;
+                int seen = rig.device.ReceivedFrames().Length;
+                Click(Get<Control>(Get<Control>(fx, "compressorPanel"), "btnReset"));
+                Click(Get<Control>(Get<Control>(fx, "limiterPanel"), "btnReset"));
+                Slide(Get<Control>(fx, "sliderVolume"), (short)(volume.v + 1));
+                Func<byte[]> written = () => rig.device.ReceivedFrames().Skip(seen).Where(f => f[4] == 0xA7 && f[5] == 2).Select(f => f[6]).ToArray();
+                rig.Until(() => written().Contains((byte)0), "the resets sent");
+                Assert.Equal(new byte[] { 6, 7, 8, 9, 10, 11, 12, 0 }, written());
+
                 Control preset = Get<Control>(fx, "btnRecallPresets");
                 Click(preset);
                 ToolStripMenuItem rock = Get<ToolStripMenuItem>(fx, "tsmiRecallRock");
@@ -496,7 +507,6 @@ namespace GARDENIA.Tests
                 Assert.Equal(8, rig.device.GetSystemValue(0x01));
                 Assert.Equal(custom2.Text, preset.Text);
 
-                ShortParam volume = rig.controller.fxEffectorModel.extendedMoudle.volume;
                 short exported = volume.v;
                 rig.fileName = Path.Combine(Program.startupPath, "fx.xml");
                 Click(Get<Control>(fx, "btnEQExport"));

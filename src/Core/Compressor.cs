@@ -82,5 +82,14 @@ namespace GARDENIA.Core
             base.Reset();
             ratio.initV = 0;
         }
+
+        public virtual void ResetDataAndSendToDSP()
+        {
+            Reset();
+            foreach (ShortParam p in new ShortParam[] { attack, release, threshold, ratio })
+            {
+                p.UpdateParam();
+            }
+        }
     }
 }

@@ -31,13 +31,10 @@ namespace GARDENIA.Core
             depth.initV = 0;
         }
 
-        public void ResetDataAndSendToDSP()
+        public override void ResetDataAndSendToDSP()
         {
-            Reset();
-            foreach (ShortParam p in new ShortParam[] { attack, release, threshold, ratio, depth })
-            {
-                p.UpdateParam();
-            }
+            base.ResetDataAndSendToDSP();
+            depth.UpdateParam();
         }
 
         // The threshold reads in dB below the top, as MEffectorThreshold.GetThresholdLabelIndB does.

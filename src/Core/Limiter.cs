@@ -39,10 +39,11 @@ namespace GARDENIA.Core
             clipRelease.initV = 0;
         }
 
+        // Only the FX limiter panel resets; its block has the first three parameters.
         public void ResetDataAndSendToDSP()
         {
             Reset();
-            foreach (ShortParam p in new ShortParam[] { attack, release, threshold, clipThreshold, clipRelease })
+            foreach (ShortParam p in new ShortParam[] { attack, release, threshold })
             {
                 p.UpdateParam();
             }

@@ -406,16 +406,13 @@ namespace StandInServers
             return (short)(p[2 * i] | p[2 * i + 1] << 8);
         }
 
-        // A block grows when written past its end, as a device holding more words than the parser needs.
+        // A block keeps its family's size: a write past its end, or to a module the family lacks, is not stored.
         private void Store(int module, int addr, short value)
         {
-            if (!modules.TryGetValue(module, out var block)) block = new short[0];
-            if (addr >= block.Length)
+            if (modules.TryGetValue(module, out var block) && addr < block.Length)
             {
-                Array.Resize(ref block, addr + 1);
+                block[addr] = value;
             }
-            block[addr] = value;
-            modules[module] = block;
         }
         #endregion
 

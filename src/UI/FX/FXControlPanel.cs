@@ -41,7 +41,7 @@ namespace GARDENIA.UI.FX{
 		private System.ComponentModel.IContainer components;
 		private EQGroupPanel eqGroupPanel;
 		private EQResetAndByPassPanel eqResetAndByPassPanel;
-		private GARDENIA.UI.KX.KXCompressorPanel compressorPanel;
+		private FXCompressorPanel compressorPanel;
 		private FXLimiterPanel limiterPanel;
 		private FXDRCDREPanel drcdrePanel;
 		private HSliderParam sliderVolume;
@@ -598,7 +598,7 @@ namespace GARDENIA.UI.FX{
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FXControlPanel));
-			this.compressorPanel = new GARDENIA.UI.KX.KXCompressorPanel();
+			this.compressorPanel = new GARDENIA.UI.FX.FXCompressorPanel();
 			this.eqResetAndByPassPanel = new GARDENIA.UI.EQResetAndByPassPanel();
 			this.eqGroupPanel = new GARDENIA.UI.EQGroupPanel();
 			this.limiterPanel = new GARDENIA.UI.FX.FXLimiterPanel();
