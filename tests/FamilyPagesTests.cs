@@ -457,6 +457,7 @@ namespace GARDENIA.Tests
                     Assert.True(page.Value.Visible, page.Key + " shown");
                     Assert.Empty(Stale(page.Value));
                     foreach (gtRadioButton manual in All<gtRadioButton>(page.Value).Where(r => r.Name == "rdoManual")) Click(manual);
+                    Assert.All(All<EQResetAndByPassPanel>(page.Value), p => Assert.True(p.Enabled, page.Key + " EQ reset and bypass"));
                     string drawn = Render(graph);
                     // The stand-in keeps an MX output's two EQ groups apart only as the loaded
                     // left mode does: it neither mirrors (linkage) nor redirects (right) band writes.
@@ -467,6 +468,12 @@ namespace GARDENIA.Tests
                 rig.Synced();
                 // Pages showing the same values (Output and Monitor, EQ pages and thumbnails) follow.
                 Assert.Empty(pages.SelectMany(p => Stale(p.Value)));
+                // Connected again, to a stand-in in Manual, the pages (left in Auto) reload: EQ reset and bypass come on.
+                rig.Connect(model, d => d.SetModuleValue(0, 0, 1));
+                Assert.All(pages.SelectMany(p => All<EQResetAndByPassPanel>(p.Value)), p => Assert.True(p.Enabled, p.Parent.Name));
+                // Back in Auto, they are off wherever the work mode shows.
+                Click(All<gtRadioButton>(Pages(rig)[PageItem.Music]).First(r => r.Name == "rdoAuto"));
+                Assert.All(pages.Where(p => All<gtRadioButton>(p.Value).Any(r => r.Name == "rdoAuto")).SelectMany(p => All<EQResetAndByPassPanel>(p.Value)), p => Assert.False(p.Enabled, p.Parent.Name));
             }
         }
 

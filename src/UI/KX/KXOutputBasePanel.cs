@@ -112,7 +112,6 @@ namespace GARDENIA.UI.KX
 			WrokModeChanged();
 
 			eqResetAndByPassPanel.Init(outputBase.eqGroup.isBypass, this.outputBase.themeColor);
-            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
 			//工作模式面板
 			workModePanel.Init(outputBase.music, this._eventBus, this.outputBase.themeColor);
 
@@ -150,6 +149,7 @@ namespace GARDENIA.UI.KX
 
             eqResetAndByPassPanel.isPass = outputBase.eqGroup.isBypass;
             mixerPanel.Enabled = outputBase.music.isManual;
+            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
 
 			workModePanel.UpdateUIFromData();
 		}
@@ -221,8 +221,9 @@ namespace GARDENIA.UI.KX
         #region 工作模式改变和通道选择状态改变
         protected override void WrokModeChanged()
         {
-            // The mixer can be edited only in Manual work mode.
+            // The mixer, EQ reset and EQ bypass can be used only in Manual work mode.
             mixerPanel.Enabled = outputBase.music.workMode == WorkMode.Manual;
+            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
         }
 
         protected override void WrokSelectChanged()

@@ -159,13 +159,11 @@ namespace GARDENIA.UI.MX
             cmbLpfType.SelectedIndex = (int)outputBase.lpf.typeIndex;
             sliderHpfQ.Enabled = outputBase.hpf.qCanBeChanged;
             sliderLpfQ.Enabled = outputBase.lpf.qCanBeChanged;
-            // Applies the current work mode to the mixer's enabled state once at bind time; later
-            // changes arrive through the handler registered below.
+            // Applies the current work mode to the mixer and to EQ reset and bypass once at bind
+            // time; later changes arrive through the handler registered below.
             WrokModeChanged();
             // eq reset
             eqResetAndByPassPanel.Init(outputBase.eqGroup.isBypass, outputBase.themeColor);
-            // Reset and bypass are only available while music is in manual mode.
-            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
             workModePanel.Init(outputBase.music, _eventBus, outputBase.themeColor);
             // The handlers are attached only after the initial SelectedIndex values are set above,
             // so binding does not count as a user change. Calling this method again would attach
@@ -194,6 +192,7 @@ namespace GARDENIA.UI.MX
             sliderHpfQ.Enabled = outputBase.hpf.qCanBeChanged;
             sliderLpfQ.Enabled = outputBase.lpf.qCanBeChanged;
             mixerPanel.Enabled = outputBase.music.isManual;
+            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
             eqResetAndByPassPanel.isPass = outputBase.eqGroup.isBypass;
             workModePanel.UpdateUIFromData();
         }
@@ -263,8 +262,9 @@ namespace GARDENIA.UI.MX
 
         protected override void WrokModeChanged()
         {
-            // The mixer can only be edited in manual work mode.
+            // The mixer, EQ reset and EQ bypass can only be used in manual work mode.
             mixerPanel.Enabled = outputBase.music.workMode == WorkMode.Manual;
+            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
         }
 
         protected override void WrokSelectChanged()

@@ -149,7 +149,6 @@ namespace GARDENIA.UI.VX
             // music.isManual; both must keep agreeing.
             WrokModeChanged();
             eqResetAndByPassPanel.Init(outputBase.eqGroup.isBypass, outputBase.themeColor);
-            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
 
             workModePanel.Init(outputBase.music, _eventBus, outputBase.themeColor);
 
@@ -187,6 +186,7 @@ namespace GARDENIA.UI.VX
 
             eqResetAndByPassPanel.isPass = outputBase.eqGroup.isBypass;
             mixerPanel.Enabled = outputBase.music.isManual;
+            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
             workModePanel.UpdateUIFromData();
         }
 
@@ -262,6 +262,7 @@ namespace GARDENIA.UI.VX
         protected override void WrokModeChanged()
         {
             mixerPanel.Enabled = outputBase.music.workMode == WorkMode.Manual;
+            eqResetAndByPassPanel.Enabled = outputBase.music.isManual;
         }
         protected override void WrokSelectChanged()
         {
