@@ -183,8 +183,8 @@ namespace GARDENIA.Effectors.VX.Modules
 			if (double.TryParse(s, out v))
 			{
 				// Example: 12.55 / 0.1 = 125.5, which rounds to 126.
-				var r = (short)Math.Round(v / DelayStep, 0, MidpointRounding.AwayFromZero);
-				return Utils.ConstrainMax(r, MaxDelay);
+				var r = Math.Round(v / DelayStep, 0, MidpointRounding.AwayFromZero);
+				return (short)Utils.ConstrainValue(r, 0, MaxDelay);
 			}
 
 			return -1;
