@@ -125,11 +125,11 @@ namespace GARDENIA.Properties
         internal static Bitmap HSliderThumbHover => Placeholder(nameof(HSliderThumbHover), 22, 18);
         internal static Bitmap HSliderThumbNormal => Placeholder(nameof(HSliderThumbNormal), 22, 18);
         internal static Bitmap HSliderThumbPressed => Placeholder(nameof(HSliderThumbPressed), 22, 18);
-        internal static Bitmap limiter_level_light_off => Placeholder(nameof(limiter_level_light_off), 10, 4);
-        internal static Bitmap limiter_level_light_on => Placeholder(nameof(limiter_level_light_on), 10, 4);
+        internal static Bitmap limiter_level_light_off => Placeholder(nameof(limiter_level_light_off), 10, 320);
+        internal static Bitmap limiter_level_light_on => Placeholder(nameof(limiter_level_light_on), 10, 320);
         internal static Bitmap limiter_level_tick => Placeholder(nameof(limiter_level_tick), 12, 100);
-        internal static Bitmap limiter_ratio_light_off => Placeholder(nameof(limiter_ratio_light_off), 10, 4);
-        internal static Bitmap limiter_ratio_light_on => Placeholder(nameof(limiter_ratio_light_on), 10, 4);
+        internal static Bitmap limiter_ratio_light_off => Placeholder(nameof(limiter_ratio_light_off), 10, 80);
+        internal static Bitmap limiter_ratio_light_on => Placeholder(nameof(limiter_ratio_light_on), 10, 80);
         internal static Bitmap limiter_ratio_tick => Placeholder(nameof(limiter_ratio_tick), 12, 100);
         internal static Bitmap LowShelfChecked => Placeholder(nameof(LowShelfChecked), 24, 16);
         internal static Bitmap LowShelfDisabled => Placeholder(nameof(LowShelfDisabled), 24, 16);
