@@ -876,21 +876,5 @@ namespace GARDENIA.Tests
                 Assert.True(All<EQAdjuster>(Pages(rig)[PageItem.Mic]).Single(a => Get<EQ>(a, "eq").index == 1).isActive);
             }
         }
-
-        [Fact]
-        public void AVXDelayTypedAboveTheMaximumIsCappedAtIt()
-        {
-            using (var rig = new Rig(DeviceModel.V5))
-            {
-                ParamLabel delay = Get<ParamLabel>(Get<Control>(Show(rig, PageItem.Aux1Output), "sliderDelay"), "paramLabel");
-                TextBox box = Get<TextBox>(delay, "textBox");
-                Call(delay, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 2, 2, 0));
-                box.Text = "9999";
-                Call(delay, "ProcessDialogKey", Keys.Enter);
-                Call(box, "OnLostFocus", EventArgs.Empty);
-                Assert.Equal(GARDENIA.Effectors.VX.Modules.OutputBaseModule.MaxDelay, rig.controller.vxEffectorModel.aux1Output.delay.v);
-                rig.Synced();
-            }
-        }
     }
 }

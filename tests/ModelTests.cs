@@ -119,5 +119,12 @@ namespace GARDENIA.Tests
             Assert.Equal(9001, reread.tcp_port);
             Assert.Equal(2, reread.commRetries);
         }
+
+        [Fact]
+        public void ATypedDelayAboveTheMaximumIsCappedAtIt()
+        {
+            Assert.Equal(Effectors.VX.Modules.OutputBaseModule.MaxDelay, Effectors.VX.Modules.OutputBaseModule.CalcDelayIndexFromText("9999"));
+            Assert.Equal(Effectors.MX.Modules.OutputBaseModule.MaxDelay, Effectors.MX.Modules.OutputBaseModule.CalcDelayIndexFromText("6600 ms"));
+        }
     }
 }

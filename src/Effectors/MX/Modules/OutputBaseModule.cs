@@ -319,14 +319,14 @@ namespace GARDENIA.Effectors.MX.Modules
             {
                 // Rounds to the nearest step with halves away from zero, e.g. "12.55" gives 125.5,
                 // which rounds to 126.
-                var index = (short)Math.Round(
+                var index = Math.Round(
                     d / DelayStep,
                     0,
                     MidpointRounding.AwayFromZero
                 );
                 // Values above MaxDelay are clamped to 500 rather than rejected; a parse failure
                 // returns -1.
-                return Utils.ConstrainMax(index, MaxDelay);
+                return (short)Math.Min(index, MaxDelay);
             }
             else
             {

@@ -184,7 +184,7 @@ namespace GARDENIA.Effectors.VX.Modules
 			{
 				// Example: 12.55 / 0.1 = 125.5, which rounds to 126.
 				var r = Math.Round(v / DelayStep, 0, MidpointRounding.AwayFromZero);
-				return (short)Utils.ConstrainValue(r, 0, MaxDelay);
+				return (short)Math.Min(r, MaxDelay);
 			}
 
 			return -1;
