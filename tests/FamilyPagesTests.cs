@@ -805,20 +805,32 @@ namespace GARDENIA.Tests
         }
 
         [Fact]
-        public void AFactoryModeLoadsTheModelsDefaultModeIntoTheDevice()
+        public void AFactoryModeLoadsTheModelsDefaultModeIntoThePagesOfflineAndIntoTheDevice()
         {
             using (var rig = new Rig(DeviceModel.M5Pro, Pattern))
             {
                 Control backups = Get<Control>(Show(rig, PageItem.System), "panelDataBackupMgt");
-                Get<ListView>(backups, "listData").Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "Meng-Echo").Selected = true;
-                Click(Get<Control>(backups, "btnLoadData"));
-                Assert.True(rig.Completed(CommProcess.ProModeUploadData));
                 var fresh = new GARDENIA.Effectors.MX.MXEffectorModel();
+                Func<int, List<short>> want = m => GARDENIA.Comm.MXComm.MXCommProtocol.GetNonSystemModuleData((short)m, fresh);
+                Action load = () =>
+                {
+                    Get<ListView>(backups, "listData").Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "Meng-Echo").Selected = true;
+                    Click(Get<Control>(backups, "btnLoadData"));
+                };
+                // Disconnected, the file replaces the program's data and every page shows it.
+                Click(Get<Control>(rig.form, "btnConnect"));
+                rig.Until(() => !rig.controller.isConnected, "disconnected");
+                load();
+                Assert.All(Modules(rig), m => Assert.Equal(want(m), Data(rig.controller, m)));
+                Assert.Empty(Pages(rig).Values.SelectMany(Stale));
+
+                rig.Connect(DeviceModel.M5Pro, Pattern);
+                load();
+                Assert.True(rig.Completed(CommProcess.ProModeUploadData));
                 foreach (int m in Modules(rig))
                 {
-                    List<short> want = GARDENIA.Comm.MXComm.MXCommProtocol.GetNonSystemModuleData((short)m, fresh);
-                    Assert.Equal(want, Data(rig.controller, m));
-                    Assert.Equal(want, rig.device.GetModule(m).Take(want.Count));
+                    Assert.Equal(want(m), Data(rig.controller, m));
+                    Assert.Equal(want(m), rig.device.GetModule(m).Take(want(m).Count));
                 }
             }
         }

@@ -1476,7 +1476,15 @@ namespace GARDENIA.UI
                     }
                 case EventType.UpdateUIFromData:
                     {
-                        UpdateUIFromData();
+                        // The FX panel raises this, and so does the KX, VX and MX Data Backup panel's offline load.
+                        if (currEffectorFamily == MEffectorFamily.FX)
+                        {
+                            UpdateUIFromData();
+                        }
+                        else
+                        {
+                            UpdateUI(false);
+                        }
                         break;
                     }
                 case EventType.Disconnect:
