@@ -223,6 +223,20 @@ namespace GARDENIA.Tests
             Assert.True(System.Threading.Tasks.Task.Run(() => Paint()).Wait(2000));
         }
 
+        [Fact]
+        public void AfterFPPOAPlainFFTOfItsFrameLengthGetsItsOwnPlan()
+        {
+            rta.rtaMode = RTAMode.Transfer;
+            Assert.True(Do(rta.TurnOnRTA, RTAOperate.TurnOnRTA).success);
+            foreach (FFTSize size in new[] { FFTSize.fftSize8k, FFTSize.FPPO, FFTSize.fftSize32k })
+            {
+                P.tfFftSize = size;
+                rta.UpdateRTAContext();
+                int updates = Events<UpdateRTADisplayArgs>().Count;
+                Assert.True(Until(() => Events<UpdateRTADisplayArgs>().Count > updates + 1), size + " not drawn");
+            }
+        }
+
         // From silence, turns the generator on with the given signal, waits until the display shows
         // it, and turns it off.
         void Generate(OutputSignalType type, Func<int[], bool> shown)

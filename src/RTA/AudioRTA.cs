@@ -278,8 +278,8 @@ namespace GARDENIA.RTA
                 {
                     currStereoFFT.winFunction = windowFunction;
                 }
+                needToUpdateFftPlan = false;
             }
-            needToUpdateFftPlan = false;
         }
 
         protected override void Run()
