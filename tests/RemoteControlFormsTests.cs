@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using GARDENIA.Misc;
@@ -85,10 +86,30 @@ namespace GARDENIA.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                timer.Stop(); // a body that pumps messages is not entered again
                 if (Application.OpenForms.OfType<T>().ToList().Any(body))
                     timer.Dispose();
+                else
+                    timer.Start();
             };
             timer.Start();
+        }
+
+        // Opens the modal form of type T from the menu, runs body on it, then closes it; body's failure is the test's.
+        private void InDialogFromMenu<T>(string item, Action<T> body) where T : Form
+        {
+            Exception failed = null;
+            OnDialog<T>(form =>
+            {
+                try { body(form); }
+                catch (Exception e) { failed = e; }
+                form.Close();
+                return true;
+            });
+            SynchronizationContext.SetSynchronizationContext(ui);
+            Get<ToolStripMenuItem>(main, item).PerformClick();
+            if (failed != null)
+                ExceptionDispatchInfo.Capture(failed).Throw();
         }
 
         [Fact]
@@ -122,10 +143,13 @@ namespace GARDENIA.Tests
             control.Close();
             Assert.False(controller.rcClientEngine.localRCModeIsOn);
             Assert.False(controller.rcClientEngine.localClient.Connected);
-            var controlled = OpenFromMenu<FormControlledRemotelyByTheOtherParty>("tsmiControlledRemotelyByTheOtherParty");
-            Assert.True(controller.rcClientEngine.remoteRCModeIsOn);
-            Until(() => Get<TextBox>(controlled, "txtLocalIdCode").Text == controller.rcClientEngine.remoteClient.ClientIdCode, "the local ID shown");
-            controlled.Close();
+            InDialogFromMenu<FormControlledRemotelyByTheOtherParty>("tsmiControlledRemotelyByTheOtherParty", controlled =>
+            {
+                // Offered for control, the program's comm serves the controller: its own window starts no connect.
+                Assert.True(controlled.Modal);
+                Assert.True(controller.rcClientEngine.remoteRCModeIsOn);
+                Until(() => Get<TextBox>(controlled, "txtLocalIdCode").Text == controller.rcClientEngine.remoteClient.ClientIdCode, "the local ID shown");
+            });
             Assert.False(controller.rcClientEngine.remoteRCModeIsOn);
             Until(() => relay.ClientCount == 0, "no client left at the relay");
         }
@@ -136,11 +160,14 @@ namespace GARDENIA.Tests
             var silent = new TcpListener(IPAddress.Loopback, 0);
             silent.Start();
             RCClient.config.serverPort = ((IPEndPoint)silent.LocalEndpoint).Port;
-            var controlled = OpenFromMenu<FormControlledRemotelyByTheOtherParty>("tsmiControlledRemotelyByTheOtherParty");
-            Until(silent.Pending, "the form dials the relay");
-            using (TcpClient link = silent.AcceptTcpClient())
+            TcpClient link = null;
+            InDialogFromMenu<FormControlledRemotelyByTheOtherParty>("tsmiControlledRemotelyByTheOtherParty", controlled =>
             {
-                controlled.Close();
+                Until(silent.Pending, "the form dials the relay");
+                link = silent.AcceptTcpClient();
+            });
+            using (link)
+            {
                 link.ReceiveTimeout = 2000; // well before the 5 s handshake timeout would close it anyway
                 var rest = new byte[256];
                 while (link.GetStream().Read(rest, 0, rest.Length) > 0)

@@ -1883,11 +1883,21 @@ namespace GARDENIA.UI
         }
 
         // One remote-control form at a time: this program either controls the other party or is controlled by it.
-        private void ShowRCForm(Func<Form> create)
+        // While it is offered for control its comm serves the controller, so that form is modal and this window
+        // starts no connect of its own.
+        private void ShowRCForm(Func<Form> create, bool modal = false)
         {
             if (formRC == null || formRC.IsDisposed)
             {
                 formRC = create();
+                if (modal)
+                {
+                    using (formRC)
+                    {
+                        formRC.ShowDialog(this);
+                    }
+                    return;
+                }
                 formRC.Show(this);
             }
             formRC.Activate();
@@ -1913,7 +1923,7 @@ namespace GARDENIA.UI
             }
             else if (sender.Equals(tsmiControlledRemotelyByTheOtherParty))
             {
-                ShowRCForm(() => new RemoteControl.FormControlledRemotelyByTheOtherParty(mController.rcClientEngine.remoteClient));
+                ShowRCForm(() => new RemoteControl.FormControlledRemotelyByTheOtherParty(mController.rcClientEngine.remoteClient), true);
             }
             else if (sender.Equals(tsmizh_CN))
             {
