@@ -74,7 +74,8 @@ namespace GARDENIA.Comm.CommDevices {
                 LogHelper.WriteDebug("SerialPort.Recv()... Receive Data (Length: {0})", count);
 
                 byte[] buffer = new byte[count];
-                sp.Read(buffer, 0, count);
+                int readCount = sp.Read(buffer, 0, count);
+                if (readCount < count) Array.Resize(ref buffer, readCount);
 
                 LogHelper.WriteDebug("SerialPort.Recv(). Data Received OK : {0}", Utils.ByteArrayToHexStr(buffer, " "));
 
