@@ -49,11 +49,13 @@ namespace GARDENIA.Comm.CentralControl {
             }
         }
         CentralControlSerialPortDevice ccSerialPort = null;
+        private volatile bool stopRequested = false;
 
         public CentralControlService() {
             // Initialize background workers
             bgwSendCmd = new BackgroundWorker();
             bgwSendCmd.DoWork += new DoWorkEventHandler(bgwSendCmd_DoWork);
+            bgwSendCmd.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwSendCmd_RunWorkerCompleted);
             
             ccSerialPort = new CentralControlSerialPortDevice(CentralControlProtocol.CheckResponseIsCompleted, _recvBuffer);
         }
@@ -68,7 +70,7 @@ namespace GARDENIA.Comm.CentralControl {
                 int waitResult = EventWaitHandle.WaitAny(events); // Wait for either of the events to be set
                 switch (waitResult) {
                     case 0:                                 // The stop event was set. (停止工作信号量)
-                        finished = true;
+                        finished = stopRequested;
                         break;
 
                     case 1:                                 // 命令执行信号量
@@ -86,14 +88,23 @@ namespace GARDENIA.Comm.CentralControl {
             } while (!finished);
         }
 
+        private void bgwSendCmd_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
+            lock (bgwSendCmd) {
+                if (!stopRequested && !bgwSendCmd.IsBusy) bgwSendCmd.RunWorkerAsync();
+            }
+        }
+
         /// <summary>
         /// Sends one command and waits for its reply; empty queue, null command, null encoding or a
         /// closed port just drop out without logging a result.
         /// </summary>
         private void SendCmdFromQueue() {
-            if (cmdQueue.Count == 0) return;
+            CentralControlCmd cmd;
+            lock (cmdQueue) {
+                if (cmdQueue.Count == 0) return;
 
-            CentralControlCmd cmd = cmdQueue.Dequeue();
+                cmd = cmdQueue.Dequeue();
+            }
             if (cmd == null) return;
 
             byte[] cmdBytes = CentralControlProtocol.GetCommand(cmd);
@@ -111,7 +122,9 @@ namespace GARDENIA.Comm.CentralControl {
             }
 
             // 经过测试，FA204在连续发送的时候会阻塞导致返回成功和失败值不准确。
-            if (cmdQueue.Count > 0) sendCmdEvent.Set();
+            lock (cmdQueue) {
+                if (cmdQueue.Count > 0) sendCmdEvent.Set();
+            }
         }
 
         /// <summary>
@@ -120,8 +133,12 @@ namespace GARDENIA.Comm.CentralControl {
         /// </summary>
         public bool StartService(string portName) {
 
-            if (!bgwSendCmd.IsBusy) {
-                bgwSendCmd.RunWorkerAsync();
+            lock (bgwSendCmd) {
+                stopRequested = false;
+                stopEvent.Reset();
+                if (!bgwSendCmd.IsBusy) {
+                    bgwSendCmd.RunWorkerAsync();
+                }
             }
             // The name is ignored while the port is already open, since the setter only applies it
             // when closed.
@@ -134,7 +151,10 @@ namespace GARDENIA.Comm.CentralControl {
         /// reach the stop event before the port closes.
         /// </summary>
         public void StopService() {
-            cmdQueue.Clear();
+            lock (cmdQueue) {
+                cmdQueue.Clear();
+            }
+            stopRequested = true;
             ccSerialPort.CancelWait();
             stopEvent.Set();
             Thread.Sleep(32);
@@ -175,7 +195,9 @@ namespace GARDENIA.Comm.CentralControl {
             if (!isRunning)
                 return;
 
-            cmdQueue.Enqueue(cmd);
+            lock (cmdQueue) {
+                cmdQueue.Enqueue(cmd);
+            }
             sendCmdEvent.Set();
         }
     }
