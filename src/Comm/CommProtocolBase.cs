@@ -291,6 +291,8 @@ namespace GARDENIA.Comm
         public CommCmd UpdateCustomDeviceInfoData(SystemCommProtocol.SystemCustomDeviceInfoData efd, object data)
         {
             var buffer = GetWriteCustomDeviceInfoDataCmd(efd, data);
+            if (buffer == null)
+                return null;
             int cmdKey = buffer[(byte)DataFrame.DataAddressIndex] + (((short)efd) << 8) + (buffer[(byte)DataFrame.CmdTypeIndex] << 16);
             return new CommCmd(buffer, cmdKey, CmdType.Normal, 0, HeartbeatTimerInterval);
         }

@@ -349,7 +349,8 @@ namespace GARDENIA.Comm
             if (isConnected)
             {
                 CommCmd cmd = commProtocol.UpdateCustomDeviceInfoData(efd, data);
-                cmdQueue.Push(cmd);
+                if (cmd != null)
+                    cmdQueue.Push(cmd);
             }
         }
 
