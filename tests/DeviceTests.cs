@@ -195,6 +195,23 @@ namespace GARDENIA.Tests
             }
         }
 
+        // An edit that fails while an upload waits for the queue ends the link, and the upload gives up.
+        [Fact]
+        public void AnUploadBehindAFailedEditGivesUp()
+        {
+            using (Link link = Connect(DeviceModel.K320))
+            {
+                MController c = link.controller;
+                link.device.Stop();
+                c.kxEffectorModel.echo.repeat.v = 3;
+                c.kxEffectorModel.echo.delayTime.v = 4;
+                c.UpdateToBeUploadedData(c.currEffectorModel);
+                c.AsyncProModeUploadData2Device();
+                Assert.False(link.Wait<CommCompletedArgs>(e => e.commResult.process == CommProcess.ProModeUploadData, 20000).commResult.success);
+                Assert.Equal(CommState.Disconnected, c.commState);
+            }
+        }
+
         [Fact]
         public void KXStatusCarriesTheDeviceMeters()
         {

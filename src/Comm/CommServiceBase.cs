@@ -980,10 +980,10 @@ namespace GARDENIA.Comm
 
             commConsecutiveFailedCount = 0;
 
-            // Runs only if the link was fully Connected. During a blocking process the state is
-            // Connecting, so an interruption reported then closes nothing here, and the process's
-            // own failure path handles it.
-            if (isConnected)
+            // Runs if the link was Connected, or Connecting during a blocking process. An
+            // interruption reported while a process drains the queue closes the link, and the
+            // process then gives up.
+            if (isConnected || _commState == CommState.Connecting)
             {
                 StopHeartbeat();
 
