@@ -136,7 +136,9 @@ namespace GARDENIA.Comm.FirmwareUpgrade {
                 LogHelper.WriteDebug("FUSerialPortDevice.Recv()... Receive Data (Length: {0})", bufferCount);
 
                 byte[] bytes = new byte[bufferCount];
-                sp.Read(bytes, 0, bufferCount);
+                int readCount = sp.Read(bytes, 0, bufferCount);
+                if (readCount < bufferCount)
+                    Array.Resize(ref bytes, readCount);
 
                 LogHelper.WriteDebug("FUSerialPortDevice.Recv(). Data Received OK : {0}", Utils.ByteArrayToHexStr(bytes, " "));
 
