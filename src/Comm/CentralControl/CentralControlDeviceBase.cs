@@ -15,6 +15,7 @@ namespace GARDENIA.Comm.CentralControl {
 
         protected static readonly int writeTimeout = 2048;                              //发送超时时间.
         private readonly List<byte> recvBuffer;
+        private int recvGeneration;                                                     //guarded by recvBuffer
 
         public abstract bool Open();
         public abstract void Close();
@@ -33,6 +34,8 @@ namespace GARDENIA.Comm.CentralControl {
         private void ClearRecvBuffer() {
             lock (recvBuffer) {
                 recvBuffer.Clear();
+                recvGeneration++;
+                responseEvent.Reset();
             }
         }
 
@@ -42,12 +45,18 @@ namespace GARDENIA.Comm.CentralControl {
         /// </summary>
         public void AppendRecvData(byte[] data) {
             List<byte> recvBufferCopy = null;
+            int generation;
             lock (recvBuffer) {
                 recvBuffer.AddRange(data);
                 recvBufferCopy = new List<byte>(recvBuffer);
+                generation = recvGeneration;
             }
-            if (checkResponseIsCompletedCallback != null && checkResponseIsCompletedCallback(recvBufferCopy))
-                responseEvent.Set(); 
+            if (checkResponseIsCompletedCallback != null && checkResponseIsCompletedCallback(recvBufferCopy)) {
+                lock (recvBuffer) {
+                    if (generation == recvGeneration)
+                        responseEvent.Set();
+                }
+            }
         }
 
         /// <summary>

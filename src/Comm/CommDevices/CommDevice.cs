@@ -14,6 +14,7 @@ namespace GARDENIA.Comm.CommDevices {
         protected static readonly int writeTimeout = 2048;                              //发送超时时间.
         private readonly CommProtocolDetector detector;                                 //通信协议侦测对象
         private readonly List<byte> recvBuffer;                                         //接收缓冲区
+        private int recvGeneration;                                                     //guarded by recvBuffer
         private CommCmdType currCmdType;                                                //当前发送的命令
 
         public abstract bool Open();
@@ -33,6 +34,8 @@ namespace GARDENIA.Comm.CommDevices {
         private void ClearRecvBuffer() {
             lock (recvBuffer) {
                 recvBuffer.Clear();
+                recvGeneration++;
+                responseEvent.Reset();
             }
         }
 
@@ -42,17 +45,29 @@ namespace GARDENIA.Comm.CommDevices {
         /// </summary>
         public void AppendRecvData(byte[] data) {
             List<byte> recvBufferCopy = null;
+            int generation;
             lock (recvBuffer) {
                 recvBuffer.AddRange(data);
                 recvBufferCopy = new List<byte>(recvBuffer);
+                generation = recvGeneration;
             }
             if (recvBufferCopy != null) {
                 if (currCmdType == CommCmdType.Read && detector.checkReadResponseIsCompleted(recvBufferCopy)) {
-                    responseEvent.Set();
+                    SetResponseEvent(generation);
                 }
                 else if (currCmdType == CommCmdType.Write && detector.checkWriteResponseIsCompleted(recvBufferCopy)) {
-                    responseEvent.Set();
+                    SetResponseEvent(generation);
                 }
+            }
+        }
+
+        /// <summary>
+        /// A reply to a command sent before the buffer was last cleared signals nothing.
+        /// </summary>
+        private void SetResponseEvent(int generation) {
+            lock (recvBuffer) {
+                if (generation == recvGeneration)
+                    responseEvent.Set();
             }
         }
 

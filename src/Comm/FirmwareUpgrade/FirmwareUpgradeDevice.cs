@@ -16,6 +16,7 @@ namespace GARDENIA.Comm.FirmwareUpgrade {
 
         protected static readonly int writeTimeout = 2048;                              //发送超时时间.
         private readonly List<byte> recvBuffer;                                         //接收缓冲区
+        private int recvGeneration;                                                     //guarded by recvBuffer
 
         public abstract bool Open();
         public abstract void Close();
@@ -34,6 +35,8 @@ namespace GARDENIA.Comm.FirmwareUpgrade {
         private void ClearRecvBuffer() {
             lock (recvBuffer) {
                 recvBuffer.Clear();
+                recvGeneration++;
+                responseEvent.Reset();
             }
         }
 
@@ -43,12 +46,18 @@ namespace GARDENIA.Comm.FirmwareUpgrade {
         /// </summary>
         public void AppendRecvData(byte[] data) {
             List<byte> recvBufferCopy = null;
+            int generation;
             lock (recvBuffer) {
                 recvBuffer.AddRange(data);
                 recvBufferCopy = new List<byte>(recvBuffer);
+                generation = recvGeneration;
             }
-            if (checkResponseIsCompletedCallback != null && checkResponseIsCompletedCallback(recvBufferCopy))
-                responseEvent.Set();
+            if (checkResponseIsCompletedCallback != null && checkResponseIsCompletedCallback(recvBufferCopy)) {
+                lock (recvBuffer) {
+                    if (generation == recvGeneration)
+                        responseEvent.Set();
+                }
+            }
         }
 
         private AutoResetEvent responseEvent = new AutoResetEvent(false); 
