@@ -492,8 +492,12 @@ namespace GARDENIA.Core
         {
             get
             {
-                // Dereferences qConverter without a null check.
-                return qConverter.qFactorUpperLimitIndex;
+                // With no Q converter, the limit is the default filter Q index.
+                if (null != qConverter)
+                {
+                    return qConverter.qFactorUpperLimitIndex;
+                }
+                return defSIndex;
             }
         }
 
@@ -501,7 +505,11 @@ namespace GARDENIA.Core
         {
             get
             {
-                return qConverter.qFactorLowerLimitIndex;
+                if (null != qConverter)
+                {
+                    return qConverter.qFactorLowerLimitIndex;
+                }
+                return defSIndex;
             }
         }
 
