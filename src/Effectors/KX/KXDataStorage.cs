@@ -843,6 +843,7 @@ namespace GARDENIA.Effectors.KX
                     { micMaxVolumeAttr, system.micMaxVolume },
                     { effectStartVolumeAttr, system.effectStartVolume },
                     { effectMaxVolumeAttr, system.effectMaxVolume },
+                    { timbreAttr, system.timbreControl },
                     { musicVolumeAttr, system.musicVolume },
                     { micVolumeAttr, system.micVolume },
                     { effectVolumeAttr, system.effectVolume },
@@ -868,9 +869,9 @@ namespace GARDENIA.Effectors.KX
                         if (sysParamDict.ContainsKey(paramName))
                         {
                             short value = ParseText2Short(node.InnerText);
-                            // Zero is skipped along with negatives, so a stored 0 leaves the field
-                            // at its temp-model value. For example, a mute of 0 is not loaded.
-                            if (value <= 0)
+                            // Negative or unparseable values are skipped, leaving the field at its
+                            // temp-model value.
+                            if (value < 0)
                             {
                                 continue;
                             }
