@@ -112,6 +112,7 @@ namespace GARDENIA.Effectors.KX.Modules
 			compressor.Reset ();
 			fbe.initV = DefFbe;
 			highPassFilter.Reset ();
+			lowPassFilter.Reset ();
 			_eqGroup.ResetData ();
 		}
 		/*****************************    static fields    *****************************/
