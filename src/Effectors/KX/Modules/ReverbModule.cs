@@ -135,12 +135,12 @@ namespace GARDENIA.Effectors.KX.Modules
 			directLevel.Reset ();
 			highPassFilter.Reset ();
 			lowPassFilter.Reset ();
-			// These are reset to 0, while the constructor sets the damp values to DefDampIndex
-			// (6).
+			// The delays are reset to 0, and the damp values to DefDampIndex (6), as in the
+			// constructor.
 			delayTime.initV = 0;
 			preDelay.initV = 0;
-			trebleDamp.initV = 0;
-			bassDamp.initV = 0;
+			trebleDamp.initV = DefDampIndex;
+			bassDamp.initV = DefDampIndex;
 		}
 		
 		/*****************************    properties    *****************************/
