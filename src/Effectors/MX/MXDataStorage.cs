@@ -903,10 +903,9 @@ namespace GARDENIA.Effectors.MX
                         if (deviceParamDic.ContainsKey(name))
                         {
                             short value = ParseText2Short(ele.InnerText);
-                            // In the full branch zero is skipped as well as negatives. A stored 0
-                            // for any of these sixteen params therefore leaves the temp model's
-                            // value in place. The non-full branch below does accept 0.
-                            if (value <= 0)
+                            // Negative or unparsable values are skipped and leave the temp model's
+                            // value in place. Zero is accepted, as in the non-full branch below.
+                            if (value < 0)
                                 continue;
                             deviceParamDic[name].initV = value;
                             continue;
