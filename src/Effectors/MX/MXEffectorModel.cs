@@ -109,13 +109,12 @@ namespace GARDENIA.Effectors.MX
 
         protected override void InitEQGraphic()
         {
-            // music and mic are each initialised twice here, and musicDeq, micDeq and reverb are
-            // not called.
+            // reverb is not called here.
             music.InitEQGraphic();
             mic.InitEQGraphic();
-            music.InitEQGraphic();
+            musicDeq.InitEQGraphic();
 
-            mic.InitEQGraphic();
+            micDeq.InitEQGraphic();
             echo.InitEQGraphic();
             mainOutput.InitEQGraphic();
             aux1Output.InitEQGraphic();
