@@ -33,7 +33,7 @@ namespace GARDENIA.Effectors.VX.Modules
 			// (DefThreshold).
 			this.threshold = new ShortParam(this.moduleIndex, 2, 6 + 45, this.OnParamChanged);			
 			this.ratio = new ShortParam(this.moduleIndex, 3, MaxRatio, null);
-			this.dGain = new ShortParam(this.moduleIndex, 4, MaxDGain, this.OnParamChanged);
+			this.dGain = new ShortParam(this.moduleIndex, 4, MaxDGain + 6, this.OnParamChanged);
 
 			// Stored value 51 is threshold 6 and stored 6 is gain 0, undoing the +45 and +6
 			// offsets.
