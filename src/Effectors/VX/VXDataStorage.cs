@@ -844,10 +844,9 @@ namespace GARDENIA.Effectors.VX
 						if (allParamDic.ContainsKey(name))
 						{
 							short v = ParseText2Short(ele.InnerText);
-							// This branch takes only positive values. Zero, negatives and
-							// unreadable text all leave the param as it was, whereas the other
-							// parsers also take zero.
-							if (v <= 0) continue;
+							// Like the other parsers, this branch takes zero and positive values.
+							// Negatives and unreadable text leave the param as it was.
+							if (v < 0) continue;
 							allParamDic[name].initV = v;
 						}
 						else
