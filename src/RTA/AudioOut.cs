@@ -325,6 +325,7 @@ namespace GARDENIA.RTA
                 if (samplesRead == 0)
                 {
                     Array.Clear(samples, 0, samples.Length);
+                    secondaryBuffer.Write(nextSamplesWriteIndex, samples, LockFlag.None);
                     return 0;
                 }
             }
