@@ -136,10 +136,10 @@ namespace GARDENIA.RTA.Core
                 out_data[i] = (in_data[i - 4] + in_data[i - 3] + in_data[i - 2] + in_data[i - 1] + in_data[i] + in_data[i + 1] + in_data[i + 2] + in_data[i + 3] + in_data[i + 4]) / 9;
             }
 
-            out_data[N - 4] = (8 * in_data[N - 1] + 11 * in_data[N - 2] + 14 * in_data[N - 3] + 17 * in_data[N - 4] + 20 * in_data[N - 5] + 23 * in_data[N - 6] + 26 * in_data[N - 7] + 29 * in_data[N - 8] + 32 * in_data[N - 9]) / 180;
-            out_data[N - 3] = (-2 * in_data[N - 1] + in_data[N - 2] + 4 * in_data[N - 3] + 7 * in_data[N - 4] + 10 * in_data[N - 5] + 13 * in_data[N - 6] + 16 * in_data[N - 7] + 19 * in_data[N - 8] + 22 * in_data[N - 9]) / 90;
-            out_data[N - 2] = (-16 * in_data[N - 1] - 7 * in_data[N - 2] + 2 * in_data[N - 3] + 11 * in_data[N - 4] + 20 * in_data[N - 5] + 29 * in_data[N - 6] + 38 * in_data[N - 7] + 47 * in_data[N - 8] + 56 * in_data[N - 9]) / 180;
-            out_data[N - 1] = (-7 * in_data[N - 1] - 4 * in_data[N - 2] - in_data[N - 3] + 2 * in_data[N - 4] + 5 * in_data[N - 5] + 8 * in_data[N - 6] + 11 * in_data[N - 7] + 14 * in_data[N - 8] + 17 * in_data[N - 9]) / 45;
+            out_data[N - 4] = (32 * in_data[N - 1] + 29 * in_data[N - 2] + 26 * in_data[N - 3] + 23 * in_data[N - 4] + 20 * in_data[N - 5] + 17 * in_data[N - 6] + 14 * in_data[N - 7] + 11 * in_data[N - 8] + 8 * in_data[N - 9]) / 180;
+            out_data[N - 3] = (22 * in_data[N - 1] + 19 * in_data[N - 2] + 16 * in_data[N - 3] + 13 * in_data[N - 4] + 10 * in_data[N - 5] + 7 * in_data[N - 6] + 4 * in_data[N - 7] + in_data[N - 8] - 2 * in_data[N - 9]) / 90;
+            out_data[N - 2] = (56 * in_data[N - 1] + 47 * in_data[N - 2] + 38 * in_data[N - 3] + 29 * in_data[N - 4] + 20 * in_data[N - 5] + 11 * in_data[N - 6] + 2 * in_data[N - 7] - 7 * in_data[N - 8] - 16 * in_data[N - 9]) / 180;
+            out_data[N - 1] = (17 * in_data[N - 1] + 14 * in_data[N - 2] + 11 * in_data[N - 3] + 8 * in_data[N - 4] + 5 * in_data[N - 5] + 2 * in_data[N - 6] - in_data[N - 7] - 4 * in_data[N - 8] - 7 * in_data[N - 9]) / 45;
         }
     }
 }
