@@ -591,7 +591,7 @@ namespace GARDENIA.RTA.Core
 
             float step = (float)sr / fft_size;
             // Number of blocks of this size that fit in the 32K buffer, e.g. 32768/2048 = 16. In
-            // this method only one FFT is taken, so the complex ratio ends up scaled by 1/ts.
+            // this method only one FFT is taken, so the complex ratio is not scaled by ts.
             int ts = FftSize32K / fft_size;
             // Bins are widened to floor and ceil so that every point has bins on both sides.
             // Example: 2K at 48 kHz, step = 23.4375 Hz; a point at 100 Hz falls between bins 4 and
@@ -626,7 +626,7 @@ namespace GARDENIA.RTA.Core
                 if (stereoFFT.stereoResult.right[i].Magnitude != 0)
                 {
                     Complex s = stereoFFT.stereoResult.left[i] / stereoFFT.stereoResult.right[i];
-                    signal[i - start_fft_idx] += s / ts;
+                    signal[i - start_fft_idx] = s;
                 }
             }
 
