@@ -244,7 +244,15 @@ namespace GARDENIA.RTA.FFTW
         /// </summary>
         ~fftw_plan()
         {
-             fftw.destroy_plan(handle);
+            FFTW_Lock.WaitOne();
+            try
+            {
+                fftw.destroy_plan(handle);
+            }
+            finally
+            {
+                FFTW_Lock.ReleaseMutex();
+            }
         }
         public static fftw_plan dft_1d(int n, fftw_complexarray input, fftw_complexarray output, fftw_direction direction, fftw_flags flags)
         {

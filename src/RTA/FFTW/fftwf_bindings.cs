@@ -81,8 +81,16 @@ namespace GARDENIA.RTA.FFTW
         }
         ~fftwf_plan()
         {
-            fftwf.destroy_plan(handle);
-            fftwf.cleanup();
+            FFTW_Lock.WaitOne();
+            try
+            {
+                fftwf.destroy_plan(handle);
+                fftwf.cleanup();
+            }
+            finally
+            {
+                FFTW_Lock.ReleaseMutex();
+            }
         }
         public static fftwf_plan dft_1d(int n,fftwf_complexarray input,fftwf_complexarray output,fftw_direction direction,fftw_flags flags )
         {
