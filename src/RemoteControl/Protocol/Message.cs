@@ -65,8 +65,9 @@ namespace GARDENIA.RemoteControl.Protocol
         {
             List<byte> buffer = new List<byte>();
 
-            buffer.AddRange(BufferLengthHelper.EncodeToDualByte(name.Length));
-            buffer.AddRange(Encoding.UTF8.GetBytes(name));
+            byte[] nameBytes = Encoding.UTF8.GetBytes(name);
+            buffer.AddRange(BufferLengthHelper.EncodeToDualByte(nameBytes.Length));
+            buffer.AddRange(nameBytes);
 
             if (data != null)
                 buffer.AddRange(data);
