@@ -207,9 +207,8 @@ namespace GARDENIA.UI.Controls
         /// <param name="g"></param>
         private void PaintForeground(Graphics g)
         {
-            // VerticalCenter is always set, so the Top and Bottom rows still centre vertically.
-            // TopLeft, for example, behaves like MiddleLeft.
-            TextFormatFlags tff = TextFormatFlags.VerticalCenter;
+            // Each row adds its own vertical flag; the Top row keeps the default top alignment.
+            TextFormatFlags tff = TextFormatFlags.Default;
             switch (this.Alignment)
             {
                 // An alignment outside the listed values is treated as TopLeft.
