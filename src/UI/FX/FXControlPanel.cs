@@ -490,6 +490,7 @@ namespace GARDENIA.UI.FX{
 					                          "Cylelin DSP",
 					                          MessageBoxButtons.OK,
 					                          MessageBoxIcon.Asterisk );
+					return;
 				}
 				// When connected, the loaded model is sent to the device through the bus. When not
 				// connected, it is copied into the local model only.
