@@ -88,6 +88,9 @@ namespace GARDENIA.UI
                 // afterwards.
                 _maximum = value;
                 _upperLimit = _maximum;
+                _value = Utils.ConstrainMax(_value, _upperLimit);
+                UpdateThumbPos();
+                Invalidate();
             }
         }
 
@@ -143,25 +146,25 @@ namespace GARDENIA.UI
         public int thumbWidth
         {
             get { return _thumbWidth; }
-            set { _thumbWidth = value; }
+            set { _thumbWidth = value; UpdateThumbPos(); }
         }
 
         public int thumbHeight
         {
             get { return _thumbHeight; }
-            set { _thumbHeight = value; }
+            set { _thumbHeight = value; UpdateThumbPos(); }
         }
 
         public int thumbStartX
         {
             get { return _thumbStartX; }
-            set { _thumbStartX = value; }
+            set { _thumbStartX = value; UpdateThumbPos(); }
         }
 
         public int ThumbEndX
         {
             get { return _thumbEndX; }
-            set { _thumbEndX = value; }
+            set { _thumbEndX = value; UpdateThumbPos(); }
         }
 
         public int thumbCenterY
