@@ -27,7 +27,9 @@ namespace GARDENIA.UI.KX
             // about 6.0.
             double v = -DSPHelper.LinearToDecibels(comp);
             v = System.Math.Round(v, 1, System.MidpointRounding.AwayFromZero);
-            return valueHolder.UpdateCurrValue(v);
+            bool pending = valueHolder.UpdateCurrValue(v);
+            valueMeter.currLevel = valueHolder.currValue;
+            return pending;
         }
 
         public bool DoValueFreeFall(DUILevelMeter valueMeter)
