@@ -154,6 +154,7 @@ namespace GARDENIA.UI.KX
 			panelCL.Binding(output, eventBus_, output.outputChannelType, effectorThreshold_);
 			this.paramDelay.Init(GARDENIA.Effectors.KX.Modules.OutputBaseModule.MaxDelayIndex, output.monoChannel.delay.v, GARDENIA.Effectors.KX.Modules.OutputBaseModule.channelDelayParamLabelProvider.GetDelayLabel, GARDENIA.Effectors.KX.Modules.OutputBaseModule.channelDelayParamLabelProvider.CalcDelayIndexFromText);
 			this.chkMute.isChecked = output.monoChannel.mute.value;
+			this.chkPhase.isChecked = !output.monoChannel.phase.value;
 			UpdatePhaseText();
 			if (eventBus != null)
 			{
@@ -352,6 +353,7 @@ namespace GARDENIA.UI.KX
 			this.panelCL.UpdateUIFromData();
 			this.paramDelay.initV = this.output.monoChannel.delay.v;
 			this.chkMute.isChecked = this.output.monoChannel.mute.value;
+			this.chkPhase.isChecked = !this.output.monoChannel.phase.value;
 
 			UpdatePhaseText();
 			base.UpdateUIFromData();            

@@ -379,6 +379,8 @@ namespace GARDENIA.UI.KX
 
 			chkLeftMute.isChecked = output.leftChannel.mute.value;
 			chkRightMute.isChecked = output.rightChannel.mute.value;
+			chkLeftPhase.isChecked = !output.leftChannel.phase.value;
+			chkRightPhase.isChecked = !output.rightChannel.phase.value;
 			UpdateLeftChPhaseText();
 			UpdateRightChPhaseText();
 
@@ -584,6 +586,8 @@ namespace GARDENIA.UI.KX
 			paramRightChDelay.initV = output.rightChannel.delay.v;
 			chkLeftMute.isChecked = output.leftChannel.mute.value;
 			chkRightMute.isChecked = output.rightChannel.mute.value;
+			chkLeftPhase.isChecked = !output.leftChannel.phase.value;
+			chkRightPhase.isChecked = !output.rightChannel.phase.value;
 			UpdateLeftChPhaseText();
 			UpdateRightChPhaseText();
 
