@@ -254,6 +254,7 @@ namespace GARDENIA.UI.KX
 				limiterTicks.Visible = true;
 			}
 
+			AddDuiControl(labelLimiter);
 			AddDuiControl(leftChannelLevelMeter);
 			AddDuiControl(rightChannelLevelMeter);
 			AddDuiControl(limiterMeter);
