@@ -471,6 +471,8 @@ namespace GARDENIA.Tests
                 // Connected again, to a stand-in in Manual, the pages (left in Auto) reload: EQ reset and bypass come on.
                 rig.Connect(model, d => d.SetModuleValue(0, 0, 1));
                 Assert.All(pages.SelectMany(p => All<EQResetAndByPassPanel>(p.Value)), p => Assert.True(p.Enabled, p.Parent.Name));
+                // The reload keeps the device's values: an MX limiter mode the sweep left on Slow is Fast again.
+                if (model == DeviceModel.M5Pro) Assert.Equal(CompressorMode.Fast, rig.controller.mxEffectorModel.mainOutput.compressor.cm);
                 // Back in Auto, they are off wherever the work mode shows.
                 Click(All<gtRadioButton>(Pages(rig)[PageItem.Music]).First(r => r.Name == "rdoAuto"));
                 Assert.All(pages.Where(p => All<gtRadioButton>(p.Value).Any(r => r.Name == "rdoAuto")).SelectMany(p => All<EQResetAndByPassPanel>(p.Value)), p => Assert.False(p.Enabled, p.Parent.Name));

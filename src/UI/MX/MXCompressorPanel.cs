@@ -182,6 +182,11 @@ namespace GARDENIA.UI.MX
         /// </summary>
         private void rdoFast_CheckedChanged(Object sender, EventArgs e)
         {
+            gtRadioButton rdo = sender as gtRadioButton;
+            if (rdo != null && !rdo.isChecked)
+            {
+                return;
+            }
             if(sender.Equals(this.rdoFast))
             {
                 compressor.mode.v = (short)CompressorMode.Fast;
