@@ -66,10 +66,12 @@ namespace GARDENIA.UI.MX {
                         adjuster.Dispose();
                     }
                 }
+                deqAdjusterList = null;
+                lastActiveIndex = 0;
             }
 
-            // The array is only created when null, so after a band-count change it keeps its old
-            // length.
+            // The array is created when null, which includes after a band-count change, so it
+            // always matches the band count.
             if (deqAdjusterList == null) {
                 deqAdjusterList = new DEQAdjuster[deqModule.eqGroup.eqBandCount];
             }
