@@ -53,9 +53,8 @@ namespace GARDENIA.UI
                     g.DrawImage(lockSymbol, lockRect, srcRect, GraphicsUnit.Pixel);
                 }
 
-                // indexLabel must be non-null here, since Length is read once the earlier
-                // conditions pass.
-                if (!_indexRect.IsEmpty && indexFont != null && indexLabel.Length > 0)
+                // indexLabel may be null or empty, in which case no index label is drawn.
+                if (!_indexRect.IsEmpty && indexFont != null && !string.IsNullOrEmpty(indexLabel))
                 {
                     TextRenderer.DrawText(g, indexLabel, indexFont, indexRect,
                        Enabled ? ForeColor : Color.Silver, TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter);
@@ -69,7 +68,7 @@ namespace GARDENIA.UI
             }
             else
             {
-                if (!_indexRect.IsEmpty && indexFont != null && indexLabel.Length > 0)
+                if (!_indexRect.IsEmpty && indexFont != null && !string.IsNullOrEmpty(indexLabel))
                 {
                     TextRenderer.DrawText(g, indexLabel, indexFont, indexRect,
                        Enabled ? ForeColor : Color.Silver, TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter);
