@@ -234,14 +234,14 @@ namespace GARDENIA.UI
         }
 
         /// <summary>
-        /// Same parsing as the HPF version, but "Off" gives hpf.freqMaxIndex, and the result is
+        /// Same parsing as the HPF version, but "Off" gives lpf.freqMaxIndex, and the result is
         /// shifted and bounded as shown below.
         /// </summary>
         protected short CalcLPFFreqIndexFromText(string text)
         {
             if (text.ToLower().Replace(" ", "") == Off.ToLower())
             {
-                return baseModule.hpf.freqMaxIndex;
+                return baseModule.lpf.freqMaxIndex;
             }
 
             string digitalText = Utils.RemoveStringSuffix(text, FreqUnit);
