@@ -19,7 +19,7 @@ using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
-    // Issue 9: the analyser on the main window (the RTA switch, the drawing on the EQ graph, the
+    // The analyser on the main window (the RTA switch, the drawing on the EQ graph, the
     // cursor read-out) and the RTA options window, fed by the DirectSound stand-in and driven through
     // the windows' own controls.
     [Collection("Analyser")]

@@ -20,7 +20,7 @@ namespace GARDENIA.Tests
     {
     }
 
-    // Issue 4: the analyser driven as FormProMode and the RTA options drive it (one Init with the RTA
+    // The analyser driven as FormProMode and the RTA options drive it (one Init with the RTA
     // bus, TurnOnRTA/TurnOffRTA, rtaParam), fed by the DirectSound stand-in. What reaches the display
     // is read from PaintRTAMap drawn into a bitmap the size of the EQ panel.
     [Collection("Analyser")]

@@ -17,7 +17,7 @@ using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
-    // Issue 7: the family pages and the System page of the main window, connected to the device
+    // The family pages and the System page of the main window, connected to the device
     // stand-in as the program is (a folder, MController, FormProMode, the connect button), driven
     // through the pages' own controls.
     [Collection("Config")]

@@ -17,7 +17,7 @@ using static GARDENIA.Tests.TestEnv;
 
 namespace GARDENIA.Tests
 {
-    // Issue 10: the remote-control forms opened from the main window's menu and driven through their own
+    // The remote-control forms opened from the main window's menu and driven through their own
     // controls, against the relay stand-in. Loads and edits through the link are RemoteControlLinkTests'.
     [Collection("Config")]
     public class RemoteControlFormsTests : IDisposable

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace GARDENIA.Tests
 {
-    // Issue 11: parts no form of the program reaches, driven through their own public calls.
+    // Parts no form of the program reaches, driven through their own public calls.
     public class UnreachedPartsTests
     {
         private static readonly AudioProductManagement apm = AudioProductManagement.GetInstance();
