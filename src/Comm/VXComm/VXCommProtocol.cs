@@ -66,17 +66,16 @@ namespace GARDENIA.Comm.VXComm
         /// <returns></returns>
         public static QuadChannelLimiterStatus ParseOutputLimiterStatusData(byte[] buffer)
         {
-            // Only frames with marker 0xA0 followed by 0x00 are read as limiter status.
-            if (buffer[4] != 0xA0 || buffer[5] != 0x00)
+            // Only read responses of the system module are read as limiter status.
+            if (buffer[4] != ReadCmd || buffer[5] != DefaultSystemModuleIndex)
                 return null;
 
             if (!CheckReadResponseIsOk(buffer))
                 return null;
 
-            var len = buffer[6];
-            // The length byte at offset 6 must equal this constant, otherwise the frame is
-            // ignored.
-            if (len != echoModuleDataLength)
+            // The address byte at offset 6 must be the system status address, otherwise the frame
+            // is ignored.
+            if (buffer[(byte)DataFrame.DataAddressIndex] != (byte)SystemCommProtocol.SystemParamAddr.systemStatus)
                 return null;
 
             var data = GetSystemModuleData(buffer);
