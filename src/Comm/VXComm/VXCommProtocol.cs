@@ -653,7 +653,7 @@ namespace GARDENIA.Comm.VXComm
             /// <summary>
             /// Continues on from the 27 shared output addresses, so leftChDelay is 0x1B.
             /// </summary>
-            leftChDelay     = (int)OutputBaseParamAddr.mode + 1,
+            leftChDelay     = OutputBaseParamAddr.mode + 1,
             rightChDelay    ,
             leftChMute      ,
             rightChMute     ,
@@ -663,7 +663,7 @@ namespace GARDENIA.Comm.VXComm
         }
         public enum AuxParamAddr
         {
-            delay           = (int)OutputBaseParamAddr.mode + 1, // 0x1B
+            delay           = OutputBaseParamAddr.mode + 1, // 0x1B
             mute            ,                                    // 0x1C
             eq              ,                                    // 0x1D
             eqPass          ,
