@@ -126,6 +126,9 @@ namespace GARDENIA.Tests
                 Assert.InRange(drawn[0][x], zero - 2, zero + 2);
                 Assert.InRange(drawn[1][x], zero - 2, zero + 2);
             }
+            // A key group whose dip (200 Hz) lies below its peak (300 Hz) draws each at its own frequency.
+            Point[] key = (Point[])TestEnv.Call(rta._display, "CalcKeyPoints", new List<int> { 1 }, new double[] { 0, 0, -6, 6 }, 100f, false);
+            Assert.True(key[0].X < key[1].X && key[0].Y > key[1].Y);
         }
 
         [Fact]

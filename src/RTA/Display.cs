@@ -973,21 +973,21 @@ namespace GARDENIA.RTA
                     p.X = (int)CalcXFreq2Panel(minX);
                     if (!isPhase)
                     {
-                        p.Y = (int)CalcYdB2Panle(max);
-                    }
-                    else
-                    {
-                        p.Y = (int)CalcYAngle2Panle(max);
-                    }
-                    list.Add(p);
-                    p.X = (int)CalcXFreq2Panel(maxX);
-                    if (!isPhase)
-                    {
                         p.Y = (int)CalcYdB2Panle(min);
                     }
                     else
                     {
                         p.Y = (int)CalcYAngle2Panle(min);
+                    }
+                    list.Add(p);
+                    p.X = (int)CalcXFreq2Panel(maxX);
+                    if (!isPhase)
+                    {
+                        p.Y = (int)CalcYdB2Panle(max);
+                    }
+                    else
+                    {
+                        p.Y = (int)CalcYAngle2Panle(max);
                     }
                     list.Add(p);
                 }
