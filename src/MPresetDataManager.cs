@@ -491,10 +491,9 @@ namespace GARDENIA
                     return null;
                 // sensitivity
                 var sensitivityXml = product.SelectSingleNode(sensitivityNode);
-                // float.TryParse uses the current culture, and export writes the value with
-                // ToString in the current culture. A file moved between cultures with different
-                // decimal separators may then fail to parse.
-                if (sensitivityXml == null || !float.TryParse(sensitivityXml.InnerText, out sensitivity) || sensitivity <= 0)
+                // Read and written in the invariant culture, so a file reads the same under any
+                // decimal separator.
+                if (sensitivityXml == null || !float.TryParse(sensitivityXml.InnerText, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out sensitivity) || sensitivity <= 0)
                     return null;
                 return new PowerAmplifier(brand, model, power, impedance, sensitivity);
             }
@@ -615,7 +614,7 @@ namespace GARDENIA
                 var impedance = xmldoc.CreateElement(impedanceNode);
                 impedance.InnerText = pa.impedance.ToString();
                 var sensitivity = xmldoc.CreateElement(sensitivityNode);
-                sensitivity.InnerText = pa.sensitivity.ToString();
+                sensitivity.InnerText = pa.sensitivity.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                 element.AppendChild(brand);
                 element.AppendChild(model);

@@ -102,6 +102,18 @@ namespace GARDENIA.Tests
             Assert.Equal(system, ((CustomAudioSystem)parsed.getAudioSystem).GetAudioSystem());
             Assert.Equal(new[] { "mode100", "mode140" }, parsed.deviceModeList.Select(m => m.modeName));
             Assert.Equal(new short[] { 100, 140 }, parsed.deviceModeList.Select(m => ((Effectors.KX.KXEffectorModel)m.effector).music.eqGroup.eqList[0].gainIndex));
+
+            // The amplifier's sensitivity of 1.5 reads the same under a decimal comma.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(1.5f, ((CustomAudioSystem)controller.mPresetDataManager.ParsePresetModeData(file).getAudioSystem).GetAudioSystem().pa.sensitivity);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
