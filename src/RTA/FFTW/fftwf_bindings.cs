@@ -85,7 +85,6 @@ namespace GARDENIA.RTA.FFTW
             try
             {
                 fftwf.destroy_plan(handle);
-                fftwf.cleanup();
             }
             finally
             {
